@@ -1,0 +1,134 @@
+using UnityEngine;
+
+[System.Serializable]
+public class unlockScript : MonoBehaviour {
+
+mainScript mS_;
+menuScript menuS_;
+
+float myTimer;
+
+public void Start () {
+	mS_ = gameObject.GetComponent(typeof(mainScript)) as mainScript;
+	menuS_ = gameObject.GetComponent(typeof(menuScript)) as menuScript;
+}
+
+public bool AddStar (int s) { return mS_.stars >= s; }
+public bool AddLevel (int l) { return mS_.level >= l; }
+public bool AddRoom (int i, int amount) { return mS_.GetRoomAmount (i) >= amount; }
+public bool AddDay (int l) { return mS_.day >= l; }
+
+public void  Update (){
+	var yes=true;
+	myTimer+=Time.deltaTime;
+	if(myTimer<1) return;
+	myTimer=0;
+	if(!(Object)(mS_)) return;
+	if(mS_.DEMOMODE==yes) return;
+	int unlC=1;
+	if(
+		!mS_.unlock[70] && AddRoom (5, 10)==yes) menuS_.AddUnlock (70);
+	if(
+		!mS_.unlock[36] && AddRoom (70, 10)==yes) menuS_.AddUnlock (36);
+	if(
+		!mS_.unlock[34] && AddStar (2)==yes) menuS_.AddUnlock (34);
+	if(
+		!mS_.unlock[35] && AddStar (4)==yes) menuS_.AddUnlock (35);
+	if(
+		!mS_.unlock[68] && AddDay (10)==yes) menuS_.AddUnlock (68);
+	if(
+		!mS_.unlock[69] && AddDay (20)==yes) menuS_.AddUnlock (69);
+	if(
+		!mS_.unlock[ 7] && AddStar (1)==yes) menuS_.AddUnlock ( 7);
+	if(
+		!mS_.unlock[67] && AddStar (2)==yes) menuS_.AddUnlock (67);
+	if(
+		!mS_.unlock[71] && AddRoom ( 8, 1)==yes) menuS_.AddUnlock (71);
+	if(
+		!mS_.unlock[72] && AddRoom (17, 10)==yes) menuS_.AddUnlock (72);
+	if(
+		!mS_.unlock[56] && AddStar (1)==yes) menuS_.AddUnlock (56);
+	if(
+		!mS_.unlock[73] && AddRoom ( 3, 10)==yes) menuS_.AddUnlock (73);
+	if(
+		!mS_.unlock[59] && AddStar (1)==yes) menuS_.AddUnlock (59);
+	if(
+		!mS_.unlock[32] && AddRoom (61, 10)==yes) menuS_.AddUnlock (32);
+	if(
+		!mS_.unlock[55] && AddStar (1)==yes) menuS_.AddUnlock (55);
+	if(
+		!mS_.unlock[60] && AddLevel (++unlC)==yes) menuS_.AddUnlock (60);
+	if(
+		!mS_.unlock[50] && AddLevel (++unlC)==yes) menuS_.AddUnlock (50);
+	if(
+		!mS_.unlock[13] && AddLevel (++unlC)==yes) menuS_.AddUnlock (13);
+	if(
+		!mS_.unlock[52] && AddLevel (++unlC)==yes) menuS_.AddUnlock (52);
+	if(
+		!mS_.unlock[ 8] && AddLevel (++unlC)==yes) menuS_.AddUnlock ( 8);
+	if(
+		!mS_.unlock[47] && AddLevel (++unlC)==yes) menuS_.AddUnlock (47);
+	if(
+		!mS_.unlock[14] && AddLevel (++unlC)==yes) menuS_.AddUnlock (14);
+	if(
+		!mS_.unlock[11] && AddLevel (++unlC)==yes) menuS_.AddUnlock (11);
+	if(
+		!mS_.unlock[57] && AddLevel (++unlC)==yes) menuS_.AddUnlock (57);
+	if(
+		!mS_.unlock[26] && AddLevel (++unlC)==yes) menuS_.AddUnlock (26);
+	if(
+		!mS_.unlock[31] && AddLevel (++unlC)==yes) menuS_.AddUnlock (31);
+	if(
+		!mS_.unlock[ 4] && AddLevel (++unlC)==yes) menuS_.AddUnlock ( 4);
+	if(
+		!mS_.unlock[20] && AddLevel (++unlC)==yes) menuS_.AddUnlock (20);
+	if(
+		!mS_.unlock[33] && AddLevel (++unlC)==yes) menuS_.AddUnlock (33);
+	if(
+		!mS_.unlock[53] && AddLevel (++unlC)==yes) menuS_.AddUnlock (53);
+	if(
+		!mS_.unlock[18] && AddLevel (++unlC)==yes) menuS_.AddUnlock (18);
+	if(
+		!mS_.unlock[24] && AddLevel (++unlC)==yes) menuS_.AddUnlock (24);
+	if(
+		!mS_.unlock[62] && AddLevel (++unlC)==yes) menuS_.AddUnlock (62);
+	if(
+		!mS_.unlock[30] && AddLevel (++unlC)==yes) menuS_.AddUnlock (30);
+	if(
+		!mS_.unlock[ 9] && AddLevel (++unlC)==yes) menuS_.AddUnlock ( 9);
+	if(
+		!mS_.unlock[65] && AddLevel (++unlC)==yes) menuS_.AddUnlock (65);
+	if(
+		!mS_.unlock[21] && AddLevel (++unlC)==yes) menuS_.AddUnlock (21);
+	if(
+		!mS_.unlock[19] && AddLevel (++unlC)==yes) menuS_.AddUnlock (19);
+	if(
+		!mS_.unlock[27] && AddLevel (++unlC)==yes) menuS_.AddUnlock (27);
+	if(
+		!mS_.unlock[23] && AddLevel (++unlC)==yes) menuS_.AddUnlock (23);
+	if(
+		!mS_.unlock[46] && AddLevel (++unlC)==yes) menuS_.AddUnlock (46);
+	if(
+		!mS_.unlock[12] && AddLevel (++unlC)==yes) menuS_.AddUnlock (12);
+	if(
+		!mS_.unlock[63] && AddLevel (++unlC)==yes) menuS_.AddUnlock (63);
+	if(
+		!mS_.unlock[74] && AddLevel (++unlC)==yes) menuS_.AddUnlock (74);
+	if(
+		!mS_.unlock[22] && AddLevel (++unlC)==yes) menuS_.AddUnlock (22);
+
+	if(
+		!mS_.unlock[10] && AddLevel (++unlC)==yes) menuS_.AddUnlock (10);
+	if(
+		!mS_.unlock[58] && AddLevel (++unlC)==yes) menuS_.AddUnlock (58);
+	if(
+		!mS_.unlock[25] && AddLevel (++unlC)==yes) menuS_.AddUnlock (25);
+	if(
+		!mS_.unlock[66] && AddLevel (++unlC)==yes) menuS_.AddUnlock (66);
+	if(
+		!mS_.unlock[28] && AddLevel (++unlC)==yes) menuS_.AddUnlock (28);
+	if(
+		!mS_.unlock[15] && AddLevel (++unlC)==yes) menuS_.AddUnlock (15);
+}
+
+}

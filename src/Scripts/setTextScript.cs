@@ -1,0 +1,109 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityScript.Lang;
+using Boo.Lang;
+
+[Serializable]
+public class setTextScript : MonoBehaviour
+{
+	public int textID;
+
+	public string textArray;
+
+	private mainScript mS_;
+
+	private textScript tS_;
+
+	private Text textComp;
+
+	private settingsScript settingS_;
+
+	private int language;
+
+	public setTextScript()
+	{
+		textArray = "text";
+		language = -1;
+	}
+
+	public virtual void Awake()
+	{
+		textComp = (Text)((Component)this).GetComponent(typeof(Text));
+		Update();
+	}
+
+	public virtual void FindScripts()
+	{
+		GameObject gameObject = GameObject.Find("Main");
+		if ((bool)(UnityEngine.Object)gameObject)
+		{
+			mS_ = (mainScript)gameObject.GetComponent(typeof(mainScript));
+			tS_ = (textScript)gameObject.GetComponent(typeof(textScript));
+			settingS_ = (settingsScript)gameObject.GetComponent(typeof(settingsScript));
+		}
+	}
+
+	public virtual void Update()
+	{
+		if (!(bool)(UnityEngine.Object)mS_)
+		{
+			FindScripts();
+		}
+		if (language == settingS_.language)
+		{
+			return;
+		}
+		if (Extensions.get_length(tS_.text) <= 0)
+		{
+			return;
+		}
+		if (!(bool)(UnityEngine.Object)textComp)
+		{
+			textComp = (Text)((Component)this).GetComponent(typeof(Text));
+		}
+		RemoveText();
+		string text = string.Empty;
+		string text2 = textArray;
+		if (text2 == "text")
+		{
+			text = tS_.text[textID];
+		}
+		else if (text2 == "rooms")
+		{
+			text = tS_.rooms[textID];
+		}
+		else if (text2 == "skills")
+		{
+			text = tS_.skills[textID];
+		}
+		else if (text2 == "credits")
+		{
+			text = tS_.credits[textID];
+		}
+		else if (text2 == "tutorial")
+		{
+			text = tS_.tutorial[textID];
+		}
+		text = text.Replace("<br>", "\n");
+		text = text.Replace("</>", "-\n");
+		textComp.text = text;
+		language = settingS_.language;
+	}
+
+	public virtual void RemoveText()
+	{
+		if (textID < 0)
+		{
+			return;
+		}
+		if ((bool)(UnityEngine.Object)textComp)
+		{
+			textComp.text = string.Empty;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

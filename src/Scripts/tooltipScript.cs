@@ -1,0 +1,94 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+
+[Serializable]
+public class tooltipScript : MonoBehaviour
+{
+	private tooltipMainScript tmS_;
+
+	private newTooltip tp;
+
+	public int textID;
+
+	public string textArray;
+
+	public string c;
+
+	public int shortcut;
+
+	public tooltipScript()
+	{
+		textArray = string.Empty;
+		shortcut = -1;
+	}
+
+	public virtual void Start()
+	{
+		GameObject gameObject = GameObject.Find("Main");
+		if ((bool)(UnityEngine.Object)gameObject)
+		{
+			tmS_ = (tooltipMainScript)gameObject.GetComponent(typeof(tooltipMainScript));
+		}
+		((Component)this).gameObject.AddComponent(typeof(newTooltip));
+		tp = (newTooltip)((Component)this).GetComponent(typeof(newTooltip));
+	}
+
+	public virtual void Update()
+	{
+		bool flag = true;
+		if (tp.on == flag)
+		{
+			tmS_.Shortcut(SetShortcut());
+			if (textArray.Length <= 0)
+			{
+				if (c.Length > 0)
+				{
+					tmS_.Tooltip(c);
+				}
+			}
+			else
+			{
+				SetText();
+				if (c.Length > 0)
+				{
+					tmS_.Tooltip(c);
+				}
+			}
+		}
+	}
+
+	public virtual void SetText()
+	{
+		string text = textArray;
+		if (text == "text")
+		{
+			c = tmS_.tS_.text[textID];
+		}
+		else if (text == "rooms")
+		{
+			c = tmS_.tS_.rooms[textID];
+		}
+		c = c.Replace("<br>", "\n");
+	}
+
+	public virtual string SetShortcut()
+	{
+		string result;
+		if (shortcut <= -1)
+		{
+			result = string.Empty;
+		}
+		else
+		{
+			string text = tmS_.tS_.keys[shortcut];
+			text = text.Replace("<br>", "\n");
+			result = text;
+		}
+		return result;
+	}
+
+	public virtual void Main()
+	{
+	}
+}
