@@ -1,0 +1,587 @@
+// Stand-in for the Unity engine's object model (UnityEngine.Object, GameObject, Component, Transform,
+// MonoBehaviour) and its player loop. Unity cannot run here; this plays its part as plainly as the game needs.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public class Object
+	{
+		internal bool destroyed;
+		string objName = "";
+		public virtual string name { get { return objName; } set { objName = value; } }
+		public int GetInstanceID() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
+		public override string ToString() { return name + " (" + GetType().Name + ")"; }
+		public override bool Equals(object o) { return this == (o as Object) && (o is Object || o == null); }
+		public override int GetHashCode() { return GetInstanceID(); }
+
+		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
+		public static bool operator ==(Object a, Object b)
+		{
+			bool an = IsNull(a), bn = IsNull(b);
+			if (an || bn) return an && bn;
+			return ReferenceEquals(a, b);
+		}
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public static implicit operator bool(Object o) { return !IsNull(o); }
+
+		public static Object Instantiate(Object original) { return Engine.Clone(original, null, null, null); }
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation, null); }
+		public static Object Instantiate(Object original, Transform parent) { return Engine.Clone(original, null, null, parent); }
+		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null, null); }
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Clone(original, position, rotation, null); }
+		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Engine.Clone(original, null, null, parent); }
+		public static void Destroy(Object obj) { Engine.Destroy(obj, 0f); }
+		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
+		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
+		public static void DontDestroyOnLoad(Object obj) { Engine.keep.Add(obj is Component c ? c.gameObject : obj as GameObject); }
+		public static Object FindObjectOfType(Type t) { return Engine.AllComponents().FirstOrDefault(c => t.IsInstanceOfType(c) && c.gameObject.activeInHierarchy); }
+		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
+	}
+
+	public class Component : Object
+	{
+		internal GameObject go;
+		public GameObject gameObject { get { return go; } }
+		public Transform transform { get { return go.transform; } }
+		public override string name { get { return go.name; } set { go.name = value; } }
+		public string tag { get { return go.tag; } set { go.tag = value; } }
+		public bool CompareTag(string t) { return go.tag == t; }
+		public Component GetComponent(Type t) { return go.GetComponent(t); }
+		public T GetComponent<T>() { return go.GetComponent<T>(); }
+		public Component GetComponent(string t) { return go.GetComponent(t); }
+		public Component[] GetComponents(Type t) { return go.GetComponents(t); }
+		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
+		public Component GetComponentInChildren(Type t) { return go.GetComponentInChildren(t); }
+		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
+		public Component[] GetComponentsInChildren(Type t) { return go.GetComponentsInChildren(t); }
+		public Component[] GetComponentsInChildren(Type t, bool inactive) { return go.GetComponentsInChildren(t, inactive); }
+		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
+		public T[] GetComponentsInChildren<T>(bool inactive) { return go.GetComponentsInChildren<T>(inactive); }
+		public void SendMessage(string m) { go.SendMessage(m); }
+		public void SendMessage(string m, object v) { go.SendMessage(m, v); }
+	}
+
+	public class Behaviour : Component
+	{
+		bool isEnabled = true;
+		public bool enabled
+		{
+			get { return isEnabled; }
+			set { if (isEnabled == value) return; isEnabled = value; if (this is MonoBehaviour mb && go != null && go.activeInHierarchy) { if (value) mb.Activated(); else Engine.Message(mb, "OnDisable"); } }
+		}
+		public bool isActiveAndEnabled { get { return enabled && go != null && go.activeInHierarchy; } }
+	}
+
+	public class Coroutine
+	{
+		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal MonoBehaviour owner;
+		internal float waitUntil = -1f;
+		internal Coroutine waitFor;
+		internal bool done;
+	}
+
+	public class YieldInstruction { }
+	public class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float s) { seconds = s; } }
+	public class WaitForEndOfFrame : YieldInstruction { }
+
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool awoken, started;
+		public bool useGUILayout = true;
+		internal void Activated()
+		{
+			if (!awoken) { awoken = true; Engine.Message(this, "Awake"); }
+			if (enabled) Engine.Message(this, "OnEnable");
+		}
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
+		public Coroutine StartCoroutine(string method) { return StartCoroutine((IEnumerator)GetType().GetMethod(method, Engine.Flags, null, Type.EmptyTypes, null).Invoke(this, null)); }
+		public Coroutine StartCoroutine(string method, object arg) { return StartCoroutine((IEnumerator)GetType().GetMethods(Engine.Flags).First(m => m.Name == method && m.GetParameters().Length == 1).Invoke(this, new[] { arg })); }
+		public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
+		public void StopCoroutine(IEnumerator e) { foreach (var c in Engine.coroutines) if (c.owner == this && c.stack.Contains(e)) c.done = true; }
+		public void StopCoroutine(string method) { foreach (var c in Engine.coroutines) if (c.owner == this && c.stack.Any(e => e.GetType().Name.Contains(method))) c.done = true; }
+		public void StopAllCoroutines() { foreach (var c in Engine.coroutines) if (c.owner == this) c.done = true; }
+		public void Invoke(string method, float time) { StartCoroutine(Engine.Later(this, method, time, -1f)); }
+		public void InvokeRepeating(string method, float time, float rate) { StartCoroutine(Engine.Later(this, method, time, rate)); }
+		public void CancelInvoke() { foreach (var c in Engine.coroutines) if (c.owner == this && c.stack.Any(e => e is Engine.Invoker)) c.done = true; }
+		public static void print(object message) { Debug.Log(message); }
+	}
+
+	public class GameObject : Object
+	{
+		internal readonly List<Component> components = new List<Component>();
+		internal bool selfActive = true;
+		public string tag = "Untagged";
+		public int layer;
+		public GameObject() : this("New Game Object") { }
+		public GameObject(string name) { this.name = name; var t = new RectTransform(); t.go = this; components.Add(t); Engine.objects.Add(this); }
+		public GameObject(string name, params Type[] types) : this(name) { foreach (var t in types) if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t); }
+		public Transform transform { get { return (Transform)components[0]; } }
+		public GameObject gameObject { get { return this; } }
+		public bool activeSelf { get { return selfActive; } }
+		public bool activeInHierarchy { get { return !destroyed && selfActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		public bool active { get { return activeSelf; } set { SetActive(value); } }
+		public void SetActive(bool value)
+		{
+			if (selfActive == value) return;
+			var before = Engine.ActiveScripts(this);
+			selfActive = value;
+			var after = Engine.ActiveScripts(this);
+			foreach (var mb in before) if (!after.Contains(mb)) { Engine.Message(mb, "OnDisable"); Engine.StopCoroutinesOf(mb); }
+			foreach (var mb in after) if (!before.Contains(mb)) mb.Activated();
+		}
+		public bool CompareTag(string t) { return tag == t; }
+
+		public Component AddComponent(Type t)
+		{
+			var c = (Component)Activator.CreateInstance(t, true);
+			c.go = this;
+			components.Add(c);
+			if (c is MonoBehaviour mb && activeInHierarchy) mb.Activated();
+			return c;
+		}
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+
+		public Component GetComponent(Type t)
+		{
+			foreach (var c in components) if (t.IsInstanceOfType(c) && !c.destroyed) return c;
+			if (t.Assembly == typeof(Object).Assembly && t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour))
+				return AddComponent(Engine.Concrete(t));
+			return null;
+		}
+		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+		public Component GetComponent(string t) { return components.FirstOrDefault(c => c.GetType().Name == t && !c.destroyed); }
+		public Component[] GetComponents(Type t) { return components.Where(c => t.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
+		public T[] GetComponents<T>() { return GetComponents(typeof(T)).Cast<T>().ToArray(); }
+		public Component[] GetComponentsInChildren(Type t) { return GetComponentsInChildren(t, false); }
+		public Component[] GetComponentsInChildren(Type t, bool inactive)
+		{
+			var list = new List<Component>();
+			foreach (var g in Engine.Tree(this)) if (inactive || g.activeInHierarchy) list.AddRange(g.GetComponents(t));
+			return list.ToArray();
+		}
+		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren(typeof(T)).Cast<T>().ToArray(); }
+		public T[] GetComponentsInChildren<T>(bool inactive) { return GetComponentsInChildren(typeof(T), inactive).Cast<T>().ToArray(); }
+		public Component GetComponentInChildren(Type t)
+		{
+			foreach (var g in Engine.Tree(this)) if (g.activeInHierarchy) foreach (var c in g.components) if (t.IsInstanceOfType(c) && !c.destroyed) return c;
+			return GetComponent(t);
+		}
+		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
+		public void SendMessage(string m) { foreach (var c in components.ToArray()) if (c is MonoBehaviour mb) Engine.Message(mb, m); }
+		public void SendMessage(string m, object v) { foreach (var c in components.ToArray()) if (c is MonoBehaviour mb) Engine.Message(mb, m, v); }
+
+		public static GameObject Find(string name)
+		{
+			if (name.Contains('/'))
+			{
+				var parts = name.Trim('/').Split('/');
+				foreach (var root in Engine.objects.ToArray())
+					if (root.transform.parent == null && root.name == parts[0] && root.activeInHierarchy)
+					{
+						var t = root.transform.Find(string.Join("/", parts.Skip(1)));
+						if (parts.Length == 1) return root;
+						if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+					}
+				return null;
+			}
+			foreach (var g in Engine.objects) if (g.name == name && g.activeInHierarchy) return g;
+			return null;
+		}
+		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
+		public static GameObject FindWithTag(string tag) { return Engine.objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
+		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
+	}
+
+	public enum Space { World, Self }
+
+	public class Transform : Component, IEnumerable
+	{
+		internal Transform parentT;
+		internal readonly List<Transform> children = new List<Transform>();
+		public Vector3 localPosition;
+		public Quaternion localRotation = Quaternion.identity;
+		public Vector3 localScale = Vector3.one;
+		public Transform parent { get { return parentT; } set { SetParent(value); } }
+		public void SetParent(Transform p) { SetParent(p, true); }
+		public void SetParent(Transform p, bool worldPositionStays)
+		{
+			var world = position;
+			if (parentT != null) parentT.children.Remove(this);
+			parentT = p;
+			if (p != null) p.children.Add(this);
+			if (worldPositionStays) position = world;
+		}
+		public Vector3 position
+		{
+			get { return parentT == null ? localPosition : parentT.position + localPosition; }
+			set { localPosition = parentT == null ? value : value - parentT.position; }
+		}
+		public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
+		public Vector3 eulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+		public Vector3 lossyScale { get { return parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale); } }
+		public Vector3 forward { get { return Vector3.forward; } }
+		public Vector3 up { get { return Vector3.up; } }
+		public Vector3 right { get { return Vector3.right; } }
+		public int childCount { get { return children.Count; } }
+		public Transform root { get { return parentT == null ? this : parentT.root; } }
+		public Transform GetChild(int i) { return children[i]; }
+		public Transform Find(string n)
+		{
+			Transform t = this;
+			foreach (var part in n.Split('/'))
+			{
+				t = t.children.FirstOrDefault(c => c.gameObject.name == part && !c.destroyed);
+				if (t == null) return null;
+			}
+			return t;
+		}
+		public Transform FindChild(string n) { return Find(n); }
+		public void SetSiblingIndex(int i) { if (parentT == null) return; parentT.children.Remove(this); parentT.children.Insert(Math.Max(0, Math.Min(i, parentT.children.Count)), this); }
+		public void SetAsFirstSibling() { SetSiblingIndex(0); }
+		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
+		public int GetSiblingIndex() { return parentT == null ? 0 : parentT.children.IndexOf(this); }
+		public void Translate(Vector3 v) { localPosition += v; }
+		public void Translate(Vector3 v, Space s) { localPosition += v; }
+		public void Translate(float x, float y, float z) { localPosition += new Vector3(x, y, z); }
+		public void Translate(float x, float y, float z, Space s) { localPosition += new Vector3(x, y, z); }
+		public void Rotate(Vector3 e) { localRotation = Quaternion.Euler(localRotation.eulerAngles + e); }
+		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
+		public void Rotate(Vector3 e, Space s) { Rotate(e); }
+		public void Rotate(float x, float y, float z, Space s) { Rotate(new Vector3(x, y, z)); }
+		public void LookAt(Transform t) { }
+		public void LookAt(Vector3 v) { }
+		public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
+		public void DetachChildren() { foreach (var c in children.ToArray()) c.SetParent(null); }
+		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
+	}
+
+	public class RectTransform : Transform
+	{
+		public Vector2 sizeDelta = new Vector2(100, 100);
+		public Vector2 anchorMin, anchorMax, pivot = new Vector2(0.5f, 0.5f), offsetMin, offsetMax;
+		public Vector2 anchoredPosition { get { return new Vector2(localPosition.x, localPosition.y); } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
+		public Vector3 anchoredPosition3D { get { return localPosition; } set { localPosition = value; } }
+		public Rect rect { get { return new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y); } }
+		public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float size) { if (axis == Axis.Horizontal) sizeDelta.x = size; else sizeDelta.y = size; }
+		public enum Axis { Horizontal, Vertical }
+	}
+
+	/// <summary>The player loop: the scene's objects, one call of Frame() = one frame.</summary>
+	public static class Engine
+	{
+		public const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		internal static readonly List<GameObject> objects = new List<GameObject>();
+		internal static readonly HashSet<GameObject> keep = new HashSet<GameObject>();
+		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
+		static readonly List<(Object obj, float at)> pendingDestroy = new List<(Object, float)>();
+		static readonly Dictionary<(Type, string), MethodInfo> messageCache = new Dictionary<(Type, string), MethodInfo>();
+		static GameObject mouseOver;
+		/// <summary>Builds the scene of that name (the start sets it).</summary>
+		public static Action<string> SceneBuilder;
+		public static string sceneToLoad, loadedScene;
+		public static bool quit;
+		public static float frameSeconds = 1f / 60f;
+
+		public static void LoadScene(string name) { sceneToLoad = name; }
+		/// <summary>A fresh start: no objects, time at zero, no input (the start calls it before building the scene).</summary>
+		public static void Reset()
+		{
+			objects.Clear(); keep.Clear(); coroutines.Clear(); pendingDestroy.Clear(); exceptions.Clear();
+			sceneToLoad = null; quit = false; mouseOver = null;
+			Time.time = Time.unscaledTime = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0; Time.frameCount = 0; Time.timeScale = 1;
+			Input.buttonsHeld.Clear(); Input.keysHeld.Clear(); Input.mousePosition = Vector3.zero;
+			PlayerPrefs.Reload();
+		}
+		/// <summary>Every live object of the scene, active or not, and the roots of the hierarchy.</summary>
+		public static List<GameObject> All() { return objects.Where(g => !g.destroyed).ToList(); }
+		public static List<GameObject> Roots() { return All().Where(g => g.transform.parent == null).ToList(); }
+
+		internal static Type Concrete(Type t)
+		{
+			if (t == typeof(Renderer)) return typeof(MeshRenderer);
+			if (t == typeof(Collider)) return typeof(BoxCollider);
+			return t;
+		}
+		internal static IEnumerable<GameObject> Tree(GameObject g)
+		{
+			yield return g;
+			foreach (var c in g.transform.children.ToArray()) foreach (var x in Tree(c.gameObject)) yield return x;
+		}
+		internal static IEnumerable<Component> AllComponents() { return objects.ToArray().SelectMany(g => g.components.ToArray()).Where(c => !c.destroyed); }
+		internal static List<MonoBehaviour> ActiveScripts(GameObject root)
+		{
+			return Tree(root).Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(m => m.enabled && !m.destroyed).ToList();
+		}
+
+		static MethodInfo Find(Type t, string name, int args)
+		{
+			if (messageCache.TryGetValue((t, name + args), out var m)) return m;
+			for (var ty = t; ty != null && m == null; ty = ty.BaseType)
+				m = ty.GetMethods(Flags | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args);
+			return messageCache[(t, name + args)] = m;
+		}
+		internal static void Message(MonoBehaviour mb, string name, params object[] args)
+		{
+			if (mb.destroyed) return;
+			var m = Find(mb.GetType(), name, args.Length);
+			if (m == null) return;
+			object r;
+			try { r = m.Invoke(mb, args); }
+			catch (TargetInvocationException ex) { Report(ex.InnerException); return; }
+			if (r is IEnumerator e) StartCoroutine(mb, e);
+		}
+		static object Invoke(MethodInfo m, object target, object[] args)
+		{
+			try { return m.Invoke(target, args); }
+			catch (TargetInvocationException ex) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); throw; }
+		}
+
+		/// <summary>Exceptions thrown by scripts, logged as Unity logs them; the frame goes on.</summary>
+		public static readonly List<Exception> exceptions = new List<Exception>();
+		internal static void Report(Exception ex) { exceptions.Add(ex); Debug.LogError(ex); }
+
+		internal class Invoker : IEnumerator
+		{
+			public object Current { get; set; }
+			public Func<bool> step;
+			public bool MoveNext() { return step(); }
+			public void Reset() { }
+		}
+		internal static IEnumerator Later(MonoBehaviour mb, string method, float time, float rate)
+		{
+			var i = new Invoker();
+			i.step = MakeStep(i, mb, Find(mb.GetType(), method, 0), time, rate);
+			return i;
+		}
+		static Func<bool> MakeStep(Invoker i, MonoBehaviour mb, MethodInfo m, float time, float rate)
+		{
+			bool first = true;
+			return () =>
+			{
+				if (first) { first = false; i.Current = new WaitForSeconds(time); return true; }
+				Invoke(m, mb, new object[0]);
+				if (rate < 0) return false;
+				i.Current = new WaitForSeconds(rate);
+				return true;
+			};
+		}
+
+		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
+		{
+			var c = new Coroutine { owner = mb };
+			c.stack.Push(routine);
+			coroutines.Add(c);
+			Step(c);
+			return c;
+		}
+		internal static void StopCoroutinesOf(MonoBehaviour mb) { foreach (var c in coroutines) if (c.owner == mb) c.done = true; }
+
+		static void Step(Coroutine c)
+		{
+			while (!c.done)
+			{
+				if (c.owner.destroyed) { c.done = true; return; }
+				var e = c.stack.Peek();
+				bool more;
+				try { more = e.MoveNext(); }
+				catch (Exception ex) { Report(ex); c.done = true; return; }
+				if (!more)
+				{
+					c.stack.Pop();
+					if (c.stack.Count == 0) { c.done = true; return; }
+					continue;
+				}
+				var y = e.Current;
+				if (y is IEnumerator inner) { c.stack.Push(inner); continue; }
+				if (y is WaitForSeconds w) { c.waitUntil = Time.time + w.seconds; return; }
+				if (y is Coroutine other) { c.waitFor = other; return; }
+				return;
+			}
+		}
+
+		static bool Alive(MonoBehaviour mb) { return !mb.destroyed && mb.enabled && mb.go != null && mb.go.activeInHierarchy; }
+
+		/// <summary>Runs one frame: Start, Update, coroutines, LateUpdate, mouse messages, end-of-frame destroys.</summary>
+		public static void Frame()
+		{
+			Time.Advance(frameSeconds);
+			Input.BeginFrame();
+			for (bool again = true; again;)
+			{
+				again = false;
+				foreach (var mb in AllComponents().OfType<MonoBehaviour>().ToList())
+					if (!mb.started && Alive(mb)) { mb.started = true; again = true; Message(mb, "Start"); if (sceneToLoad != null) break; }
+				if (sceneToLoad != null) break;
+			}
+			if (sceneToLoad == null)
+				foreach (var mb in AllComponents().OfType<MonoBehaviour>().ToList())
+				{
+					if (mb.started && Alive(mb)) Message(mb, "Update");
+					if (sceneToLoad != null) break;
+				}
+			if (sceneToLoad == null)
+				foreach (var c in coroutines.ToList())
+				{
+					if (c.done) continue;
+					if (c.waitFor != null) { if (!c.waitFor.done) continue; c.waitFor = null; }
+					if (c.waitUntil >= 0) { if (Time.time < c.waitUntil) continue; c.waitUntil = -1; }
+					Step(c);
+					if (sceneToLoad != null) break;
+				}
+			coroutines.RemoveAll(c => c.done);
+			if (sceneToLoad == null)
+				foreach (var mb in AllComponents().OfType<MonoBehaviour>().ToList())
+					if (mb.started && Alive(mb)) Message(mb, "LateUpdate");
+			if (sceneToLoad == null) MouseMessages();
+			foreach (var p in pendingDestroy.ToList()) if (p.at <= Time.time) { pendingDestroy.Remove(p); DestroyNow(p.obj); }
+			objects.RemoveAll(g => g.destroyed);
+			Input.EndFrame();
+			if (sceneToLoad != null)
+			{
+				var name = sceneToLoad;
+				sceneToLoad = null;
+				foreach (var g in objects.ToArray()) if (!keep.Contains(g) && g.transform.parent == null) DestroyNow(g);
+				objects.RemoveAll(g => g.destroyed);
+				coroutines.Clear();
+				pendingDestroy.Clear();
+				mouseOver = null;
+				loadedScene = name;
+				SceneBuilder?.Invoke(name);
+			}
+		}
+
+		static void MouseMessages()
+		{
+			GameObject hit = null;
+			var cam = Camera.main;
+			if (cam != null)
+			{
+				var ray = cam.ScreenPointToRay(Input.mousePosition);
+				float best = float.MaxValue;
+				foreach (var bc in AllComponents().OfType<BoxCollider>())
+				{
+					if (!bc.enabled || !bc.gameObject.activeInHierarchy) continue;
+					float d = bc.Intersect(ray);
+					if (d >= 0 && d < best) { best = d; hit = bc.gameObject; }
+				}
+			}
+			if (mouseOver != null && mouseOver != hit && !mouseOver.destroyed) mouseOver.SendMessage("OnMouseExit");
+			if (hit != null && hit != mouseOver) hit.SendMessage("OnMouseEnter");
+			mouseOver = hit;
+			if (hit != null)
+			{
+				hit.SendMessage("OnMouseOver");
+				if (Input.GetMouseButtonDown(0)) hit.SendMessage("OnMouseDown");
+			}
+		}
+
+		internal static void Destroy(Object obj, float t)
+		{
+			if (ReferenceEquals(obj, null)) return;
+			pendingDestroy.Add((obj, Time.time + t));
+		}
+		internal static void DestroyNow(Object obj)
+		{
+			if (ReferenceEquals(obj, null) || obj.destroyed) return;
+			if (obj is GameObject g)
+			{
+				foreach (var x in Tree(g).ToList())
+				{
+					foreach (var c in x.components) { if (c is MonoBehaviour mb && x.activeInHierarchy && mb.enabled) Message(mb, "OnDisable"); if (c is MonoBehaviour mb2 && mb2.awoken) Message(mb2, "OnDestroy"); c.destroyed = true; }
+					x.destroyed = true;
+				}
+				if (g.transform.parentT != null) g.transform.parentT.children.Remove(g.transform);
+				keep.Remove(g);
+			}
+			else if (obj is Component c)
+			{
+				if (c is Transform) return;
+				if (c is MonoBehaviour mb && mb.awoken) Message(mb, "OnDestroy");
+				c.destroyed = true;
+				c.go.components.Remove(c);
+			}
+			else obj.destroyed = true;
+		}
+
+		// ---- Instantiate: clone a GameObject with its children and components, re-pointing inner references
+		internal static Object Clone(Object original, Vector3? pos, Quaternion? rot, Transform parent)
+		{
+			if (original is GameObject g) return CloneGO(g, pos, rot, parent);
+			if (original is Component c) return ((GameObject)CloneGO(c.gameObject, pos, rot, parent)).components[c.gameObject.components.IndexOf(c)];
+			var copy = (Object)Activator.CreateInstance(original.GetType(), true);
+			CopyFields(original, copy, null, true);
+			copy.name = original.name + "(Clone)";
+			return copy;
+		}
+		static GameObject CloneGO(GameObject g, Vector3? pos, Quaternion? rot, Transform parent)
+		{
+			var map = new Dictionary<Object, Object>();
+			var created = new List<GameObject>();
+			var copy = CopyTree(g, map, created);
+			copy.name = g.name + "(Clone)";
+			foreach (var kv in map) if (kv.Key is Component src) CopyFields(src, (Component)kv.Value, map, src.GetType().Assembly == typeof(Object).Assembly);
+			var t = copy.transform;
+			if (parent != null) t.SetParent(parent, false);
+			if (pos.HasValue) t.position = pos.Value;
+			if (rot.HasValue) t.rotation = rot.Value;
+			foreach (var x in created) foreach (var mb in x.components.OfType<MonoBehaviour>().ToList()) if (x.activeInHierarchy && mb.enabled) mb.Activated(); else if (x.activeInHierarchy && !mb.awoken) { mb.awoken = true; Message(mb, "Awake"); }
+			return copy;
+		}
+		static GameObject CopyTree(GameObject g, Dictionary<Object, Object> map, List<GameObject> created)
+		{
+			var n = new GameObject(g.name) { tag = g.tag, layer = g.layer, selfActive = g.selfActive };
+			created.Add(n);
+			map[g] = n;
+			map[g.transform] = n.transform;
+			foreach (var c in g.components.Skip(1))
+			{
+				var nc = (Component)Activator.CreateInstance(c.GetType(), true);
+				nc.go = n;
+				n.components.Add(nc);
+				map[c] = nc;
+			}
+			foreach (var ch in g.transform.children)
+			{
+				var nch = CopyTree(ch.gameObject, map, created);
+				nch.transform.parentT = n.transform;
+				n.transform.children.Add(nch.transform);
+			}
+			return n;
+		}
+		static readonly HashSet<string> engineFields = new HashSet<string> { "go", "destroyed", "awoken", "started", "parentT", "children", "components" };
+		static void CopyFields(object src, object dst, Dictionary<Object, Object> map, bool all)
+		{
+			for (var t = src.GetType(); t != null && t != typeof(object); t = t.BaseType)
+				foreach (var f in t.GetFields(Flags | BindingFlags.DeclaredOnly))
+				{
+					if (f.IsStatic || f.IsInitOnly && !all || engineFields.Contains(f.Name) && f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
+					if (!all && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+					if (f.IsNotSerialized && !all) continue;
+					f.SetValue(dst, Remap(f.GetValue(src), map));
+				}
+		}
+		static object Remap(object v, Dictionary<Object, Object> map)
+		{
+			if (v is Object o) return map != null && map.TryGetValue(o, out var m) ? m : v;
+			if (v is System.Array a && !(v is string))
+			{
+				var n = (System.Array)a.Clone();
+				if (!a.GetType().GetElementType().IsValueType) for (int i = 0; i < n.Length; i++) n.SetValue(Remap(n.GetValue(i), map), i);
+				return n;
+			}
+			if (v is IList l && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>))
+			{
+				var n = (IList)Activator.CreateInstance(v.GetType());
+				foreach (var x in l) n.Add(Remap(x, map));
+				return n;
+			}
+			return v;
+		}
+	}
+}

@@ -1,0 +1,264 @@
+// Stand-in for Unity's rendering, audio, animation and physics components: plain state (enabled, colours,
+// volumes, the clip playing), no drawing. Texture2D keeps real pixels. Camera is a pinhole looking along +z.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public class Shader : Object { public static Shader Find(string n) { return new Shader { name = n }; } }
+
+	public class Material : Object
+	{
+		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
+		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
+		public Shader shader;
+		public Texture mainTexture;
+		public Vector2 mainTextureOffset, mainTextureScale = Vector2.one;
+		public Material() { }
+		public Material(Material m) { name = m.name; color = m.color; shader = m.shader; mainTexture = m.mainTexture; }
+		public Material(Shader s) { shader = s; }
+		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
+		public void SetColor(string n, Color c) { colors[n] = c; }
+		public Color GetColor(string n) { return colors.TryGetValue(n, out var c) ? c : Color.white; }
+		public void SetFloat(string n, float f) { floats[n] = f; }
+		public float GetFloat(string n) { return floats.TryGetValue(n, out var f) ? f : 0; }
+		public void SetTexture(string n, Texture t) { mainTexture = t; }
+		public void SetTextureOffset(string n, Vector2 o) { mainTextureOffset = o; }
+	}
+
+	public class Texture : Object
+	{
+		public int width, height;
+		public FilterMode filterMode;
+		public TextureWrapMode wrapMode;
+	}
+	public enum FilterMode { Point, Bilinear, Trilinear }
+	public enum TextureWrapMode { Repeat, Clamp }
+	public enum TextureFormat { ARGB32, RGBA32, RGB24, Alpha8 }
+
+	/// <summary>A texture that keeps its pixels (the minimap and the overlays draw into it).</summary>
+	public class Texture2D : Texture
+	{
+		Color[] pixels;
+		public Texture2D(int w, int h) { width = w; height = h; pixels = new Color[w * h]; }
+		public Texture2D(int w, int h, TextureFormat f, bool mip) : this(w, h) { }
+		public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = c; }
+		public Color GetPixel(int x, int y) { return x >= 0 && y >= 0 && x < width && y < height ? pixels[y * width + x] : Color.clear; }
+		public void SetPixels(Color[] c) { Array.Copy(c, pixels, Math.Min(c.Length, pixels.Length)); }
+		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
+		public void SetPixels32(Color32[] c) { for (int i = 0; i < Math.Min(c.Length, pixels.Length); i++) pixels[i] = c[i]; }
+		public Color32[] GetPixels32() { return pixels.Select(p => (Color32)p).ToArray(); }
+		public void Apply() { }
+		public void Resize(int w, int h) { width = w; height = h; pixels = new Color[w * h]; }
+	}
+
+	public class RenderTexture : Texture
+	{
+		public int depth;
+		public RenderTexture(int w, int h, int d) { width = w; height = h; depth = d; }
+		public bool Create() { return true; }
+		public void Release() { }
+	}
+
+	public class Sprite : Object
+	{
+		public Texture2D texture;
+		public Rect rect;
+		public static Sprite Create(Texture2D t, Rect r, Vector2 pivot) { return new Sprite { texture = t, rect = r }; }
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		Material[] mats = { new Material() };
+		public Material material { get { return mats[0]; } set { mats[0] = value; } }
+		public Material sharedMaterial { get { return mats[0]; } set { mats[0] = value; } }
+		public Material[] materials { get { return mats; } set { mats = value; } }
+		public Material[] sharedMaterials { get { return mats; } set { mats = value; } }
+		public int sortingOrder;
+		public bool receiveShadows, castShadows;
+		/// <summary>Visible when enabled on an active object inside the main camera's view.</summary>
+		public bool isVisible
+		{
+			get
+			{
+				if (!enabled || !gameObject.activeInHierarchy || Camera.main == null) return false;
+				var p = Camera.main.WorldToScreenPoint(transform.position);
+				return p.z > 0 && p.x >= -Screen.width * 0.25f && p.x <= Screen.width * 1.25f && p.y >= -Screen.height * 0.25f && p.y <= Screen.height * 1.25f;
+			}
+		}
+	}
+	public class MeshRenderer : Renderer { }
+	public class SkinnedMeshRenderer : Renderer { }
+	public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; }
+	public class LineRenderer : Renderer { }
+	public class TextMesh : Component { public string text = ""; public Color color = Color.white; public int fontSize; public float characterSize = 1; }
+
+	public class Collider : Component { public bool enabled = true; }
+	/// <summary>An axis-aligned box (rotation ignored) that the mouse ray can hit.</summary>
+	public class BoxCollider : Collider
+	{
+		public Vector3 center, size = Vector3.one;
+		internal float Intersect(Ray r)
+		{
+			var c = transform.position + center;
+			var h = Vector3.Scale(size, transform.lossyScale) * 0.5f;
+			float tmin = float.MinValue, tmax = float.MaxValue;
+			for (int i = 0; i < 3; i++)
+			{
+				float o = r.origin[i], d = r.direction[i], lo = c[i] - Math.Abs(h[i]), hi = c[i] + Math.Abs(h[i]);
+				if (Math.Abs(d) < 1e-8f) { if (o < lo || o > hi) return -1; continue; }
+				float t1 = (lo - o) / d, t2 = (hi - o) / d;
+				tmin = Math.Max(tmin, Math.Min(t1, t2));
+				tmax = Math.Min(tmax, Math.Max(t1, t2));
+			}
+			return tmax >= Math.Max(tmin, 0) ? Math.Max(tmin, 0) : -1;
+		}
+	}
+
+	public enum CameraClearFlags { Skybox, SolidColor, Depth, Nothing }
+	/// <summary>A pinhole camera looking along +z from its position.</summary>
+	public class Camera : Behaviour
+	{
+		public float fieldOfView = 60f, orthographicSize = 5f, depth, nearClipPlane = 0.3f, farClipPlane = 1000f;
+		public bool orthographic;
+		public Color backgroundColor = Color.black;
+		public CameraClearFlags clearFlags;
+		public int cullingMask = -1;
+		public RenderTexture targetTexture;
+		public static Camera main
+		{
+			get
+			{
+				var g = GameObject.FindWithTag("MainCamera");
+				if (g != null) return g.GetComponent<Camera>();
+				return Engine.AllComponents().OfType<Camera>().FirstOrDefault(c => c.enabled && c.gameObject.activeInHierarchy);
+			}
+		}
+		public static Camera[] allCameras { get { return Engine.AllComponents().OfType<Camera>().Where(c => c.enabled && c.gameObject.activeInHierarchy).ToArray(); } }
+		float Focal { get { return Screen.height * 0.5f / (float)Math.Tan(fieldOfView * 0.5f * Math.PI / 180); } }
+		public Vector3 WorldToScreenPoint(Vector3 p)
+		{
+			var d = p - transform.position;
+			if (orthographic) { float s = Screen.height * 0.5f / orthographicSize; return new Vector3(Screen.width * 0.5f + d.x * s, Screen.height * 0.5f + d.y * s, d.z); }
+			if (Math.Abs(d.z) < 1e-6f) d.z = 1e-6f;
+			return new Vector3(Screen.width * 0.5f + d.x * Focal / d.z, Screen.height * 0.5f + d.y * Focal / d.z, d.z);
+		}
+		public Vector3 ScreenToWorldPoint(Vector3 s)
+		{
+			if (orthographic) { float k = orthographicSize / (Screen.height * 0.5f); return transform.position + new Vector3((s.x - Screen.width * 0.5f) * k, (s.y - Screen.height * 0.5f) * k, s.z); }
+			return transform.position + new Vector3((s.x - Screen.width * 0.5f) * s.z / Focal, (s.y - Screen.height * 0.5f) * s.z / Focal, s.z);
+		}
+		public Ray ScreenPointToRay(Vector3 s)
+		{
+			if (orthographic) return new Ray(ScreenToWorldPoint(new Vector3(s.x, s.y, 0)), Vector3.forward);
+			return new Ray(transform.position, new Vector3((s.x - Screen.width * 0.5f) / Focal, (s.y - Screen.height * 0.5f) / Focal, 1));
+		}
+		public void Render() { }
+	}
+
+	public enum LightType { Spot, Directional, Point }
+	public class Light : Behaviour { public float intensity = 1, range = 10; public Color color = Color.white; public LightType type; }
+
+	public class AudioClip : Object { public float length = 1f; }
+	public class AudioListener : Behaviour { public static float volume = 1f; public static bool pause; }
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1f, pitch = 1f, time;
+		public bool loop, mute, playOnAwake;
+		float endsAt = -1;
+		public bool isPlaying { get { return endsAt >= 0 && (loop || Time.unscaledTime < endsAt); } }
+		public void Play() { endsAt = Time.unscaledTime + (clip != null ? clip.length : 0f); }
+		public void Stop() { endsAt = -1; }
+		public void Pause() { endsAt = -1; }
+		public void PlayOneShot(AudioClip c) { }
+		public void PlayOneShot(AudioClip c, float v) { }
+	}
+
+	public enum WrapMode { Default, Once, Loop, PingPong, ClampForever }
+	public class AnimationClip : Object { public float length = 0.25f; public WrapMode wrapMode; }
+	public class AnimationState
+	{
+		public string name;
+		public float time, speed = 1f, normalizedTime, weight;
+		public float length = 0.25f;
+		public WrapMode wrapMode;
+		public bool enabled;
+	}
+	public enum AnimationCullingType { AlwaysAnimate, BasedOnRenderers }
+	/// <summary>Legacy animation: plays its clip for the clip's length (on unscaled time), no posing.</summary>
+	public class Animation : Behaviour, System.Collections.IEnumerable
+	{
+		public AnimationClip clip = new AnimationClip { name = "default" };
+		public bool playAutomatically = true;
+		public WrapMode wrapMode;
+		public AnimationCullingType cullingType;
+		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		float endsAt = -1;
+		public AnimationState this[string n] { get { if (!states.TryGetValue(n, out var s)) states[n] = s = new AnimationState { name = n }; return s; } }
+		public bool isPlaying { get { return endsAt >= 0 && (wrapMode == WrapMode.Loop || Time.unscaledTime < endsAt); } }
+		public bool IsPlaying(string n) { return isPlaying; }
+		public bool Play() { endsAt = Time.unscaledTime + (clip != null ? clip.length : 0f); return true; }
+		public bool Play(string n) { return Play(); }
+		public void CrossFade(string n) { Play(); }
+		public void Stop() { endsAt = -1; }
+		public void Rewind() { }
+		public void Sample() { }
+		public System.Collections.IEnumerator GetEnumerator() { return states.Values.GetEnumerator(); }
+	}
+
+	public enum AnimatorCullingMode { AlwaysAnimate, CullUpdateTransforms, CullCompletely }
+	public struct AnimatorStateInfo { public float normalizedTime; }
+	/// <summary>Mecanim animator: remembers the state played and counts its normalized time at its speed.</summary>
+	public class Animator : Behaviour
+	{
+		public float speed = 1f;
+		public AnimatorCullingMode cullingMode;
+		string state;
+		float startedAt;
+		public void Play(string s) { state = s; startedAt = Time.time; }
+		public void StartPlayback() { }
+		public void StopPlayback() { }
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) { return new AnimatorStateInfo { normalizedTime = (Time.time - startedAt) * speed }; }
+		public void SetBool(string n, bool b) { }
+		public void SetTrigger(string n) { }
+	}
+
+	public class ParticleSystem : Component
+	{
+		public struct MinMaxCurve
+		{
+			public float constant;
+			public MinMaxCurve(float c) { constant = c; }
+			public static implicit operator MinMaxCurve(float c) { return new MinMaxCurve(c); }
+		}
+		public struct MainModule
+		{
+			internal ParticleSystem ps;
+			public int maxParticles { get { return ps.maxCount; } set { ps.maxCount = value; } }
+			public MinMaxCurve startLifetime { get { return ps.lifetime; } set { ps.lifetime = value; } }
+			public float simulationSpeed { get { return ps.simSpeed; } set { ps.simSpeed = value; } }
+		}
+		public struct EmissionModule
+		{
+			internal ParticleSystem ps;
+			public bool enabled { get { return ps.emitting; } set { ps.emitting = value; } }
+			public MinMaxCurve rateOverTime { get { return ps.rate; } set { ps.rate = value; } }
+			public MinMaxCurve rate { get { return ps.rate; } set { ps.rate = value; } }
+		}
+		internal int maxCount = 1000, count;
+		internal float simSpeed = 1f;
+		internal bool emitting = true, playing = true;
+		internal MinMaxCurve rate = 10, lifetime = 5;
+		public MainModule main { get { return new MainModule { ps = this }; } }
+		public EmissionModule emission { get { return new EmissionModule { ps = this }; } }
+		public bool isPlaying { get { return playing; } }
+		public int particleCount { get { return count; } }
+		public void Play() { playing = true; }
+		public void Stop() { playing = false; }
+		public void Clear() { count = 0; }
+		public void Emit(int n) { count = Math.Min(maxCount, count + n); }
+	}
+}

@@ -1,0 +1,66 @@
+// Stand-in for Unity UI (UnityEngine.UI), the event system (UnityEngine.EventSystems) and scene loading
+// (UnityEngine.SceneManagement): plain element state; the start sets it and reads it back.
+using System.Collections.Generic;
+
+namespace UnityEngine.UI
+{
+	public class Graphic : Behaviour { public Color color = Color.white; public bool raycastTarget = true; }
+	public class MaskableGraphic : Graphic { }
+	public class Text : MaskableGraphic { public string text = ""; public int fontSize = 14; }
+	public class Image : MaskableGraphic { public Sprite sprite; public float fillAmount = 1f; }
+	public class RawImage : MaskableGraphic { public Texture texture; }
+	public struct ColorBlock { public Color normalColor, highlightedColor, pressedColor, disabledColor; }
+	public class Selectable : Behaviour { public bool interactable = true; public ColorBlock colors; }
+	public class Button : Selectable { }
+	public class Toggle : Selectable { public bool isOn; }
+	public class Slider : Selectable { public float minValue, maxValue = 1f; float v; public float value { get { return v; } set { v = Mathf.Clamp(value, minValue, maxValue); } } }
+	public class InputField : Selectable { public string text = ""; }
+	public class Dropdown : Selectable
+	{
+		public class OptionData
+		{
+			public string text;
+			public Sprite image;
+			public OptionData() { }
+			public OptionData(string text) { this.text = text; }
+		}
+		public List<OptionData> options = new List<OptionData>();
+		int v;
+		/// <summary>The chosen option, clamped to the options there are.</summary>
+		public int value { get { return options.Count == 0 ? 0 : Mathf.Clamp(v, 0, options.Count - 1); } set { v = options.Count == 0 ? 0 : Mathf.Clamp(value, 0, options.Count - 1); } }
+		public void ClearOptions() { options.Clear(); }
+		public void AddOptions(List<string> o) { foreach (var s in o) options.Add(new OptionData(s)); }
+		public void AddOptions(List<OptionData> o) { options.AddRange(o); }
+		public void RefreshShownValue() { }
+	}
+	public class CanvasScaler : Behaviour { public float scaleFactor = 1f; public Vector2 referenceResolution = new Vector2(1920, 1080); public float matchWidthOrHeight; }
+}
+
+namespace UnityEngine.EventSystems
+{
+	public class BaseEventData { }
+	public class PointerEventData : BaseEventData { public Vector2 position; }
+	public interface IEventSystemHandler { }
+	public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+	public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+	public class EventSystem : Behaviour
+	{
+		/// <summary>Whether the pointer is over a UI element: the start sets it.</summary>
+		public static bool pointerOverUI;
+		public static EventSystem current { get { return Object.FindObjectOfType<EventSystem>(); } }
+		public bool IsPointerOverGameObject() { return pointerOverUI; }
+	}
+}
+
+namespace UnityEngine.SceneManagement
+{
+	public struct Scene { public string name; }
+	public static class SceneManager
+	{
+		public static void LoadScene(string name) { Engine.LoadScene(name); }
+		public static Scene GetActiveScene() { return new Scene { name = Engine.loadedScene }; }
+	}
+}
+
+// The game imports this namespace and uses nothing from it; a namespace needs a type to exist.
+namespace UnityEngine.Networking { internal static class NamespaceMarker { } }
