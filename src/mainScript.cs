@@ -116,6 +116,7 @@ public class mainScript : MonoBehaviour {
 	public GameObject buildGridObject;
 	public GameObject leafs;
 	public Color fog_Color;
+	public Color[] ambienceFogColors;		// Nebelfarbe je Ambiente-Preset (settingsScript.ambience)
 
 	public float guiSize = 1;
 	public string towerName = "";
@@ -293,6 +294,11 @@ public class mainScript : MonoBehaviour {
 		activateGUI = false;
 		activateBuildGrid = false;
 		uhrzeit = 720;
+	}
+
+	public virtual void SetAmbience (int i)
+	{
+		fog_ColorSet = (ambienceFogColors != null && i >= 0 && i < ambienceFogColors.Length) ? ambienceFogColors[i] : fog_Color;
 	}
 
 	public virtual void Update () {

@@ -121,6 +121,11 @@ public partial class skillButtonScript : MonoBehaviour
 		}
 	}
 
+	public virtual void UpdateStern()
+	{
+		myStern.SetActive(mS_.skills[skillID]);
+	}
+
 	public virtual void SetNeededSkillPointsTexture()
 	{
 		GameObject gameObject = ((Component)((Component)this).transform.Find("Stufe")).gameObject;

@@ -190,6 +190,10 @@ public partial class menuScript : MonoBehaviour {
 			if(go) go.gameObject.SetActive(false);
 		}
 	}
+
+	public virtual void ButtonPick() {
+		modus=0;
+	}
 	
 	public virtual void SetCameraView(bool ortho) {
 		if(!camera_) return;
@@ -368,6 +372,15 @@ public partial class menuScript : MonoBehaviour {
 	}
 
 
+	// 3D-Figur im Raum-/Personenpanel (0 = Bauarbeiter, 1 = Mieter/leerer Raum)
+	public virtual void RenderGuiCharacter(int c) {
+		for(int i=0; i<guiIngameObjects.Length; i++) if(guiIngameObjects[i]) guiIngameObjects[i].SetActive(i==c);
+	}
+
+	public virtual void DisableGuiCharacters() {
+		for(int i=0; i<guiIngameObjects.Length; i++) if(guiIngameObjects[i]) guiIngameObjects[i].SetActive(false);
+	}
+
 	// ******************
 	//  Close-Functions
 	// ******************
@@ -480,12 +493,12 @@ public partial class menuScript : MonoBehaviour {
 	// Tabs 
 	// Besucher
 	public virtual void BUTTON_Tab_Statistics_Besucher_Stunde() {
-		StartCoroutine(CreateBalken_Statistics_Besucher_Stunde());
+		StartCoroutine(DrawStatBesucher1());
 		guiObjects[108].SetActive(true);
 		guiObjects[109].SetActive(false);
 	}
 	public virtual void BUTTON_Tab_Statistics_Besucher_Tage() {
-		StartCoroutine(CreateBalken_Statistics_Besucher_Tage());
+		StartCoroutine(DrawStatBesucher2());
 		guiObjects[108].SetActive(false);
 		guiObjects[109].SetActive(true);
 	}
@@ -501,7 +514,7 @@ public partial class menuScript : MonoBehaviour {
 		PlaySound(11, true);
 		guiObjects[124].SetActive(true);
 		guiObjects[104].SetActive(false);
-		StartCoroutine(CreateBalken_Statistics_Bilanz());					// Generiere Balken erst nach dem einblenden (um Komplett-Size zu kriegen)
+		StartCoroutine(DrawStatsBilanz());					// Generiere Balken erst nach dem einblenden (um Komplett-Size zu kriegen)
 	}
 	// Besucher
 	public virtual void BUTTON_Open_Statistics_Besucher() {
@@ -515,7 +528,7 @@ public partial class menuScript : MonoBehaviour {
 		PlaySound(11, true);
 		guiObjects[110].SetActive(true);
 		guiObjects[104].SetActive(false);
-		StartCoroutine(CreateBalken_Statistics_Unterhaltungskosten());		// Generiere Balken erst nach dem einblenden (um Komplett-Size zu kriegen)
+		StartCoroutine(DrawStatUnterhaltungskosten());		// Generiere Balken erst nach dem einblenden (um Komplett-Size zu kriegen)
 	}
 	// Zufriedenheit
 	public virtual void BUTTON_Open_Statistics_Zufriedenheit() {
@@ -529,7 +542,7 @@ public partial class menuScript : MonoBehaviour {
 		PlaySound(11, true);
 		guiObjects[112].SetActive(true);
 		guiObjects[104].SetActive(false);
-		StartCoroutine(CreateBalken_Statistics_Miete());									// Generiere Balken erst nach dem einblenden (um Komplett-Size zu kriegen)
+		StartCoroutine(DrawStatMiete());									// Generiere Balken erst nach dem einblenden (um Komplett-Size zu kriegen)
 	}
 	// Attraktion
 	public virtual void BUTTON_Open_Statistics_Attraktion() {

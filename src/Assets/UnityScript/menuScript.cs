@@ -347,6 +347,22 @@ public partial class menuScript : UnityEngine.MonoBehaviour
         }
     }
 
+    public virtual void EntsperreAuftragsSlots()
+    {
+        for (int i = 0; i < bufferAuftragHide.Length; i++)
+        {
+            bufferAuftragHide[i] = false;
+        }
+    }
+
+    public virtual void Update_PauseDurchMenu()
+    {
+        if (guiObjects[34].activeSelf)
+        {
+            mS_.speed = 0;
+        }
+    }
+
     public virtual void MouseOverBuildButton_Transport(int i)
     {
         if (i != -1)
@@ -409,5 +425,20 @@ public partial class menuScript : UnityEngine.MonoBehaviour
         {
             tooltipBuildInfos = i;
         }
+    }
+
+    public virtual void Tooltip_BuildInfos()
+    {
+        if (tooltipBuildInfos == -1)
+        {
+            return;
+        }
+        if (!EventSystem.IsPointerOverGameObject())
+        {
+            tooltipBuildInfos = -1;
+            return;
+        }
+        selectedTooltipScript_ = (objectScript)mapScript_.objectPrefabs[tooltipBuildInfos].GetComponent(typeof(objectScript));
+        tmS_.Tooltip(mS_.RoomName(tooltipBuildInfos, true) + "\n\n$" + mS_.GetMoney((long)selectedTooltipScript_.preis));
     }
 }

@@ -552,4 +552,31 @@ public partial class menuScript : MonoBehaviour
 		((Image)guiObjects[161].GetComponent (typeof(Image))).fillAmount = balken_schmutz;
 		((Image)guiObjects[162].GetComponent (typeof(Image))).fillAmount = balken_sicherheit;
 	}
+
+	public virtual void RoomInfo_UpdateFillBalken ()
+	{
+		int b = -1;
+		if (guiObjects[33].activeSelf)
+		{
+			b = 154;
+		}
+		else if (guiObjects[72].activeSelf)
+		{
+			b = 159;
+		}
+		else if (guiObjects[264].activeSelf)
+		{
+			b = 266;
+		}
+		if (b == -1)
+		{
+			return;
+		}
+		float[] werte = { balken_qualitaet, balken_laerm, balken_sicherheit, balken_schmutz };
+		for (int i = 0; i < 4; i++)
+		{
+			Image balken = (Image)guiObjects[b + i].GetComponent (typeof(Image));
+			balken.fillAmount = Mathf.Lerp (balken.fillAmount, werte[i], 0.1f);
+		}
+	}
 }

@@ -4,8 +4,37 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 {
 	internal sealed partial class _Build_c__Iterator54 : Boo.Lang.GenericGenerator<object>
 	{
+		internal menuScript _self_;
+		
+		public _Build_c__Iterator54(menuScript self_)
+		{
+			_self_ = self_;
+		}
+		
+		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
+		{
+			return new _Build_c__Iterator55(_self_);
+		}
+		
 		internal sealed partial class _Build_c__Iterator55 : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
+			internal string hu;
+			internal bool hv;
+			internal int hw;
+			internal int hx;
+			internal int hy;
+			internal int hz;
+			internal int ia;
+			internal int ib;
+			internal float ic;
+			internal UnityEngine.Vector3 ie;
+			internal menuScript ig;
+			
+			public _Build_c__Iterator55(menuScript self_)
+			{
+				ig = self_;
+			}
+			
 			public override bool MoveNext()
 			{
 				switch (_state)
@@ -862,29 +891,11 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	[System.Serializable]
-	internal sealed partial class _showListEinnahmenBill3_c__Iterator64 : Boo.Lang.GenericGenerator<object>
-	{
-		internal int _b_1;
-		internal menuScript _self_;
-		
-		public _showListEinnahmenBill3_c__Iterator64(int i, menuScript self_)
-		{
-			_b_1 = i;
-			_self_ = self_;
-		}
-		
-		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
-		{
-			return new _showListEinnahmenBill3_c__Iterator65(_b_1, _self_);
-		}
-		
-		[System.Serializable]
-		internal sealed partial class _showListEinnahmenBill3_c__Iterator65 : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
-		{
-			internal int _u_2;
-			internal int _nummer_3;
-			internal menuScript _self_;
-		}
-	}
+	public virtual System.Collections.IEnumerator Build() { return new _Build_c__Iterator54(this).GetEnumerator(); }
+	public virtual System.Collections.IEnumerator ShowNewDayMessage() { return new _HandleWochenanzeige_c__Iterator58(this).GetEnumerator(); }
+	public virtual System.Collections.IEnumerator ShowAuftragReadyMessage(string c, int xp, int m) { return new _showAuftragReadyBill_c__Iterator5A(c, xp, m, this).GetEnumerator(); }
+	public virtual System.Collections.IEnumerator ShowMieteMessage(int i) { return new _showMieteBill_c__Iterator5C(i, this).GetEnumerator(); }
+	public virtual System.Collections.IEnumerator ShowKundenUmsatz(int i) { return new _showListVerkaufsBill4_c__Iterator5E(i, this).GetEnumerator(); }
+	public virtual System.Collections.IEnumerator ShowUnterhaltungskostenMessage(int i) { return new _showUntKostenBill4_c__Iterator60(i, this).GetEnumerator(); }
+	public virtual System.Collections.IEnumerator ShowHotelMessage(int i) { return new _showListEinnahmenBill4_c__Iterator62(i, this).GetEnumerator(); }
 }

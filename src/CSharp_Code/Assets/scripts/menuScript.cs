@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public partial class menuScript : MonoBehaviour
 {
-	public IEnumerator Start(int i)
+	public IEnumerator ShowEventMessage(int i)
 	{
 		PlaySound(14, false);
 		guiObjects[82].SetActive(false);

@@ -186,6 +186,31 @@ public partial class menuScript : MonoBehaviour {
 		}
 		return ( nextCanDo2 == truesave && nextCanDo == truesave ) ? true : false;
 	}
+	public virtual bool IsLobbyEtage( int y ){ // Lobby im EG, Skylobbys alle 15 Etagen
+		return y == 10 || ( y > 10 && ( y-10 ) % 15 == 0 );
+	}
+	public virtual bool IstUeberObjektEtwasGebaut(){ // unter der Erde: über dem ganzen Objekt muss etwas gebaut sein
+		for( int i = 0; i < selectedObjectScript_.mySize; i++ ){ if( mapScript_.IsLeerOrSand( mapScript_.mapTyp[ (int)mousePos.x+i, (int)mousePos.y+selectedObjectScript_.myHeight ] ) ){ return false; } }
+		return true;
+	}
+	public virtual bool IstUnterObjektEtwasGebaut(){ // über der Erde: unter dem ganzen Objekt muss etwas sein (Sand zählt)
+		for( int i = 0; i < selectedObjectScript_.mySize; i++ ){ if( mapScript_.mapTyp[ (int)mousePos.x+i, (int)mousePos.y-1 ] == LEER ){ return false; } }
+		return true;
+	}
+	public virtual bool TransportIstEtageTieferFrei(){
+		for( int i = 0; i < selectedObjectScript_.mySize; i++ ){ if( mapScript_.mapTypTransport[ (int)mousePos.x+i, (int)mousePos.y-1 ] != LEER ){ return false; } }
+		return true;
+	}
+	public virtual bool TransportIstEtageHoeherFrei(){
+		for( int i = 0; i < selectedObjectScript_.mySize; i++ ){ if( mapScript_.mapTypTransport[ (int)mousePos.x+i, (int)mousePos.y+1 ] != LEER ){ return false; } }
+		return true;
+	}
+	public virtual void CreateFlyingMoney( long money, float x, float y, Color col ){ // x, y in Kacheln
+		GameObject go = Instantiate( mS_.prefabMisc[ 5 ], new Vector3( x, y*init_.yOffset, -1f ), Quaternion.identity );
+		flyingMoneyScript fm_ = go.GetComponent< flyingMoneyScript >();
+		fm_.mS_ = mS_;
+		fm_.Init( (int)money, col );
+	}
 	public virtual void DisableStatsView(){
 		disableStatsView = false;
 		// die checkboxen deaktivieren
@@ -297,6 +322,26 @@ public partial class menuScript : MonoBehaviour {
 			guiObjects[ 94 ].SetActive( true );
 			guiObjects[ 350 ].SetActive( false );
 		}
+	}
+	public virtual IEnumerator ShowBuildErrorText( string c ){
+		guiObjects[ 22 ].SetActive( false ); yield return null;
+		guiObjects[ 22 ].SetActive( true );
+		guiObjects[ 22 ].GetComponent< Text >().text = c;
+	}
+	public virtual IEnumerator ShowErdbebenEndeMessage(){
+		guiObjects[ 77 ].SetActive( false ); yield return null;
+		guiObjects[ 77 ].SetActive( true );
+	}
+	public virtual IEnumerator ShowBombeGefundenText(){
+		guiObjects[ 78 ].SetActive( false ); yield return null;
+		guiObjects[ 78 ].SetActive( true );
+	}
+	public virtual IEnumerator ShowPersonNichtInTower(){
+		guiObjects[ 79 ].SetActive( false ); yield return null;
+		guiObjects[ 79 ].SetActive( true );
+	}
+	public virtual void ShowMessage_EigentumswohungNichtLeer(){ // Demolish ruft sie ohne StartCoroutine
+		guiObjects[ 80 ].SetActive( true );
 	}
 	public virtual void Update_XpMessage(){
 		if( !guiObjects[ 93 ].activeSelf ){ return; }
