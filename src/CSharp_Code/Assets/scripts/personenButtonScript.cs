@@ -1,0 +1,52 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+// Eintrag der Personenliste: zeigt seine Person, springt beim Klick hin
+[System.Serializable]
+public class personenButtonScript : MonoBehaviour
+{
+	public mainScript mS_;
+
+	public charScript charScript_;
+
+	private Text myText;
+
+	public virtual void Update()
+	{
+		if (!charScript_)
+		{
+			// Person ist weg
+			Destroy(gameObject);
+			return;
+		}
+		if (!myText)
+		{
+			Transform t = transform.Find("Text");
+			if (t)
+			{
+				myText = (Text)t.GetComponent(typeof(Text));
+			}
+		}
+		if (myText && myText.text != charScript_.myName)
+		{
+			myText.text = charScript_.myName;
+		}
+	}
+
+	// Button-Event: Kamera zur Person, Person auswaehlen
+	public virtual void BUTTON_Click()
+	{
+		if (!charScript_)
+		{
+			return;
+		}
+		menuScript menuS_ = mS_.menuScript_;
+		if (charScript_.tag == "CharOutside")
+		{
+			menuS_.StartCoroutine(menuS_.ShowPersonNichtInTower());
+			return;
+		}
+		menuS_.cameraScript_.JumpToChar(charScript_);
+		menuS_.Select_Person(charScript_);
+	}
+}
