@@ -57,78 +57,78 @@ public void  Update (){
 	if(
 		!mS_.unlock[55] && AddStar (1)==yes) menuS_.AddUnlock (55);
 	if(
-		!mS_.unlock[60] && AddLevel (++unlC)==yes) menuS_.AddUnlock (60);
+		AddLevel (++unlC)==yes && !mS_.unlock[60]) menuS_.AddUnlock (60);
 	if(
-		!mS_.unlock[50] && AddLevel (++unlC)==yes) menuS_.AddUnlock (50);
+		AddLevel (++unlC)==yes && !mS_.unlock[50]) menuS_.AddUnlock (50);
 	if(
-		!mS_.unlock[13] && AddLevel (++unlC)==yes) menuS_.AddUnlock (13);
+		AddLevel (++unlC)==yes && !mS_.unlock[13]) menuS_.AddUnlock (13);
 	if(
-		!mS_.unlock[52] && AddLevel (++unlC)==yes) menuS_.AddUnlock (52);
+		AddLevel (++unlC)==yes && !mS_.unlock[52]) menuS_.AddUnlock (52);
 	if(
-		!mS_.unlock[ 8] && AddLevel (++unlC)==yes) menuS_.AddUnlock ( 8);
+		AddLevel (++unlC)==yes && !mS_.unlock[ 8]) menuS_.AddUnlock ( 8);
 	if(
-		!mS_.unlock[47] && AddLevel (++unlC)==yes) menuS_.AddUnlock (47);
+		AddLevel (++unlC)==yes && !mS_.unlock[47]) menuS_.AddUnlock (47);
 	if(
-		!mS_.unlock[14] && AddLevel (++unlC)==yes) menuS_.AddUnlock (14);
+		AddLevel (++unlC)==yes && !mS_.unlock[14]) menuS_.AddUnlock (14);
 	if(
-		!mS_.unlock[11] && AddLevel (++unlC)==yes) menuS_.AddUnlock (11);
+		AddLevel (++unlC)==yes && !mS_.unlock[11]) menuS_.AddUnlock (11);
 	if(
-		!mS_.unlock[57] && AddLevel (++unlC)==yes) menuS_.AddUnlock (57);
+		AddLevel (++unlC)==yes && !mS_.unlock[57]) menuS_.AddUnlock (57);
 	if(
-		!mS_.unlock[26] && AddLevel (++unlC)==yes) menuS_.AddUnlock (26);
+		AddLevel (++unlC)==yes && !mS_.unlock[26]) menuS_.AddUnlock (26);
 	if(
-		!mS_.unlock[31] && AddLevel (++unlC)==yes) menuS_.AddUnlock (31);
+		AddLevel (++unlC)==yes && !mS_.unlock[31]) menuS_.AddUnlock (31);
 	if(
-		!mS_.unlock[ 4] && AddLevel (++unlC)==yes) menuS_.AddUnlock ( 4);
+		AddLevel (++unlC)==yes && !mS_.unlock[ 4]) menuS_.AddUnlock ( 4);
 	if(
-		!mS_.unlock[20] && AddLevel (++unlC)==yes) menuS_.AddUnlock (20);
+		AddLevel (++unlC)==yes && !mS_.unlock[20]) menuS_.AddUnlock (20);
 	if(
-		!mS_.unlock[33] && AddLevel (++unlC)==yes) menuS_.AddUnlock (33);
+		AddLevel (++unlC)==yes && !mS_.unlock[33]) menuS_.AddUnlock (33);
 	if(
-		!mS_.unlock[53] && AddLevel (++unlC)==yes) menuS_.AddUnlock (53);
+		AddLevel (++unlC)==yes && !mS_.unlock[53]) menuS_.AddUnlock (53);
 	if(
-		!mS_.unlock[18] && AddLevel (++unlC)==yes) menuS_.AddUnlock (18);
+		AddLevel (++unlC)==yes && !mS_.unlock[18]) menuS_.AddUnlock (18);
 	if(
-		!mS_.unlock[24] && AddLevel (++unlC)==yes) menuS_.AddUnlock (24);
+		AddLevel (++unlC)==yes && !mS_.unlock[24]) menuS_.AddUnlock (24);
 	if(
-		!mS_.unlock[62] && AddLevel (++unlC)==yes) menuS_.AddUnlock (62);
+		AddLevel (++unlC)==yes && !mS_.unlock[62]) menuS_.AddUnlock (62);
 	if(
-		!mS_.unlock[30] && AddLevel (++unlC)==yes) menuS_.AddUnlock (30);
+		AddLevel (++unlC)==yes && !mS_.unlock[30]) menuS_.AddUnlock (30);
 	if(
-		!mS_.unlock[ 9] && AddLevel (++unlC)==yes) menuS_.AddUnlock ( 9);
+		AddLevel (++unlC)==yes && !mS_.unlock[ 9]) menuS_.AddUnlock ( 9);
 	if(
-		!mS_.unlock[65] && AddLevel (++unlC)==yes) menuS_.AddUnlock (65);
+		AddLevel (++unlC)==yes && !mS_.unlock[65]) menuS_.AddUnlock (65);
 	if(
-		!mS_.unlock[21] && AddLevel (++unlC)==yes) menuS_.AddUnlock (21);
+		AddLevel (++unlC)==yes && !mS_.unlock[21]) menuS_.AddUnlock (21);
 	if(
-		!mS_.unlock[19] && AddLevel (++unlC)==yes) menuS_.AddUnlock (19);
+		AddLevel (++unlC)==yes && !mS_.unlock[19]) menuS_.AddUnlock (19);
 	if(
-		!mS_.unlock[27] && AddLevel (++unlC)==yes) menuS_.AddUnlock (27);
+		AddLevel (++unlC)==yes && !mS_.unlock[27]) menuS_.AddUnlock (27);
 	if(
-		!mS_.unlock[23] && AddLevel (++unlC)==yes) menuS_.AddUnlock (23);
+		AddLevel (++unlC)==yes && !mS_.unlock[23]) menuS_.AddUnlock (23);
 	if(
-		!mS_.unlock[46] && AddLevel (++unlC)==yes) menuS_.AddUnlock (46);
+		AddLevel (++unlC)==yes && !mS_.unlock[46]) menuS_.AddUnlock (46);
 	if(
-		!mS_.unlock[12] && AddLevel (++unlC)==yes) menuS_.AddUnlock (12);
+		AddLevel (++unlC)==yes && !mS_.unlock[12]) menuS_.AddUnlock (12);
 	if(
-		!mS_.unlock[63] && AddLevel (++unlC)==yes) menuS_.AddUnlock (63);
+		AddLevel (++unlC)==yes && !mS_.unlock[63]) menuS_.AddUnlock (63);
 	if(
-		!mS_.unlock[74] && AddLevel (++unlC)==yes) menuS_.AddUnlock (74);
+		AddLevel (++unlC)==yes && !mS_.unlock[74]) menuS_.AddUnlock (74);
 	if(
-		!mS_.unlock[22] && AddLevel (++unlC)==yes) menuS_.AddUnlock (22);
+		AddLevel (++unlC)==yes && !mS_.unlock[22]) menuS_.AddUnlock (22);
 
 	if(
-		!mS_.unlock[10] && AddLevel (++unlC)==yes) menuS_.AddUnlock (10);
+		AddLevel (++unlC)==yes && !mS_.unlock[10]) menuS_.AddUnlock (10);
 	if(
-		!mS_.unlock[58] && AddLevel (++unlC)==yes) menuS_.AddUnlock (58);
+		AddLevel (++unlC)==yes && !mS_.unlock[58]) menuS_.AddUnlock (58);
 	if(
-		!mS_.unlock[25] && AddLevel (++unlC)==yes) menuS_.AddUnlock (25);
+		AddLevel (++unlC)==yes && !mS_.unlock[25]) menuS_.AddUnlock (25);
 	if(
-		!mS_.unlock[66] && AddLevel (++unlC)==yes) menuS_.AddUnlock (66);
+		AddLevel (++unlC)==yes && !mS_.unlock[66]) menuS_.AddUnlock (66);
 	if(
-		!mS_.unlock[28] && AddLevel (++unlC)==yes) menuS_.AddUnlock (28);
+		AddLevel (++unlC)==yes && !mS_.unlock[28]) menuS_.AddUnlock (28);
 	if(
-		!mS_.unlock[15] && AddLevel (++unlC)==yes) menuS_.AddUnlock (15);
+		AddLevel (++unlC)==yes && !mS_.unlock[15]) menuS_.AddUnlock (15);
 }
 
 }
