@@ -1,0 +1,133 @@
+using UnityScript.Lang;
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang;
+
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.Networking;
+using UnityEngine.UI;
+using DateTime = System.DateTime;
+using N = System.Int32;
+using I = System.Int32;
+using S = System.String;
+using B = System.Boolean;
+using C = System.Char;
+using intArray = System.Int32[];
+using intjaggedArray = System.Int32[][];
+using GameObject = UnityEngine.GameObject;
+
+[System.Serializable]
+public class loadTextFiles : MonoBehaviour
+{
+	private textScript tS_;
+	private System.String[] namesMale;	// Vornamen (maennlich), auch als Nachnamen genutzt
+	private System.String[] namesFemale;	// Vornamen (weiblich)
+
+	public virtual void LoadScripts()
+	{
+		if (!tS_) tS_ = (textScript)GetComponent(typeof(textScript)as System.Type);
+	}
+
+	/// <summary>
+	///
+	/// Liest eine Textdatei aus dem Ordner "Texts" (UTF-8), ein Eintrag pro Zeile
+	///
+	/// </summary>
+	private System.String[] ReadLines(System.String path)
+	{
+		System.String file = System.IO.Path.Combine(System.IO.Path.Combine(Application.dataPath, "Texts"), path);
+		if (!System.IO.File.Exists(file))
+		{
+			UnityEngine.Debug.LogError("Textdatei fehlt: " + path);
+			return null;
+		}
+		return System.IO.File.ReadAllLines(file, System.Text.Encoding.UTF8);
+	}
+
+	public virtual void LoadTexts(System.String path)
+	{
+		LoadScripts();
+		System.String[] s = ReadLines(path);
+		if (s != null) tS_.text = s;
+	}
+
+	public virtual void LoadRooms(System.String path)
+	{
+		LoadScripts();
+		System.String[] s = ReadLines(path);
+		if (s != null) tS_.rooms = s;
+	}
+
+	public virtual void LoadScenario(System.String path)
+	{
+		LoadScripts();
+		System.String[] s = ReadLines(path);
+		if (s != null) tS_.scenario = s;
+	}
+
+	public virtual void LoadSkills(System.String path)
+	{
+		LoadScripts();
+		System.String[] s = ReadLines(path);
+		if (s != null) tS_.skills = s;
+	}
+
+	public virtual void LoadKeys(System.String path)
+	{
+		LoadScripts();
+		System.String[] s = ReadLines(path);
+		if (s != null) tS_.keys = s;
+	}
+
+	public virtual void LoadTutorial(System.String path)
+	{
+		LoadScripts();
+		System.String[] s = ReadLines(path);
+		if (s != null) tS_.tutorial = s;
+	}
+
+	public virtual void LoadCredits(System.String path)
+	{
+		LoadScripts();
+		System.String[] s = ReadLines(path);
+		if (s != null) tS_.credits = s;
+	}
+
+	public virtual void LoadAmbience(System.String path)
+	{
+		LoadScripts();
+		System.String[] s = ReadLines(path);
+		if (s != null) tS_.ambience = s;
+	}
+
+	private void LoadNames()
+	{
+		if (namesMale == null) namesMale = ReadLines("Names_Male.txt");
+		if (namesFemale == null) namesFemale = ReadLines("Names_Female.txt");
+	}
+
+	public virtual System.String GetRandomMaleName()
+	{
+		LoadNames();
+		if (namesMale == null || namesMale.Length <= 0) return System.String.Empty;
+		return namesMale[UnityEngine.Random.Range(0, namesMale.Length)];
+	}
+
+	public virtual System.String GetRandomFemaleName()
+	{
+		LoadNames();
+		if (namesFemale == null || namesFemale.Length <= 0) return System.String.Empty;
+		return namesFemale[UnityEngine.Random.Range(0, namesFemale.Length)];
+	}
+
+	public virtual System.String GetRandomName()
+	{
+		if (UnityEngine.Random.Range(0, 2) == 0) return GetRandomMaleName();
+		return GetRandomFemaleName();
+	}
+
+	public virtual void Main()
+	{
+	}
+}
