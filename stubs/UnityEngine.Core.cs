@@ -140,6 +140,7 @@ namespace UnityEngine
 		{
 			var c = (Component)Activator.CreateInstance(t, true);
 			c.go = this;
+			if (t.Assembly != typeof(Object).Assembly) Engine.SerializedDefaults(c);
 			components.Add(c);
 			if (c is MonoBehaviour mb && activeInHierarchy) mb.Activated();
 			return c;
@@ -553,6 +554,16 @@ namespace UnityEngine
 				n.transform.children.Add(nch.transform);
 			}
 			return n;
+		}
+		/// <summary>As Unity's serializer leaves a script: public arrays empty rather than null, public strings "".</summary>
+		internal static void SerializedDefaults(Component c)
+		{
+			foreach (var f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+			{
+				if (f.GetValue(c) != null || f.IsNotSerialized) continue;
+				if (f.FieldType == typeof(string)) f.SetValue(c, "");
+				else if (f.FieldType.IsArray && f.FieldType.GetArrayRank() == 1) f.SetValue(c, System.Array.CreateInstance(f.FieldType.GetElementType(), 0));
+			}
 		}
 		static readonly HashSet<string> engineFields = new HashSet<string> { "go", "destroyed", "awoken", "started", "parentT", "children", "components" };
 		static void CopyFields(object src, object dst, Dictionary<Object, Object> map, bool all)
