@@ -226,7 +226,10 @@ namespace Player
 		{
 			var g = menu.guiObjects = Many(355, i => GO("guiObjects[" + i + "]", canvas));
 			foreach (var kv in panels) foreach (var c in kv.Value) g[c].transform.SetParent(g[kv.Key].transform, false);
-			foreach (var i in toggles) Add<Toggle>(g[i]).isOn = true;
+			foreach (var i in toggles) Add<Toggle>(g[i]).isOn = i == 1 || i == 7 || i == 35;
+			foreach (var i in new[] { 14, 56, 85, 169 }) Add<tooltipScript>(g[i]);
+			var speeds = Add<ToggleGroup>(canvas);
+			foreach (var i in new[] { 6, 7, 8, 39 }) speeds.RegisterToggle(g[i].GetComponent<Toggle>());
 			foreach (var i in dropdowns) Add<Dropdown>(g[i]);
 			foreach (var i in inputs) Add<InputField>(g[i]);
 			foreach (var i in buttons) Add<Button>(g[i]);

@@ -560,7 +560,7 @@ namespace UnityEngine
 		{
 			foreach (var f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 			{
-				if (f.GetValue(c) != null || f.IsNotSerialized) continue;
+				if (f.GetValue(c) != null || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
 				if (f.FieldType == typeof(string)) f.SetValue(c, "");
 				else if (f.FieldType.IsArray && f.FieldType.GetArrayRank() == 1) f.SetValue(c, System.Array.CreateInstance(f.FieldType.GetElementType(), 0));
 			}
@@ -573,7 +573,7 @@ namespace UnityEngine
 				{
 					if (f.IsStatic || f.IsInitOnly && !all || engineFields.Contains(f.Name) && f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
 					if (!all && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-					if (f.IsNotSerialized && !all) continue;
+					if (f.IsDefined(typeof(NonSerializedAttribute), false) && !all) continue;
 					f.SetValue(dst, Remap(f.GetValue(src), map));
 				}
 		}

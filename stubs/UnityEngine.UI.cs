@@ -12,7 +12,18 @@ namespace UnityEngine.UI
 	public struct ColorBlock { public Color normalColor, highlightedColor, pressedColor, disabledColor; }
 	public class Selectable : Behaviour { public bool interactable = true; public ColorBlock colors; }
 	public class Button : Selectable { }
-	public class Toggle : Selectable { public bool isOn; }
+	/// <summary>A toggle; in a group, turning one on turns the others off.</summary>
+	public class Toggle : Selectable
+	{
+		bool on;
+		public ToggleGroup group;
+		public bool isOn
+		{
+			get { return on; }
+			set { on = value; if (value && group != null) foreach (var t in group.toggles) if (t != this) t.on = false; }
+		}
+	}
+	public class ToggleGroup : Behaviour { internal readonly List<Toggle> toggles = new List<Toggle>(); public void RegisterToggle(Toggle t) { toggles.Add(t); t.group = this; } }
 	public class Slider : Selectable { public float minValue, maxValue = 1f; float v; public float value { get { return v; } set { v = Mathf.Clamp(value, minValue, maxValue); } } }
 	public class InputField : Selectable { public string text = ""; }
 	public class Dropdown : Selectable

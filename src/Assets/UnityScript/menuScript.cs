@@ -359,7 +359,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
     {
         if (guiObjects[34].activeSelf)
         {
-            mS_.speed = 0;
+            SetSpeedToggle(0);
         }
     }
 
