@@ -146,6 +146,7 @@ public class settingsScript : MonoBehaviour
 				if (ES2.Exists(filename + "?tag=crease")) this.crease = reader.Read<bool>("crease");
 				if (ES2.Exists(filename + "?tag=contrast")) this.contrast = reader.Read<bool>("contrast");
 				if (ES2.Exists(filename + "?tag=obscurance")) this.obscurance = reader.Read<bool>("obscurance");
+				if (ES2.Exists(filename + "?tag=occlusion")) this.occlusion = reader.Read<bool>("occlusion");
 				if (ES2.Exists(filename + "?tag=background")) this.background = reader.Read<bool>("background");
 				if (ES2.Exists(filename + "?tag=autoRenovierung")) this.autoRenovierung = reader.Read<bool>("autoRenovierung");
 				if (ES2.Exists(filename + "?tag=autoFloor")) this.autoFloor = reader.Read<bool>("autoFloor");
@@ -195,6 +196,7 @@ public class settingsScript : MonoBehaviour
 		writer.Write<bool>(this.crease, "crease");
 		writer.Write<bool>(this.contrast, "contrast");
 		writer.Write<bool>(this.obscurance, "obscurance");
+		writer.Write<bool>(this.occlusion, "occlusion");
 		writer.Write<bool>(this.background, "background");
 		writer.Write<bool>(this.autoRenovierung, "autoRenovierung");
 		writer.Write<bool>(this.autoFloor, "autoFloor");

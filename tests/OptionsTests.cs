@@ -1,0 +1,44 @@
+using System.IO;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class OptionsTests
+	{
+		[Fact]
+		public void Job2_OptionsConfirmedHoldAfterARestart_AndNoReloadsThem()
+		{
+			using var game = new TestGame();
+			game.Run("frames 60", "call mainMenuScript.BUTTON_Options", "frames 30", "toggle elementsOptions[5] off", "call mainMenuScript.TOGGLE_Blur", "toggle elementsOptions[12] off", "call mainMenuScript.TOGGLE_Occlusion", "call mainMenuScript.BUTTON_Options_Yes", "frames 5");
+			Assert.True(File.Exists(Path.Combine(game.SaveFolder, "settings.txt")));
+			var settings = TestGame.Find<settingsScript>();
+			Assert.False(settings.blur);
+			Assert.False(settings.occlusion);
+			game.Run("call mainMenuScript.BUTTON_Options", "frames 30", "toggle elementsOptions[5] on", "call mainMenuScript.TOGGLE_Blur", "call mainMenuScript.BUTTON_Options_No", "frames 5");
+			Assert.False(settings.blur);
+			game.Restart();
+			game.Run("frames 60");
+			settings = TestGame.Find<settingsScript>();
+			Assert.False(settings.blur);
+			Assert.False(settings.occlusion);
+			Assert.True(settings.bloom);
+			game.NoExceptions();
+		}
+
+		[Fact]
+		public void Job3_SwitchingTheLanguageReloadsEveryText()
+		{
+			using var game = new TestGame();
+			game.Run("frames 60", "call mainMenuScript.BUTTON_Options", "frames 30", "dropdown elementsOptions[26] 1", "call mainMenuScript.BUTTON_Options_Yes", "frames 5");
+			Assert.Contains("Neues Spiel", game.Run("screen"));
+			var tS = TestGame.Find<textScript>();
+			Assert.Equal("Mio.", tS.text[21]);
+			game.Run("call mainMenuScript.BUTTON_Options", "frames 30", "dropdown elementsOptions[26] 0", "call mainMenuScript.BUTTON_Options_Yes", "frames 5");
+			Assert.Contains("New game", game.Run("screen"));
+			Assert.Equal("Not enough money!", tS.text[116]);
+			Assert.NotEmpty(tS.rooms[3]);
+			game.NoExceptions();
+		}
+	}
+}
