@@ -382,6 +382,7 @@ namespace Player
 					{
 						o.prefabLinks = o.prefabRechts = wall;
 						o.prefabDachLinks = o.prefabDachRechts = roof;
+						o.prefabDach = Many(10, i => roof);
 					}
 					o.construct = new[] { scaffold };
 					o.renovierung = new[] { renovation };

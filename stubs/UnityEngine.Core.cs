@@ -119,6 +119,7 @@ namespace UnityEngine
 		public int layer;
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) { this.name = name; var t = new RectTransform(); t.go = this; components.Add(t); Engine.objects.Add(this); }
+		public override string name { get { return base.name; } set { Engine.Rename(this, base.name, value); base.name = value; } }
 		public GameObject(string name, params Type[] types) : this(name) { foreach (var t in types) if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t); }
 		public Transform transform { get { return (Transform)components[0]; } }
 		public GameObject gameObject { get { return this; } }
@@ -142,6 +143,7 @@ namespace UnityEngine
 			c.go = this;
 			if (t.Assembly != typeof(Object).Assembly) Engine.SerializedDefaults(c);
 			components.Add(c);
+			Engine.Register(c);
 			if (c is MonoBehaviour mb && activeInHierarchy) mb.Activated();
 			return c;
 		}
@@ -190,8 +192,7 @@ namespace UnityEngine
 					}
 				return null;
 			}
-			foreach (var g in Engine.objects) if (g.name == name && g.activeInHierarchy) return g;
-			return null;
+			return Engine.Named(name).FirstOrDefault(g => g.activeInHierarchy);
 		}
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
 		public static GameObject FindWithTag(string tag) { return Engine.objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
@@ -281,7 +282,7 @@ namespace UnityEngine
 		internal static readonly HashSet<GameObject> keep = new HashSet<GameObject>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<(Object obj, float at)> pendingDestroy = new List<(Object, float)>();
-		static readonly Dictionary<(Type, string), MethodInfo> messageCache = new Dictionary<(Type, string), MethodInfo>();
+		static readonly Dictionary<(Type, string, int), MethodInfo> messageCache = new Dictionary<(Type, string, int), MethodInfo>();
 		static GameObject mouseOver;
 		/// <summary>Builds the scene of that name (the start sets it).</summary>
 		public static Action<string> SceneBuilder;
@@ -294,6 +295,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			objects.Clear(); keep.Clear(); coroutines.Clear(); pendingDestroy.Clear(); exceptions.Clear();
+			behaviours.Clear(); unstarted.Clear(); updaters.Clear(); colliders.Clear(); cameras.Clear(); byName.Clear();
 			sceneToLoad = null; quit = false; mouseOver = null;
 			Time.time = Time.unscaledTime = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0; Time.frameCount = 0; Time.timeScale = 1;
 			Input.buttonsHeld.Clear(); Input.keysHeld.Clear(); Input.mousePosition = Vector3.zero;
@@ -315,6 +317,39 @@ namespace UnityEngine
 			foreach (var c in g.transform.children.ToArray()) foreach (var x in Tree(c.gameObject)) yield return x;
 		}
 		internal static IEnumerable<Component> AllComponents() { return objects.ToArray().SelectMany(g => g.components.ToArray()).Where(c => !c.destroyed); }
+		// registries kept as objects come and go: scripts, colliders, cameras, objects by name
+		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+		internal static readonly List<MonoBehaviour> unstarted = new List<MonoBehaviour>();
+		internal static readonly List<MonoBehaviour> updaters = new List<MonoBehaviour>();
+		internal static readonly List<BoxCollider> colliders = new List<BoxCollider>();
+		internal static readonly List<Camera> cameras = new List<Camera>();
+		static readonly Dictionary<string, List<GameObject>> byName = new Dictionary<string, List<GameObject>>();
+		internal static void Register(Component c)
+		{
+			if (c is MonoBehaviour mb) { behaviours.Add(mb); unstarted.Add(mb); if (Find(mb.GetType(), "Update", 0) != null) updaters.Add(mb); }
+			else if (c is BoxCollider bc) colliders.Add(bc);
+			else if (c is Camera cam) cameras.Add(cam);
+		}
+		internal static void Rename(GameObject g, string before, string after)
+		{
+			if (before != null && byName.TryGetValue(before, out var l)) l.Remove(g);
+			if (!byName.TryGetValue(after, out l)) byName[after] = l = new List<GameObject>();
+			l.Add(g);
+		}
+		internal static IEnumerable<GameObject> Named(string name) { return byName.TryGetValue(name, out var l) ? l.Where(g => !g.destroyed).ToArray() : new GameObject[0]; }
+		static bool anyDestroyed;
+		static void Compact()
+		{
+			if (!anyDestroyed) return;
+			anyDestroyed = false;
+			objects.RemoveAll(g => g.destroyed);
+			behaviours.RemoveAll(c => c.destroyed);
+			updaters.RemoveAll(c => c.destroyed);
+			unstarted.RemoveAll(c => c.destroyed || c.started);
+			colliders.RemoveAll(c => c.destroyed);
+			cameras.RemoveAll(c => c.destroyed);
+			foreach (var l in byName.Values) l.RemoveAll(g => g.destroyed);
+		}
 		internal static List<MonoBehaviour> ActiveScripts(GameObject root)
 		{
 			return Tree(root).Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(m => m.enabled && !m.destroyed).ToList();
@@ -322,10 +357,10 @@ namespace UnityEngine
 
 		static MethodInfo Find(Type t, string name, int args)
 		{
-			if (messageCache.TryGetValue((t, name + args), out var m)) return m;
+			if (messageCache.TryGetValue((t, name, args), out var m)) return m;
 			for (var ty = t; ty != null && m == null; ty = ty.BaseType)
 				m = ty.GetMethods(Flags | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args);
-			return messageCache[(t, name + args)] = m;
+			return messageCache[(t, name, args)] = m;
 		}
 		internal static void Message(MonoBehaviour mb, string name, params object[] args)
 		{
@@ -337,6 +372,7 @@ namespace UnityEngine
 			catch (TargetInvocationException ex) { Report(ex.InnerException); return; }
 			if (r is IEnumerator e) StartCoroutine(mb, e);
 		}
+
 		static object Invoke(MethodInfo m, object target, object[] args)
 		{
 			try { return m.Invoke(target, args); }
@@ -416,12 +452,13 @@ namespace UnityEngine
 			for (bool again = true; again;)
 			{
 				again = false;
-				foreach (var mb in AllComponents().OfType<MonoBehaviour>().ToList())
+				foreach (var mb in unstarted.ToArray())
 					if (!mb.started && Alive(mb)) { mb.started = true; again = true; Message(mb, "Start"); if (sceneToLoad != null) break; }
+				unstarted.RemoveAll(c => c.destroyed || c.started);
 				if (sceneToLoad != null) break;
 			}
 			if (sceneToLoad == null)
-				foreach (var mb in AllComponents().OfType<MonoBehaviour>().ToList())
+				foreach (var mb in updaters.ToArray())
 				{
 					if (mb.started && Alive(mb)) Message(mb, "Update");
 					if (sceneToLoad != null) break;
@@ -436,19 +473,16 @@ namespace UnityEngine
 					if (sceneToLoad != null) break;
 				}
 			coroutines.RemoveAll(c => c.done);
-			if (sceneToLoad == null)
-				foreach (var mb in AllComponents().OfType<MonoBehaviour>().ToList())
-					if (mb.started && Alive(mb)) Message(mb, "LateUpdate");
 			if (sceneToLoad == null) MouseMessages();
 			foreach (var p in pendingDestroy.ToList()) if (p.at <= Time.time) { pendingDestroy.Remove(p); DestroyNow(p.obj); }
-			objects.RemoveAll(g => g.destroyed);
+			Compact();
 			Input.EndFrame();
 			if (sceneToLoad != null)
 			{
 				var name = sceneToLoad;
 				sceneToLoad = null;
 				foreach (var g in objects.ToArray()) if (!keep.Contains(g) && g.transform.parent == null) DestroyNow(g);
-				objects.RemoveAll(g => g.destroyed);
+				Compact();
 				coroutines.Clear();
 				pendingDestroy.Clear();
 				mouseOver = null;
@@ -465,7 +499,7 @@ namespace UnityEngine
 			{
 				var ray = cam.ScreenPointToRay(Input.mousePosition);
 				float best = float.MaxValue;
-				foreach (var bc in AllComponents().OfType<BoxCollider>())
+				foreach (var bc in colliders.ToArray())
 				{
 					if (!bc.enabled || !bc.gameObject.activeInHierarchy) continue;
 					float d = bc.Intersect(ray);
@@ -490,6 +524,7 @@ namespace UnityEngine
 		internal static void DestroyNow(Object obj)
 		{
 			if (ReferenceEquals(obj, null) || obj.destroyed) return;
+			anyDestroyed = true;
 			if (obj is GameObject g)
 			{
 				foreach (var x in Tree(g).ToList())
@@ -545,6 +580,7 @@ namespace UnityEngine
 				var nc = (Component)Activator.CreateInstance(c.GetType(), true);
 				nc.go = n;
 				n.components.Add(nc);
+				Register(nc);
 				map[c] = nc;
 			}
 			foreach (var ch in g.transform.children)

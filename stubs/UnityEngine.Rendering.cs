@@ -131,12 +131,11 @@ namespace UnityEngine
 		{
 			get
 			{
-				var g = GameObject.FindWithTag("MainCamera");
-				if (g != null) return g.GetComponent<Camera>();
-				return Engine.AllComponents().OfType<Camera>().FirstOrDefault(c => c.enabled && c.gameObject.activeInHierarchy);
+				return Engine.cameras.FirstOrDefault(c => c.gameObject.tag == "MainCamera" && c.enabled && c.gameObject.activeInHierarchy)
+					?? Engine.cameras.FirstOrDefault(c => c.enabled && c.gameObject.activeInHierarchy);
 			}
 		}
-		public static Camera[] allCameras { get { return Engine.AllComponents().OfType<Camera>().Where(c => c.enabled && c.gameObject.activeInHierarchy).ToArray(); } }
+		public static Camera[] allCameras { get { return Engine.cameras.Where(c => c.enabled && c.gameObject.activeInHierarchy).ToArray(); } }
 		float Focal { get { return Screen.height * 0.5f / (float)Math.Tan(fieldOfView * 0.5f * Math.PI / 180); } }
 		public Vector3 WorldToScreenPoint(Vector3 p)
 		{
