@@ -786,9 +786,11 @@ public class mapScript : MonoBehaviour
         if (objectPrefabs[typ]) //true or false
         {
             updateAllRoomGFX = true;
-            GameObject newGame = Instantiate(objectPrefabs[typ], new Vector3(x, y, 0), Quaternion.identity) as GameObject;
+            GameObject newGame = Instantiate(objectPrefabs[typ], new Vector3(x, y * init_.yOffset, 0), Quaternion.identity) as GameObject;
             objectScript scrObjekt = newGame.GetComponent(typeof(objectScript)) as objectScript;
             newGame.name = "O_" + ID;
+            scrObjekt.typ = typ;
+            scrObjekt.ID = ID;
             scrObjekt.main_ = this.gameObject;
             scrObjekt.init_ = init_;
             scrObjekt.menuScript_ = menuScript_;
