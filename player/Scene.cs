@@ -217,7 +217,7 @@ namespace Player
 		static readonly int[] buttons = { 67, 254, 149, 150, 232, 233, 234, 235, 272, 273, 320, 321, 322, 323, 332, 333, 334, 335 };
 		static readonly Dictionary<int, string[]> children = new Dictionary<int, string[]>
 		{
-			{ 40, new[] { "Text_Unlock", "Image" } }, { 43, new[] { "Text_MieteMessage", "Text_MieteBonus" } }, { 44, new[] { "Text_UntKostenMessage" } },
+			{ 40, new[] { "Text_Unlock", "Image/Icon_ObjectPic" } }, { 43, new[] { "Text_MieteMessage", "Text_MieteBonus" } }, { 44, new[] { "Text_UntKostenMessage" } },
 			{ 45, new[] { "Window/Titel" } }, { 295, new[] { "Window/Titel" } }, { 81, new[] { "Text_KundenUmsatzMessage" } }, { 82, new[] { "Text_Event" } },
 			{ 96, new[] { "Window" } }, { 299, new[] { "Text_Num" } },
 		};

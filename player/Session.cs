@@ -72,16 +72,18 @@ namespace Player
 		}
 
 		/// <summary>What a wired UI event does: calls that public handler on the live instance.</summary>
-		public object Call(string target, string arg)
+		public object Call(string handler, string arg)
 		{
-			var dot = target.LastIndexOf('.');
-			string script = target.Substring(0, dot), method = target.Substring(dot + 1);
+			var dot = handler.LastIndexOf('.');
+			string script = handler.Substring(0, dot), method = handler.Substring(dot + 1);
 			var mb = Engine.All().SelectMany(g => g.GetComponents<MonoBehaviour>()).FirstOrDefault(c => c.GetType().Name == script && c.gameObject.activeInHierarchy)
-				?? Engine.All().SelectMany(g => g.GetComponents<MonoBehaviour>()).First(c => c.GetType().Name == script);
-			var m = mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).First(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
+				?? Engine.All().SelectMany(g => g.GetComponents<MonoBehaviour>()).FirstOrDefault(c => c.GetType().Name == script);
+			// a UI event may also be wired to the element's GameObject itself (e.g. a close button's SetActive(false))
+			object target = (object)mb ?? Element(script);
+			var m = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).First(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
 			var args = arg == null ? new object[0] : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
 			object r;
-			try { r = m.Invoke(mb, args); }
+			try { r = m.Invoke(target, args); }
 			catch (TargetInvocationException ex) { Engine.exceptions.Add(ex.InnerException); Console.Error.WriteLine(ex.InnerException); return null; }
 			if (r is System.Collections.IEnumerator e) mb.StartCoroutine(e);
 			else if (m.ReturnType != typeof(void)) output.WriteLine(r);
