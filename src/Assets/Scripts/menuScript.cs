@@ -191,6 +191,33 @@ public partial class menuScript : MonoBehaviour {
 		}
 	}
 
+	// Raum-Button im Baumenu: Typ wählen, Vorschau an die Maus
+	public virtual void BUTTON_Build(int typ) {
+		BUTTON_Close_RoomMiete();			// Mieter
+		BUTTON_Close_RoomEigener();			// Eigentum
+		BUTTON_Close_RoomEigentumswohnung();		// Wohnung
+		BUTTON_Close_Lift();				// Lift
+		BUTTON_Close_Person();				// Person
+		BUTTON_Close_Treppe();				// Treppe
+
+		buildTyp=typ;
+		modus=1;
+		selectedObjectScript_=(objectScript)mapScript_.objectPrefabs[typ].GetComponent(typeof(objectScript));
+		if(vorschauObject_) Destroy(vorschauObject_);
+		vorschauObject_=Instantiate(selectedObjectScript_.vorschauPrefab, new Vector3(99999, 99999, 99999), Quaternion.identity);	// SetMouseCursor holt sie an die Maus
+
+		// schaltet den Animationsrahmen des gewählten Buttons an, die anderen aus
+		for(int r=0; r<objectPics.Length; r++) if(objectPics[r]) {
+			Transform go=objectPics[r].transform.parent.Find("Select");
+			if(go) go.gameObject.SetActive(r==typ);
+		}
+	}
+
+	public virtual void BUTTON_Demolish() {
+		EnableBuildMenu(-1);
+		modus=2;
+	}
+
 	public virtual void ButtonPick() {
 		modus=0;
 	}

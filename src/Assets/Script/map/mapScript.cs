@@ -951,6 +951,7 @@ public class mapScript : MonoBehaviour
 
                 if (typ == menuScript.BRUECKE)
                 {
+                    mapTyp[x, y] = menuScript.BRUECKE;    // eigenes Feld zuerst belegen, sonst baut der Nachbar hier eine zweite Brücke
                     if (mapTyp[x + 1, y] == menuScript.LEER)
                     {
                         mapTyp[x + 1, y] = menuScript.BRUECKE;

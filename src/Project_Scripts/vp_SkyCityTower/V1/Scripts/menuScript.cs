@@ -290,7 +290,7 @@ public partial class menuScript : MonoBehaviour {
 				break;
 			}
 		}
-		for( int ypos = y; ypos > 0; ypos-- ){
+		for( int ypos = y-1; ypos > 0; ypos-- ){ // y ist schon oben dabei
 			if( mapScript_.mapTypTransport[ x, ypos ] != LEER ){
 				o_ = GameObject.Find( "O_"+ mapScript_.mapIDTransport[ x, ypos ].ToString() );
 				if( o_ ){
