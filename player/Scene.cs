@@ -13,6 +13,9 @@ using Object = UnityEngine.Object;
 
 namespace Player
 {
+	/// <summary>The editor's "Play Automatically" of a window's opening animation: it plays each time the window is shown.</summary>
+	public class PlayOnEnable : MonoBehaviour { void OnEnable() { GetComponent<Animation>().Play(); } }
+
 	public static class Scene
 	{
 		static GameObject prefabs;
@@ -63,13 +66,32 @@ namespace Player
 			Add<CameraRenderSettings>(camSelect);
 			Add<EventSystem>(GO("EventSystem"));
 			Add<MeshRenderer>(GO("MouseCursor"));
-			Add<AudioSource>(GO("SFX_Click"));
+			var click = GO("SFX_Click");
+			Add<AudioSource>(click);
+			Add<soundScript>(click).muteOnPause = false;
 			var plane = GO("BackgroundPlane");
 			Add<MeshRenderer>(plane);
 			Add<FillScreen>(plane);
 			Add<renderTextureScript>(camBG).targetRenderer = plane.GetComponent<Renderer>();
 			var statsView = GO("ShowStatsView");
 			Add<MeshRenderer>(statsView);
+
+			// ---- scene life: the underground train, the floor labels beside the camera, a street lamp
+			var train = GO("Train");
+			train.transform.position = new Vector3(440, 2, 1);
+			train.transform.eulerAngles = new Vector3(0, 270, 0);
+			Add<AudioSource>(train);
+			Add<trainScript>(train).speed = 20;
+			Add<soundScript>(train);
+			var etage = Prefab("Etage");
+			var etageText = GO("TextEtage", etage);
+			Add<TextMesh>(etageText);
+			Add<textEtageScript>(etageText);
+			Add<etagenInfoScript>(GO("EtagenInfo")).etagenPrefab = etage;
+			var lamp = GO("StreetLamp");
+			lamp.transform.position = new Vector3(128, 21, -1);
+			Add<MeshRenderer>(lamp);
+			Add<lightScript>(lamp);
 
 			// ---- "Main": the game's scripts, mainScript first (its Start runs first)
 			var main = GO("Main", null, false);
@@ -156,7 +178,7 @@ namespace Player
 			menu.objectPics = Many(79, i => { var holder = GO("Pic" + i, picRoot); GO("Select", holder, false); var p = GO("ObjectPic" + i, holder); Add<Image>(p); Add<Animation>(p); return p; });
 			menu.stars = Many(5, i => { var s = GO("Star" + i, canvas); Add<Animation>(s); return s; });
 			var soundRoot = GO("Sounds");
-			menu.sounds = Many(32, i => { var s = GO("Sound" + i, soundRoot); Add<AudioSource>(s); return s; });
+			menu.sounds = Many(32, i => { var s = GO("Sound" + i, soundRoot); Add<AudioSource>(s); Add<soundScript>(s).muteOnPause = false; return s; });
 			menu.eventTextures = Many(6, i => new Sprite { name = "event" + i });
 			menu.waitForTimerSprites = Many(34, i => new Sprite { name = "wait" + i });
 			var debug = GO("Debug", canvas, false);
@@ -186,21 +208,20 @@ namespace Player
 		// ---- the in-game UI elements, at the indexes the scripts use, with their panels and the children they find
 		static readonly Dictionary<int, int[]> panels = new Dictionary<int, int[]>
 		{
-			{ 33, new[] { 63, 64, 66, 67, 68, 69, 118, 140, 141, 148, 154, 155, 156, 157, 222, 223, 254, 255, 306, 307, 308 } },
-			{ 72, new[] { 73, 74, 75, 76, 119, 142, 143, 150, 151, 152, 153, 159, 160, 161, 162, 224, 309, 310, 311 } },
+			{ 33, new[] { 63, 64, 66, 67, 68, 69, 118, 142, 143, 148, 149, 154, 155, 156, 157, 222, 224, 254, 255, 309, 310, 311 } },
+			{ 72, new[] { 73, 74, 75, 76, 119, 140, 141, 150, 151, 152, 153, 159, 160, 161, 162, 223, 306, 307, 308 } },
 			{ 264, new[] { 265, 266, 267, 268, 269, 270, 271, 272, 273, 274, 275, 276, 277, 278, 279, 312, 313, 314 } },
 			{ 45, new[] { 46, 47, 48, 49, 50, 105, 292, 293, 294 } },
-			{ 295, new[] { 298 } },
+			{ 295, new[] { 296, 297, 298 } },
 			{ 237, new[] { 238, 240, 241, 242, 243, 244, 245, 246, 247, 248, 249, 250, 251, 252, 287 } },
-			{ 104, new[] { 106, 110, 112, 114, 123, 124, 128, 212, 120 } },
 			{ 106, new[] { 107, 108, 109 } }, { 110, new[] { 111 } }, { 112, new[] { 113 } }, { 114, new[] { 115, 116, 117 } },
-			{ 123, new[] { 125, 130, 131, 132, 133, 136, 137, 138, 139 } }, { 124, new[] { 126 } }, { 128, new[] { 127, 129, 134, 135 } },
+			{ 123, new[] { 132, 133, 134, 135, 136, 137, 138, 139 } }, { 124, new[] { 125, 126, 127 } }, { 128, new[] { 129, 130, 131 } },
 			{ 212, new[] { 213, 214, 215, 216, 217, 218, 219, 220 } },
 			{ 96, new[] { 98, 99, 100, 101, 103 } },
 			{ 93, new[] { 88, 89, 90, 91, 92, 94, 95, 102, 349, 350 } },
 			{ 62, new[] { 57, 58, 59, 60, 61 } },
-			{ 225, new[] { 227, 228, 229, 230, 231, 232, 233, 234, 235 } }, { 227, new[] { 226 } },
-			{ 315, new[] { 324, 316, 317, 318, 319, 320, 321, 322, 323, 328, 329, 330, 331, 332, 333, 334, 335 } }, { 324, new[] { 326 } },
+			{ 225, new[] { 327, 227, 228, 229, 230, 231, 232, 233, 234, 235 } }, { 227, new[] { 226 } },
+			{ 315, new[] { 325, 324, 316, 317, 318, 319, 320, 321, 322, 323, 328, 329, 330, 331, 332, 333, 334, 335 } }, { 324, new[] { 326 } },
 			{ 170, new[] { 172, 173, 174, 175, 176, 177 } },
 			{ 193, new[] { 194, 195, 354 } },
 			{ 285, new[] { 286 } }, { 283, new[] { 284 } },
@@ -209,7 +230,7 @@ namespace Player
 		};
 		// shown at the start (HUD); every other panel, window and popup starts hidden
 		static readonly HashSet<int> hidden = new HashSet<int> { 9, 10, 22, 33, 34, 36, 40, 41, 43, 44, 45, 62, 69, 72, 74, 77, 78, 79, 80, 81, 82, 93, 94, 95, 96, 98, 101,
-			104, 106, 110, 112, 114, 118, 119, 120, 123, 124, 128, 136, 144, 153, 171, 181, 182, 183, 193, 212, 225, 237, 257, 264, 277, 278, 282, 283, 285, 291, 71, 147,
+			104, 106, 110, 112, 114, 118, 119, 120, 123, 124, 128, 136, 144, 153, 171, 181, 182, 183, 193, 212, 225, 237, 257, 264, 277, 278, 282, 283, 285,
 			295, 299, 315, 345, 87, 165, 166, 167, 306, 307, 308, 309, 310, 311, 312, 313, 314, 350, 108, 109, 116, 117, 130, 131, 134, 135 };
 		static readonly int[] toggles = { 0, 1, 2, 6, 7, 8, 39, 16, 17, 18, 30, 31, 32, 70, 146, 236, 256, 259, 300, 35, 50, 145, 187, 188, 189, 208 };
 		static readonly int[] dropdowns = { 47, 48, 63, 75, 270 };
@@ -228,6 +249,7 @@ namespace Player
 			foreach (var kv in panels) foreach (var c in kv.Value) g[c].transform.SetParent(g[kv.Key].transform, false);
 			foreach (var i in toggles) Add<Toggle>(g[i]).isOn = i == 1 || i == 7 || i == 35;
 			foreach (var i in new[] { 14, 56, 85, 169 }) Add<tooltipScript>(g[i]);
+			for (int k = 0; k < 4; k++) ((RectTransform)g[new[] { 169, 14, 56, 85 }[k]].transform).anchoredPosition = new Vector2(100 + 200 * k, 1030);	// the HUD's top bar, in screen pixels (the mouse hovers them)
 			var speeds = Add<ToggleGroup>(canvas);
 			foreach (var i in new[] { 6, 7, 8, 39 }) speeds.RegisterToggle(g[i].GetComponent<Toggle>());
 			foreach (var i in dropdowns) Add<Dropdown>(g[i]);
@@ -240,8 +262,10 @@ namespace Player
 					foreach (var part in path.Split('/')) parent = parent.transform.Find(part)?.gameObject ?? (part.StartsWith("Text") || part == "Titel" ? Text(part, parent) : GO(part, parent));
 				}
 			Add<Animation>(g[96].transform.Find("Window").gameObject);
+			foreach (var i in new[] { 325, 327 }) { Add<Animation>(g[i]); Add<PlayOnEnable>(g[i]); }	// the list windows' opening animations
 			for (int i = 0; i < 6; i++) g[172 + i].name = "BUTTON_GRUND" + (i + 1);
 			Add<disableScript>(g[93]);
+			foreach (var i in new[] { 71, 147, 291 }) { Add<Image>(g[i]).color = Color.black; Add<Animation>(g[i]).wrapMode = WrapMode.Loop; }	// the warning icons (no tenant, damage, building): black at rest, their flashing clip loops
 			foreach (var i in hidden) g[i].SetActive(false);
 			// the skill tree: one button per skill inside the skill window
 			var window = g[96].transform.Find("Window").gameObject;
@@ -394,10 +418,32 @@ namespace Player
 					var light = GO("Light", p);
 					Add<MeshRenderer>(light);
 					Add<roomLightScript>(light);
+					var door = GO("DOOR", p);
+					Add<MeshRenderer>(GO("GFX", door));
+					Add<Animation>(door);
+					Add<doorScript>(door);
+					var escapes = GO("Feuerleiter", p);
+					foreach (var right in new[] { false, true })
+					{
+						var escape = GO(right ? "FeuerleiterR" : "FeuerleiterL", escapes);
+						escape.transform.localPosition = new Vector3(right ? o.mySize : -1, 0, 0);
+						Add<MeshRenderer>(GO("Leiter", GO("GFX", escape)));
+						Add<feuerleiterScript>(escape).right = right;
+					}
+					if (o.isSeeworld) Add<fishScript>(GO("Fish", p)).transform.localPosition = new Vector3(o.mySize * 0.5f, 1, 0.5f);
+				}
+				if (o.isLift)
+				{
+					var caps = Add<liftGFXScript>(p);
+					caps.top = GO("Top", p); caps.down = GO("Down", p); caps.top_trans = GO("TopTrans", p); caps.down_trans = GO("DownTrans", p);
+					var number = GO("Number", p);
+					Add<MeshRenderer>(number);
+					var n = Add<liftNumberScript>(number);
+					n.matUnselect = new Material { name = "liftUnselect" }; n.matSelect = new Material { name = "liftSelect" }; n.matClose = new Material { name = "liftClose" }; n.matWarteetage = new Material { name = "liftWarteetage" };
 				}
 				string anim = v[Array.IndexOf(head, "slotAnim")];
 				for (int s = 0; s <= o.maxSlots && (o.isRoom || o.isLobby); s++) Add<slotScript>(GO("S" + s, p)).myAnimation = anim;
-				if (id == 1 || id == 74) GO("Spawn", p).tag = "Spawn";
+				if (id == 1 || id == 74) GO("Spawn", id == 1 ? o.tiles[0] : p).tag = "Spawn";	// the lobby's entrance: its tile at x mod 10 = 0
 				if (o.isTreppe)
 				{
 					var w = Add<waypointArrayScript>(p);
@@ -441,7 +487,7 @@ namespace Player
 			c.feuerwehr = i == 56;
 			c.police = i == 57;
 			c.bauarbeiter = i == 58;
-			if (i == 41 || i == 58) Add<AudioSource>(GO("SFX", p));
+			if (i == 41 || i == 58) { var sfx = GO("SFX", p); Add<AudioSource>(sfx); Add<soundScript>(sfx); }
 			return p;
 		}
 
@@ -450,11 +496,18 @@ namespace Player
 			var p = Prefab("Misc" + i);
 			switch (i)
 			{
-				case 0: GO("UFO", p); break;
+				case 0:
+					// the UFOs' visit: a particle system that does not loop and takes the UFO away when it ends
+					GO("UFO", p);
+					var visit = Add<ParticleSystem>(p).main;
+					visit.loop = false;
+					visit.duration = 60;
+					visit.stopAction = ParticleSystemStopAction.Destroy;
+					break;
 				case 1:
 					p.tag = "FIRE";
 					Add<ParticleSystem>(GO("CFX4 Fire", p));
-					Add<fireScript>(p).partSprenkler = GO("Sprenkler", p, false);
+					Add<fireScript>(p).partSprenkler = GO("Sprenkler", p);
 					break;
 				case 3: Add<MeshRenderer>(p); Add<grundstueckScript>(p); break;
 				case 4: Add<MeshRenderer>(p); Add<typColorScript>(p).col_materials = Many(7, m => new Material { name = "typColor" + m }); break;

@@ -248,10 +248,10 @@ namespace UnityEngine
 		public void SetAsFirstSibling() { SetSiblingIndex(0); }
 		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 		public int GetSiblingIndex() { return parentT == null ? 0 : parentT.children.IndexOf(this); }
-		public void Translate(Vector3 v) { localPosition += v; }
-		public void Translate(Vector3 v, Space s) { localPosition += v; }
-		public void Translate(float x, float y, float z) { localPosition += new Vector3(x, y, z); }
-		public void Translate(float x, float y, float z, Space s) { localPosition += new Vector3(x, y, z); }
+		public void Translate(Vector3 v) { localPosition += localRotation * v; }
+		public void Translate(Vector3 v, Space s) { localPosition += s == Space.World ? v : localRotation * v; }
+		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
+		public void Translate(float x, float y, float z, Space s) { Translate(new Vector3(x, y, z), s); }
 		public void Rotate(Vector3 e) { localRotation = Quaternion.Euler(localRotation.eulerAngles + e); }
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 		public void Rotate(Vector3 e, Space s) { Rotate(e); }
@@ -283,7 +283,7 @@ namespace UnityEngine
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<(Object obj, float at)> pendingDestroy = new List<(Object, float)>();
 		static readonly Dictionary<(Type, string, int), MethodInfo> messageCache = new Dictionary<(Type, string, int), MethodInfo>();
-		static GameObject mouseOver;
+		static GameObject mouseOver, pointerOver;
 		/// <summary>Builds the scene of that name (the start sets it).</summary>
 		public static Action<string> SceneBuilder;
 		public static string sceneToLoad, loadedScene;
@@ -295,8 +295,8 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			objects.Clear(); keep.Clear(); coroutines.Clear(); pendingDestroy.Clear(); exceptions.Clear();
-			behaviours.Clear(); unstarted.Clear(); updaters.Clear(); colliders.Clear(); cameras.Clear(); byName.Clear();
-			sceneToLoad = null; quit = false; mouseOver = null;
+			behaviours.Clear(); unstarted.Clear(); updaters.Clear(); colliders.Clear(); cameras.Clear(); byName.Clear(); particles.Clear();
+			sceneToLoad = null; quit = false; mouseOver = null; pointerOver = null;
 			Time.time = Time.unscaledTime = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0; Time.frameCount = 0; Time.timeScale = 1;
 			Input.buttonsHeld.Clear(); Input.keysHeld.Clear(); Input.mousePosition = Vector3.zero;
 			PlayerPrefs.Reload();
@@ -323,12 +323,14 @@ namespace UnityEngine
 		internal static readonly List<MonoBehaviour> updaters = new List<MonoBehaviour>();
 		internal static readonly List<BoxCollider> colliders = new List<BoxCollider>();
 		internal static readonly List<Camera> cameras = new List<Camera>();
+		internal static readonly List<ParticleSystem> particles = new List<ParticleSystem>();
 		static readonly Dictionary<string, List<GameObject>> byName = new Dictionary<string, List<GameObject>>();
 		internal static void Register(Component c)
 		{
 			if (c is MonoBehaviour mb) { behaviours.Add(mb); unstarted.Add(mb); if (Find(mb.GetType(), "Update", 0) != null) updaters.Add(mb); }
 			else if (c is BoxCollider bc) colliders.Add(bc);
 			else if (c is Camera cam) cameras.Add(cam);
+			else if (c is ParticleSystem ps) particles.Add(ps);
 		}
 		internal static void Rename(GameObject g, string before, string after)
 		{
@@ -348,6 +350,7 @@ namespace UnityEngine
 			unstarted.RemoveAll(c => c.destroyed || c.started);
 			colliders.RemoveAll(c => c.destroyed);
 			cameras.RemoveAll(c => c.destroyed);
+			particles.RemoveAll(c => c.destroyed);
 			foreach (var l in byName.Values) l.RemoveAll(g => g.destroyed);
 		}
 		internal static List<MonoBehaviour> ActiveScripts(GameObject root)
@@ -473,7 +476,8 @@ namespace UnityEngine
 					if (sceneToLoad != null) break;
 				}
 			coroutines.RemoveAll(c => c.done);
-			if (sceneToLoad == null) MouseMessages();
+			foreach (var ps in particles.ToArray()) if (!ps.destroyed) ps.Simulate(Time.deltaTime);
+			if (sceneToLoad == null) { MouseMessages(); PointerMessages(); }
 			foreach (var p in pendingDestroy.ToList()) if (p.at <= Time.time) { pendingDestroy.Remove(p); DestroyNow(p.obj); }
 			Compact();
 			Input.EndFrame();
@@ -485,7 +489,7 @@ namespace UnityEngine
 				Compact();
 				coroutines.Clear();
 				pendingDestroy.Clear();
-				mouseOver = null;
+				mouseOver = pointerOver = null;
 				loadedScene = name;
 				SceneBuilder?.Invoke(name);
 			}
@@ -514,6 +518,31 @@ namespace UnityEngine
 				hit.SendMessage("OnMouseOver");
 				if (Input.GetMouseButtonDown(0)) hit.SendMessage("OnMouseDown");
 			}
+		}
+
+		/// <summary>OnPointerEnter/OnPointerExit, as the event system sends them: the UI element under the mouse is the last made
+		/// active one with a pointer handler whose rect (transform.position as screen pixels + RectTransform.rect) holds it.</summary>
+		static void PointerMessages()
+		{
+			GameObject hit = null;
+			var m = Input.mousePosition;
+			foreach (var c in behaviours)
+			{
+				if (!(c is EventSystems.IPointerEnterHandler || c is EventSystems.IPointerExitHandler) || c.destroyed || !c.go.activeInHierarchy) continue;
+				var t = (RectTransform)c.go.transform;
+				var r = t.rect;
+				r.x += t.position.x; r.y += t.position.y;
+				if (r.Contains(m)) hit = c.go;
+			}
+			if (hit == pointerOver) return;
+			var e = new EventSystems.PointerEventData { position = m };
+			try
+			{
+				if (pointerOver != null && !pointerOver.destroyed) foreach (var h in pointerOver.components.OfType<EventSystems.IPointerExitHandler>().ToList()) h.OnPointerExit(e);
+				if (hit != null) foreach (var h in hit.components.OfType<EventSystems.IPointerEnterHandler>().ToList()) h.OnPointerEnter(e);
+			}
+			catch (Exception ex) { Report(ex); }
+			pointerOver = hit;
 		}
 
 		internal static void Destroy(Object obj, float t)

@@ -239,6 +239,9 @@ namespace UnityEngine
 			public int maxParticles { get { return ps.maxCount; } set { ps.maxCount = value; } }
 			public MinMaxCurve startLifetime { get { return ps.lifetime; } set { ps.lifetime = value; } }
 			public float simulationSpeed { get { return ps.simSpeed; } set { ps.simSpeed = value; } }
+			public float duration { get { return ps.duration; } set { ps.duration = value; } }
+			public bool loop { get { return ps.loop; } set { ps.loop = value; } }
+			public ParticleSystemStopAction stopAction { get { return ps.stopAction; } set { ps.stopAction = value; } }
 		}
 		public struct EmissionModule
 		{
@@ -251,6 +254,9 @@ namespace UnityEngine
 		internal float simSpeed = 1f;
 		internal bool emitting = true, playing = true;
 		internal MinMaxCurve rate = 10, lifetime = 5;
+		internal float duration = 5f, age;
+		internal bool loop = true;
+		internal ParticleSystemStopAction stopAction;
 		public MainModule main { get { return new MainModule { ps = this }; } }
 		public EmissionModule emission { get { return new EmissionModule { ps = this }; } }
 		public bool isPlaying { get { return playing; } }
@@ -259,5 +265,17 @@ namespace UnityEngine
 		public void Stop() { playing = false; }
 		public void Clear() { count = 0; }
 		public void Emit(int n) { count = Math.Min(maxCount, count + n); }
+		/// <summary>Plays on while its object is active; a system that does not loop stops after its duration and its
+		/// particles' lifetime, and then does its stop action (disables or destroys its object).</summary>
+		internal void Simulate(float dt)
+		{
+			if (!playing || loop || !gameObject.activeInHierarchy) return;
+			age += dt * simSpeed;
+			if (age < duration + lifetime.constant) return;
+			playing = false;
+			if (stopAction == ParticleSystemStopAction.Disable) gameObject.SetActive(false);
+			else if (stopAction == ParticleSystemStopAction.Destroy) Object.Destroy(gameObject);
+		}
 	}
+	public enum ParticleSystemStopAction { None, Disable, Destroy, Callback }
 }

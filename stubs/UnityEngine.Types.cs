@@ -85,6 +85,14 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return euler; } set { euler = value; } }
 		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) { return Euler(Vector3.Lerp(a.euler, b.euler, t)); }
 		public static Quaternion Slerp(Quaternion a, Quaternion b, float t) { return Lerp(a, b, t); }
+		/// <summary>Rotates v as Unity's Euler angles do: around z, then x, then y.</summary>
+		public static Vector3 operator *(Quaternion q, Vector3 v)
+		{
+			float r = Mathf.Deg2Rad, cz = Mathf.Cos(q.euler.z * r), sz = Mathf.Sin(q.euler.z * r), cx = Mathf.Cos(q.euler.x * r), sx = Mathf.Sin(q.euler.x * r), cy = Mathf.Cos(q.euler.y * r), sy = Mathf.Sin(q.euler.y * r);
+			v = new Vector3(v.x * cz - v.y * sz, v.x * sz + v.y * cz, v.z);
+			v = new Vector3(v.x, v.y * cx - v.z * sx, v.y * sx + v.z * cx);
+			return new Vector3(v.x * cy + v.z * sy, v.y, -v.x * sy + v.z * cy);
+		}
 	}
 
 	public struct Color

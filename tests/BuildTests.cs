@@ -1,0 +1,63 @@
+using Xunit;
+
+namespace Game.Tests
+{
+	public class BuildTests
+	{
+		static void NewGame(TestGame game)
+		{
+			game.Run("frames 60", "call mainMenuScript.BUTTON_NewGame", "toggle elementsOptions[50] on", "call mainMenuScript.BUTTON_NewGame_Start", "frames 2", "call menuScript.BUTTON_Close_WelcomeMessage", "frames 2");
+		}
+
+		[Fact]
+		public void Job7_PickAnOfficeAndPlaceIt_TheCostIsBooked_WorkersFinishIt()
+		{
+			using var game = new TestGame();
+			NewGame(game);
+			var mS = TestGame.Find<mainScript>();
+			var map = TestGame.Find<mapScript>();
+			long money = mS.money;
+			game.Run("call menuScript.EnableBuildMenu 0", "call menuScript.BUTTON_Build 3", "tile 132 11", "click", "frames 2");
+			var office = map.mapObjectScript[132, 11];
+			Assert.Equal(3, map.mapTyp[132, 11]);
+			Assert.Equal(3, office.typ);
+			Assert.Equal(money - office.preis, mS.money);
+			Assert.True(office.constructTimer >= 0);
+			game.Run("call menuScript.SetSpeedToggle 3");
+			for (int i = 0; i < 60 && office.constructTimer >= 0; i++) game.Run("seconds 1");
+			Assert.True(office.constructTimer < 0);
+			game.NoExceptions();
+		}
+
+		[Fact]
+		public void Build_TooLittleMoneyIsRefusedWithItsReason_AndBuildsNothing()
+		{
+			using var game = new TestGame();
+			NewGame(game);
+			var mS = TestGame.Find<mainScript>();
+			var map = TestGame.Find<mapScript>();
+			var tS = TestGame.Find<textScript>();
+			mS.money = 100;
+			game.Run("call menuScript.EnableBuildMenu 0", "call menuScript.BUTTON_Build 3", "tile 132 11", "click", "frames 2");
+			Assert.Equal(2, map.mapTyp[132, 11]);
+			Assert.Equal(100, mS.money);
+			Assert.Contains(tS.text[116], game.Run("screen"));
+			game.NoExceptions();
+		}
+
+		[Fact]
+		public void Job8_DemolishModeRemovesARoomAndFreesItsCells()
+		{
+			using var game = new TestGame();
+			NewGame(game);
+			var map = TestGame.Find<mapScript>();
+			game.Run("call menuScript.EnableBuildMenu 0", "call menuScript.BUTTON_Build 3", "tile 132 11", "click", "call menuScript.SetSpeedToggle 3");
+			var office = map.mapObjectScript[132, 11];
+			for (int i = 0; i < 60 && office.constructTimer >= 0; i++) game.Run("seconds 1");
+			game.Run("call menuScript.BUTTON_Demolish", "tile 133 11", "click", "frames 5");
+			Assert.False(office);
+			for (int x = 132; x < 132 + office.mySize; x++) Assert.Equal(2, map.mapTyp[x, 11]);
+			game.NoExceptions();
+		}
+	}
+}

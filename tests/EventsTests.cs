@@ -1,0 +1,222 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class EventsTests
+	{
+		/// <summary>A new game with the starter building, day 2 (events may strike), the welcome message closed.</summary>
+		static (mainScript, mapScript, menuScript) Tower(TestGame game)
+		{
+			game.Run("frames 60", "call mainMenuScript.BUTTON_NewGame", "toggle elementsOptions[50] on", "call mainMenuScript.BUTTON_NewGame_Start", "frames 2", "call menuScript.BUTTON_Close_WelcomeMessage", "frames 2");
+			var mS = TestGame.Find<mainScript>();
+			mS.day = 2;
+			return (mS, TestGame.Find<mapScript>(), TestGame.Find<menuScript>());
+		}
+
+		/// <summary>Builds a finished room as the map does (no cost, no construction time) and returns it.</summary>
+		static objectScript Room(TestGame game, int typ, int x, int y)
+		{
+			var map = TestGame.Find<mapScript>();
+			map.disableCosts = map.disableContructionTime = true;
+			map.CreateObject(typ, x, y, false);
+			map.disableCosts = map.disableContructionTime = false;
+			game.Run("frames 2");
+			return map.mapObjectScript[x, y];
+		}
+
+		static string EventText(menuScript menu) { return menu.guiObjects[82].transform.Find("Text_Event").GetComponent<Text>().text; }
+
+		static charScript[] Chars() { return Engine.All().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<charScript>()).Where(c => c).ToArray(); }
+
+		// ---- job 22: events
+		[Fact]
+		public void Job22_FireBreaksOut_FirefightersComeAndPutItOut()
+		{
+			using var game = new TestGame();
+			var (mS, map, menu) = Tower(game);
+			var snackBar = Room(game, 16, 131, 11);
+			mS.Event(true, 1);
+			game.Run("frames 2");
+			var fire = GameObject.Find("Fire");
+			Assert.NotNull(fire);
+			var burning = fire.transform.parent.GetComponent<objectScript>();	// a room or a floor
+			Assert.True(menu.guiObjects[82].activeSelf);
+			Assert.Equal(mS.tS_.text[211], EventText(menu));
+			Assert.Equal(2, Chars().Count(c => c.feuerwehr));	// two firefighters per star (and one more pair)
+			game.Run("seconds 2");
+			Assert.True(mS.event_fire);
+			Assert.True(menu.guiObjects[258].activeSelf);	// the event icon
+			float start = mS.uhrzeit;
+			game.Run("toggle guiObjects[8] on", "call menuScript.SetSpeed");
+			for (int i = 0; i < 20 && mS.event_fire; i++) game.Run("seconds 1");
+			Assert.False(mS.event_fire);
+			Assert.True(mS.uhrzeit - start < 60);	// out before any fire burns down by itself (60 to 90 game seconds)
+			Assert.Null(GameObject.Find("Fire"));
+			Assert.True(burning);	// put out: the room stands
+			Assert.DoesNotContain(map.arrayObjectScripts, o => o && o.isAbgebrannt);
+			Assert.False(menu.guiObjects[258].activeSelf);
+			game.NoExceptions();
+		}
+
+		[Fact]
+		public void Job22_AFireNobodyFightsSpreadsAndBurnsTheRoomToARuin()
+		{
+			using var game = new TestGame();
+			var (mS, map, menu) = Tower(game);
+			var snackBar = Room(game, 16, 131, 11);
+			Room(game, 17, 134, 11);
+			mS.EVENT_CreateFire(snackBar, false);	// as a spreading fire starts: no message, no firefighters
+			game.Run("toggle guiObjects[39] on", "call menuScript.SetSpeed");
+			bool spread = false;
+			for (int i = 0; i < 60 && map.mapTyp[131, 11] == 16; i++)
+			{
+				game.Run("frames 10");
+				spread |= GameObject.FindGameObjectsWithTag("FIRE").Length > 1;
+			}
+			Assert.True(spread);
+			Assert.Equal(37, map.mapTyp[131, 11]);	// the burnt ruin 3x1 in its place
+			Assert.Equal(37, map.mapTyp[133, 11]);
+			Assert.Empty(Chars().Where(c => c.feuerwehr));
+			game.NoExceptions();
+		}
+
+		[Fact]
+		public void Job22_SprinklersFightAFireOnlyWithinAFireStationsReach()
+		{
+			using var game = new TestGame();
+			var (mS, map, menu) = Tower(game);
+			Room(game, 57, 131, 11);	// reaches 15 tiles to each side: up to x 149
+			var near = Room(game, 16, 136, 11);
+			var far = Room(game, 16, 150, 11);
+			game.Run("frames 2");
+			mS.EVENT_CreateFire(near, false);
+			mS.EVENT_CreateFire(far, false);
+			game.Run("frames 2");
+			Assert.NotNull(near.transform.Find("Fire").Find("Sprenkler"));
+			Assert.Null(far.transform.Find("Fire").Find("Sprenkler"));
+			game.NoExceptions();
+		}
+
+		[Fact]
+		public void Job22_EarthquakeShakesDownARoomAndEnds()
+		{
+			using var game = new TestGame();
+			var (mS, map, menu) = Tower(game);
+			Room(game, 16, 131, 11);
+			int rooms = map.arrayObjectScripts.Count(o => o && o.isRoom);
+			mS.Event(true, 2);
+			game.Run("frames 10");
+			Assert.True(mS.event_erdbeben);
+			Assert.Equal(mS.tS_.text[285], EventText(menu));
+			Assert.Equal(rooms - 1, map.arrayObjectScripts.Count(o => o && o.isRoom));	// no stars yet: one room falls
+			Assert.False(menu.guiObjects[77].activeSelf);
+			game.Run("seconds 6.5");
+			Assert.True(menu.guiObjects[77].activeSelf);	// "the earthquake is over"
+			Assert.False(mS.event_erdbeben);
+			Assert.Equal(rooms - 1, map.arrayObjectScripts.Count(o => o && o.isRoom));
+			game.NoExceptions();
+		}
+
+		[Fact]
+		public void Job22_UfosKeepVisitorsAwayUntilTheyLeave()
+		{
+			using var game = new TestGame();
+			var (mS, map, menu) = Tower(game);
+			mS.Event(true, 0);
+			game.Run("seconds 1.5");
+			var ufo = GameObject.Find("UFO");
+			Assert.NotNull(ufo);
+			Assert.True(mS.event_ufo);
+			Assert.Equal(mS.tS_.text[172], EventText(menu));
+			var visitor = mS.CreateChar(-1, -1).GetComponent<charScript>();
+			game.Run("frames 2");
+			Assert.False(visitor.SetCharToSpawnPoint());
+			var visit = ufo.transform.parent.GetComponent<ParticleSystem>().main;
+			visit.duration = 1;	// the rest of its visit
+			game.Run("seconds 7");
+			Assert.Null(GameObject.Find("UFO"));
+			Assert.False(mS.event_ufo);
+			Assert.False(menu.guiObjects[258].activeSelf);
+			game.NoExceptions();
+		}
+
+		[Fact]
+		public void Job22_BombAlert_PoliceSearchTheTowerUntilOneFindsTheBomb()
+		{
+			using var game = new TestGame();
+			var (mS, map, menu) = Tower(game);
+			Room(game, 16, 131, 11);
+			mS.uhrzeit = 12 * 60;	// the snack bar is open: somewhere to search
+			mS.uhrzeitTrigger[12] = true;
+			mS.Event(true, 5);
+			game.Run("frames 2");
+			Assert.Equal(mS.tS_.text[355], EventText(menu));
+			Assert.Equal(4, Chars().Count(c => c.police));
+			for (int i = 0; i < 30 && !mS.event_bombe; i++) game.Run("seconds 1");
+			Assert.True(mS.event_bombe);
+			game.Run("toggle guiObjects[8] on", "call menuScript.SetSpeed");
+			for (int i = 0; i < 60 && !menu.guiObjects[78].activeSelf; i++)
+			{
+				foreach (var c in Chars().Where(c => c.police && !c.outside)) c.stundenInTower = 11;	// long in the tower: the next search finds it
+				game.Run("seconds 1");
+			}
+			Assert.True(menu.guiObjects[78].activeSelf);	// "bomb found"
+			for (int i = 0; i < 60 && mS.event_bombe; i++) game.Run("seconds 1");
+			Assert.False(mS.event_bombe);
+			Assert.Empty(Chars().Where(c => c.police));
+			game.NoExceptions();
+		}
+
+		// ---- job 23: weather
+		[Fact]
+		public void Job23_RainComesAndGoes_TheIconShowsSunRainOrNight()
+		{
+			using var game = new TestGame();
+			game.NewGame();
+			var weather = TestGame.Find<weatherScript>();
+			var menu = TestGame.Find<menuScript>();
+			game.Run("seconds 2.5");
+			Assert.True(weather.IsRain());	// the first rain comes a second into the game
+			Assert.NotNull(GameObject.Find("Rain"));
+			Assert.NotNull(GameObject.Find("Drops"));
+			Assert.True(menu.guiObjects[166].activeSelf);
+			Assert.False(menu.guiObjects[165].activeSelf);
+			game.Run("toggle guiObjects[39] on", "call menuScript.SetSpeed");
+			for (int i = 0; i < 15 && weather.IsRain(); i++) game.Run("seconds 1");
+			Assert.False(weather.IsRain());	// 90 to 180 game seconds later it stops
+			Assert.Null(GameObject.Find("Rain"));
+			Assert.Null(GameObject.Find("Drops"));
+			Assert.InRange(weather.sunshineTimer, 1f, 360f);	// and comes back after 180 to 360
+			game.Run("seconds 1.5");
+			Assert.True(menu.guiObjects[165].activeSelf);
+			Assert.False(menu.guiObjects[166].activeSelf);
+			var mS = TestGame.Find<mainScript>();
+			game.Run("toggle guiObjects[7] on", "call menuScript.SetSpeed");
+			mS.uhrzeit = 23 * 60 + 30;
+			game.Run("seconds 1.5");
+			Assert.True(menu.guiObjects[167].activeSelf);	// night
+			Assert.False(menu.guiObjects[165].activeSelf);
+			game.NoExceptions();
+		}
+
+		// ---- job 30: scene life
+		[Fact]
+		public void Job30_RoomLightsAreOnAtNightAndOffByDay()
+		{
+			using var game = new TestGame();
+			var (mS, map, menu) = Tower(game);
+			var light = Room(game, 16, 131, 11).transform.Find("Light").GetComponent<Renderer>();
+			mS.uhrzeit = 12 * 60;
+			mS.uhrzeitTrigger[12] = true;
+			game.Run("seconds 2.5");
+			Assert.False(light.enabled);
+			mS.uhrzeit = 23 * 60 + 30;
+			game.Run("seconds 2.5");
+			Assert.True(light.enabled);
+			game.NoExceptions();
+		}
+	}
+}
