@@ -45,61 +45,14 @@ public class loadTextFiles : MonoBehaviour
 		return System.IO.File.ReadAllLines(file, System.Text.Encoding.UTF8);
 	}
 
-	public virtual void LoadTexts(System.String path)
-	{
-		LoadScripts();
-		System.String[] s = ReadLines(path);
-		if (s != null) tS_.text = s;
-	}
-
-	public virtual void LoadRooms(System.String path)
-	{
-		LoadScripts();
-		System.String[] s = ReadLines(path);
-		if (s != null) tS_.rooms = s;
-	}
-
-	public virtual void LoadScenario(System.String path)
-	{
-		LoadScripts();
-		System.String[] s = ReadLines(path);
-		if (s != null) tS_.scenario = s;
-	}
-
-	public virtual void LoadSkills(System.String path)
-	{
-		LoadScripts();
-		System.String[] s = ReadLines(path);
-		if (s != null) tS_.skills = s;
-	}
-
-	public virtual void LoadKeys(System.String path)
-	{
-		LoadScripts();
-		System.String[] s = ReadLines(path);
-		if (s != null) tS_.keys = s;
-	}
-
-	public virtual void LoadTutorial(System.String path)
-	{
-		LoadScripts();
-		System.String[] s = ReadLines(path);
-		if (s != null) tS_.tutorial = s;
-	}
-
-	public virtual void LoadCredits(System.String path)
-	{
-		LoadScripts();
-		System.String[] s = ReadLines(path);
-		if (s != null) tS_.credits = s;
-	}
-
-	public virtual void LoadAmbience(System.String path)
-	{
-		LoadScripts();
-		System.String[] s = ReadLines(path);
-		if (s != null) tS_.ambience = s;
-	}
+	public virtual void LoadTexts(System.String path) { LoadScripts(); tS_.text = ReadLines(path) ?? tS_.text; }
+	public virtual void LoadRooms(System.String path) { LoadScripts(); tS_.rooms = ReadLines(path) ?? tS_.rooms; }
+	public virtual void LoadScenario(System.String path) { LoadScripts(); tS_.scenario = ReadLines(path) ?? tS_.scenario; }
+	public virtual void LoadSkills(System.String path) { LoadScripts(); tS_.skills = ReadLines(path) ?? tS_.skills; }
+	public virtual void LoadKeys(System.String path) { LoadScripts(); tS_.keys = ReadLines(path) ?? tS_.keys; }
+	public virtual void LoadTutorial(System.String path) { LoadScripts(); tS_.tutorial = ReadLines(path) ?? tS_.tutorial; }
+	public virtual void LoadCredits(System.String path) { LoadScripts(); tS_.credits = ReadLines(path) ?? tS_.credits; }
+	public virtual void LoadAmbience(System.String path) { LoadScripts(); tS_.ambience = ReadLines(path) ?? tS_.ambience; }
 
 	private void LoadNames()
 	{
@@ -125,9 +78,5 @@ public class loadTextFiles : MonoBehaviour
 	{
 		if (UnityEngine.Random.Range(0, 2) == 0) return GetRandomMaleName();
 		return GetRandomFemaleName();
-	}
-
-	public virtual void Main()
-	{
 	}
 }
