@@ -83,7 +83,7 @@ namespace Player
 			var m = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).First(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
 			var args = arg == null ? new object[0] : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
 			object r;
-			try { r = m.Invoke(target, args); }
+			try { r = null; Input.Released(0, () => r = m.Invoke(target, args)); }
 			catch (TargetInvocationException ex) { Engine.exceptions.Add(ex.InnerException); Console.Error.WriteLine(ex.InnerException); return null; }
 			if (r is System.Collections.IEnumerator e) mb.StartCoroutine(e);
 			else if (m.ReturnType != typeof(void)) output.WriteLine(r);

@@ -232,6 +232,16 @@ namespace UnityEngine
 		public static bool anyKeyDown { get { return keysNow.Except(keysBefore).Any() || buttonsNow.Except(buttonsBefore).Any(); } }
 		internal static void BeginFrame() { buttonsNow = new HashSet<int>(buttonsHeld); keysNow = new HashSet<KeyCode>(keysHeld); }
 		internal static void EndFrame() { buttonsBefore = buttonsNow; keysBefore = keysNow; }
+		/// <summary>Runs a UI event as the event system sends it: over the UI, in the frame the mouse button comes up.</summary>
+		public static void Released(int b, Action uiEvent)
+		{
+			var (before, now, overUI) = (buttonsBefore, buttonsNow, EventSystems.EventSystem.pointerOverUI);
+			buttonsBefore = new HashSet<int>(now) { b };
+			buttonsNow = new HashSet<int>(now.Where(x => x != b));
+			EventSystems.EventSystem.pointerOverUI = true;
+			try { uiEvent(); }
+			finally { buttonsBefore = before; buttonsNow = now; EventSystems.EventSystem.pointerOverUI = overUI; }
+		}
 		public static bool GetMouseButton(int b) { return buttonsNow.Contains(b); }
 		public static bool GetMouseButtonDown(int b) { return buttonsNow.Contains(b) && !buttonsBefore.Contains(b); }
 		public static bool GetMouseButtonUp(int b) { return !buttonsNow.Contains(b) && buttonsBefore.Contains(b); }

@@ -91,6 +91,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                 ((UnityEngine.RectTransform)(UnityEngine.RectTransform)guiObjects[291].GetComponent(typeof(UnityEngine.RectTransform))).localScale = new UnityEngine.Vector3(1, 1, 1);
             }
 
+            found = false;
             for (i = 0; i < mapScript_.arrayObjectScripts.Length; i++)
             {
                 if (mapScript_.arrayObjectScripts[i].miete > 0 && !mapScript_.arrayObjectScripts[i].isOnRenovierung && mapScript_.arrayObjectScripts[i].constructTimer < 0 && !(UnityEngine.Object)mapScript_.arrayObjectScripts[i].myMieter)
