@@ -299,7 +299,7 @@ namespace Game.Tests
 			game.Run("seconds 1.1");
 			Assert.True(mS.unlock[50] && mS.unlock[13]);
 			Assert.False(mS.unlock[52]);
-			Assert.Equal("New room unlocked: Noise Insulation", Text(popup, "Text_Unlock"));
+			Assert.Equal("New room unlocked: Fire Wall", Text(popup, "Text_Unlock"));
 			popup.SetActive(false);
 			game.Run("frames 1");
 			Assert.Equal("New room unlocked: Laundromat", Text(popup, "Text_Unlock"));
