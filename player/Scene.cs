@@ -509,7 +509,7 @@ namespace Player
 					Add<ParticleSystem>(GO("CFX4 Fire", p));
 					Add<fireScript>(p).partSprenkler = GO("Sprenkler", p);
 					break;
-				case 3: Add<MeshRenderer>(p); Add<grundstueckScript>(p); break;
+				case 3: Add<MeshRenderer>(p).size = new Vector3(40, 223, 0); Add<grundstueckScript>(p); break;	// a plot covers its 40 tiles over the map's height
 				case 4: Add<MeshRenderer>(p); Add<typColorScript>(p).col_materials = Many(7, m => new Material { name = "typColor" + m }); break;
 				case 5:
 					var f = Add<flyingMoneyScript>(p);

@@ -78,14 +78,18 @@ namespace UnityEngine
 		public Material[] sharedMaterials { get { return mats; } set { mats = value; } }
 		public int sortingOrder;
 		public bool receiveShadows, castShadows;
+		/// <summary>Stand-in for the mesh's extent in x and y, centred on the object (zero: a point); the scene sets it for large meshes.</summary>
+		public Vector3 size;
 		/// <summary>Visible when enabled on an active object inside the main camera's view.</summary>
 		public bool isVisible
 		{
 			get
 			{
 				if (!enabled || !gameObject.activeInHierarchy || Camera.main == null) return false;
-				var p = Camera.main.WorldToScreenPoint(transform.position);
-				return p.z > 0 && p.x >= -Screen.width * 0.25f && p.x <= Screen.width * 1.25f && p.y >= -Screen.height * 0.25f && p.y <= Screen.height * 1.25f;
+				var c = transform.position;
+				var a = Camera.main.WorldToScreenPoint(new Vector3(c.x - size.x * 0.5f, c.y - size.y * 0.5f, c.z));
+				var b = Camera.main.WorldToScreenPoint(new Vector3(c.x + size.x * 0.5f, c.y + size.y * 0.5f, c.z));
+				return a.z > 0 && b.x >= -Screen.width * 0.25f && a.x <= Screen.width * 1.25f && b.y >= -Screen.height * 0.25f && a.y <= Screen.height * 1.25f;
 			}
 		}
 	}

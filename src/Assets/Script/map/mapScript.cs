@@ -577,6 +577,7 @@ public class mapScript : MonoBehaviour
         mS_.verbrauchMultimedia = 0;
 
         mS_.roomZumRenovierenFrei = false;
+        mS_.hotelZurReinigungFrei = false;
         for (i=0; i<arrayObjects.Length; i++) // that takes a huge amount of calculation - call me
             if (arrayObjects[i])
             {
