@@ -4,16 +4,12 @@ namespace Game.Tests
 {
 	public class BuildTests
 	{
-		static void NewGame(TestGame game)
-		{
-			game.Run("frames 60", "call mainMenuScript.BUTTON_NewGame", "toggle elementsOptions[50] on", "call mainMenuScript.BUTTON_NewGame_Start", "frames 2", "call menuScript.BUTTON_Close_WelcomeMessage", "frames 2");
-		}
 
 		[Fact]
 		public void Job7_PickAnOfficeAndPlaceIt_TheCostIsBooked_WorkersFinishIt()
 		{
 			using var game = new TestGame();
-			NewGame(game);
+			game.StarterGame();
 			var mS = TestGame.Find<mainScript>();
 			var map = TestGame.Find<mapScript>();
 			long money = mS.money;
@@ -33,7 +29,7 @@ namespace Game.Tests
 		public void Build_TooLittleMoneyIsRefusedWithItsReason_AndBuildsNothing()
 		{
 			using var game = new TestGame();
-			NewGame(game);
+			game.StarterGame();
 			var mS = TestGame.Find<mainScript>();
 			var map = TestGame.Find<mapScript>();
 			var tS = TestGame.Find<textScript>();
@@ -49,7 +45,7 @@ namespace Game.Tests
 		public void Job8_DemolishModeRemovesARoomAndFreesItsCells()
 		{
 			using var game = new TestGame();
-			NewGame(game);
+			game.StarterGame();
 			var map = TestGame.Find<mapScript>();
 			game.Run("call menuScript.EnableBuildMenu 0", "call menuScript.BUTTON_Build 3", "tile 132 11", "click", "call menuScript.SetSpeedToggle 3");
 			var office = map.mapObjectScript[132, 11];

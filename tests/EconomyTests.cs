@@ -8,23 +8,6 @@ namespace Game.Tests
 	{
 		static string Text(GameObject g, string child = null) { return (child == null ? g : g.transform.Find(child).gameObject).GetComponent<Text>().text; }
 
-		/// <summary>A new game with the starter building, the welcome message closed.</summary>
-		static void NewGameWithStarterBuilding(TestGame game)
-		{
-			game.Run("frames 60", "call mainMenuScript.BUTTON_NewGame", "toggle elementsOptions[50] on", "call mainMenuScript.BUTTON_NewGame_Start", "frames 2", "call menuScript.BUTTON_Close_WelcomeMessage", "frames 2");
-		}
-
-		/// <summary>Builds a finished room as the map does (no cost, no construction time) and returns it.</summary>
-		static objectScript Room(TestGame game, int typ, int x, int y)
-		{
-			var map = TestGame.Find<mapScript>();
-			map.disableCosts = map.disableContructionTime = true;
-			map.CreateObject(typ, x, y, false);
-			map.disableCosts = map.disableContructionTime = false;
-			game.Run("frames 2");
-			return map.mapObjectScript[x, y];
-		}
-
 		// ---- job 4: new game
 		[Fact]
 		public void Job4_NewGameStartLeavesTheMenuWithNameAmbienceDifficultyPlotsAndStarterBuilding()
@@ -137,12 +120,12 @@ namespace Game.Tests
 		public void Job6_FixedHoursBookRevenueXpRentMaintenanceAndHotelCheckout()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var mS = TestGame.Find<mainScript>();
 			var menu = TestGame.Find<menuScript>();
-			var office = Room(game, 3, 131, 11);
-			var snack = Room(game, 16, 136, 11);
-			var hotel = Room(game, 8, 140, 11);
+			var office = game.Room(3, 131, 11);
+			var snack = game.Room(16, 136, 11);
+			var hotel = game.Room(8, 140, 11);
 			office.CreateMieter(-1);
 			hotel.CreateMieter(-1);
 			// day 1 books nothing; the day rolls
@@ -194,7 +177,7 @@ namespace Game.Tests
 			using var game = new TestGame();
 			game.NewGame();
 			var mS = TestGame.Find<mainScript>();
-			var office = Room(game, 3, 131, 11);	// no lobby, no power: the tenant will leave
+			var office = game.Room(3, 131, 11);	// no lobby, no power: the tenant will leave
 			office.CreateMieter(-1);
 			long money = mS.money;
 			mS.uhrzeitTrigger[6] = false;
@@ -282,7 +265,7 @@ namespace Game.Tests
 		public void Job20_LevelsUnlockOneTypeEach_ARoomCountUnlocks_EachWithItsPopup()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var mS = TestGame.Find<mainScript>();
 			var menu = TestGame.Find<menuScript>();
 			var popup = menu.guiObjects[40];
@@ -306,7 +289,7 @@ namespace Game.Tests
 			popup.SetActive(false);
 
 			Assert.False(mS.unlock[71]);
-			Room(game, 8, 131, 11);	// the first hotel room unlocks hotel cleaning
+			game.Room(8, 131, 11);	// the first hotel room unlocks hotel cleaning
 			game.Run("seconds 1.1");
 			Assert.True(mS.unlock[71]);
 			Assert.True(popup.activeSelf);

@@ -10,26 +10,13 @@ namespace Game.Tests
 		/// <summary>A new game with the starter building, day 2 (events may strike), the welcome message closed.</summary>
 		static (mainScript, mapScript, menuScript) Tower(TestGame game)
 		{
-			game.Run("frames 60", "call mainMenuScript.BUTTON_NewGame", "toggle elementsOptions[50] on", "call mainMenuScript.BUTTON_NewGame_Start", "frames 2", "call menuScript.BUTTON_Close_WelcomeMessage", "frames 2");
+			game.StarterGame();
 			var mS = TestGame.Find<mainScript>();
 			mS.day = 2;
 			return (mS, TestGame.Find<mapScript>(), TestGame.Find<menuScript>());
 		}
 
-		/// <summary>Builds a finished room as the map does (no cost, no construction time) and returns it.</summary>
-		static objectScript Room(TestGame game, int typ, int x, int y)
-		{
-			var map = TestGame.Find<mapScript>();
-			map.disableCosts = map.disableContructionTime = true;
-			map.CreateObject(typ, x, y, false);
-			map.disableCosts = map.disableContructionTime = false;
-			game.Run("frames 2");
-			return map.mapObjectScript[x, y];
-		}
-
 		static string EventText(menuScript menu) { return menu.guiObjects[82].transform.Find("Text_Event").GetComponent<Text>().text; }
-
-		static charScript[] Chars() { return Engine.All().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<charScript>()).Where(c => c).ToArray(); }
 
 		// ---- job 22: events
 		[Fact]
@@ -37,7 +24,7 @@ namespace Game.Tests
 		{
 			using var game = new TestGame();
 			var (mS, map, menu) = Tower(game);
-			var snackBar = Room(game, 16, 131, 11);
+			var snackBar = game.Room(16, 131, 11);
 			mS.Event(true, 1);
 			game.Run("frames 2");
 			var fire = GameObject.Find("Fire");
@@ -45,7 +32,7 @@ namespace Game.Tests
 			var burning = fire.transform.parent.GetComponent<objectScript>();	// a room or a floor
 			Assert.True(menu.guiObjects[82].activeSelf);
 			Assert.Equal(mS.tS_.text[211], EventText(menu));
-			Assert.Equal(2, Chars().Count(c => c.feuerwehr));	// two firefighters per star (and one more pair)
+			Assert.Equal(2, TestGame.People().Count(c => c.feuerwehr));	// two firefighters per star (and one more pair)
 			game.Run("seconds 2");
 			Assert.True(mS.event_fire);
 			Assert.True(menu.guiObjects[258].activeSelf);	// the event icon
@@ -66,8 +53,8 @@ namespace Game.Tests
 		{
 			using var game = new TestGame();
 			var (mS, map, menu) = Tower(game);
-			var snackBar = Room(game, 16, 131, 11);
-			Room(game, 17, 134, 11);
+			var snackBar = game.Room(16, 131, 11);
+			game.Room(17, 134, 11);
 			mS.EVENT_CreateFire(snackBar, false);	// as a spreading fire starts: no message, no firefighters
 			game.Run("toggle guiObjects[39] on", "call menuScript.SetSpeed");
 			bool spread = false;
@@ -79,7 +66,7 @@ namespace Game.Tests
 			Assert.True(spread);
 			Assert.Equal(37, map.mapTyp[131, 11]);	// the burnt ruin 3x1 in its place
 			Assert.Equal(37, map.mapTyp[133, 11]);
-			Assert.Empty(Chars().Where(c => c.feuerwehr));
+			Assert.Empty(TestGame.People().Where(c => c.feuerwehr));
 			game.NoExceptions();
 		}
 
@@ -88,9 +75,9 @@ namespace Game.Tests
 		{
 			using var game = new TestGame();
 			var (mS, map, menu) = Tower(game);
-			Room(game, 57, 131, 11);	// reaches 15 tiles to each side: up to x 149
-			var near = Room(game, 16, 136, 11);
-			var far = Room(game, 16, 150, 11);
+			game.Room(57, 131, 11);	// reaches 15 tiles to each side: up to x 149
+			var near = game.Room(16, 136, 11);
+			var far = game.Room(16, 150, 11);
 			game.Run("frames 2");
 			mS.EVENT_CreateFire(near, false);
 			mS.EVENT_CreateFire(far, false);
@@ -105,7 +92,7 @@ namespace Game.Tests
 		{
 			using var game = new TestGame();
 			var (mS, map, menu) = Tower(game);
-			Room(game, 16, 131, 11);
+			game.Room(16, 131, 11);
 			int rooms = map.arrayObjectScripts.Count(o => o && o.isRoom);
 			mS.Event(true, 2);
 			game.Run("frames 10");
@@ -148,25 +135,25 @@ namespace Game.Tests
 		{
 			using var game = new TestGame();
 			var (mS, map, menu) = Tower(game);
-			Room(game, 16, 131, 11);
+			game.Room(16, 131, 11);
 			mS.uhrzeit = 12 * 60;	// the snack bar is open: somewhere to search
 			mS.uhrzeitTrigger[12] = true;
 			mS.Event(true, 5);
 			game.Run("frames 2");
 			Assert.Equal(mS.tS_.text[355], EventText(menu));
-			Assert.Equal(4, Chars().Count(c => c.police));
+			Assert.Equal(4, TestGame.People().Count(c => c.police));
 			for (int i = 0; i < 30 && !mS.event_bombe; i++) game.Run("seconds 1");
 			Assert.True(mS.event_bombe);
 			game.Run("toggle guiObjects[8] on", "call menuScript.SetSpeed");
 			for (int i = 0; i < 60 && !menu.guiObjects[78].activeSelf; i++)
 			{
-				foreach (var c in Chars().Where(c => c.police && !c.outside)) c.stundenInTower = 11;	// long in the tower: the next search finds it
+				foreach (var c in TestGame.People().Where(c => c.police && !c.outside)) c.stundenInTower = 11;	// long in the tower: the next search finds it
 				game.Run("seconds 1");
 			}
 			Assert.True(menu.guiObjects[78].activeSelf);	// "bomb found"
 			for (int i = 0; i < 60 && mS.event_bombe; i++) game.Run("seconds 1");
 			Assert.False(mS.event_bombe);
-			Assert.Empty(Chars().Where(c => c.police));
+			Assert.Empty(TestGame.People().Where(c => c.police));
 			game.NoExceptions();
 		}
 
@@ -208,7 +195,7 @@ namespace Game.Tests
 		{
 			using var game = new TestGame();
 			var (mS, map, menu) = Tower(game);
-			var light = Room(game, 16, 131, 11).transform.Find("Light").GetComponent<Renderer>();
+			var light = game.Room(16, 131, 11).transform.Find("Light").GetComponent<Renderer>();
 			mS.uhrzeit = 12 * 60;
 			mS.uhrzeitTrigger[12] = true;
 			game.Run("seconds 2.5");

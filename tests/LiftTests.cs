@@ -10,7 +10,7 @@ namespace Game.Tests
 		public void Job11_TheCarCarriesWorkersToTheFourthFloor_AndSkipsAClosedFloor()
 		{
 			using var game = new TestGame();
-			game.Run("frames 60", "call mainMenuScript.BUTTON_NewGame", "toggle elementsOptions[50] on", "call mainMenuScript.BUTTON_NewGame_Start", "frames 2", "call menuScript.BUTTON_Close_WelcomeMessage", "frames 2");
+			game.StarterGame();
 			var map = TestGame.Find<mapScript>();
 			var mS = TestGame.Find<mainScript>();
 			mS.money = 10000000;

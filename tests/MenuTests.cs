@@ -90,7 +90,7 @@ namespace Game.Tests
 		public void Job29_TooltipsAndKeyHints_WarningIconsJumpToTheirRooms_AutoRenovation()
 		{
 			using var game = new TestGame();
-			game.Run("frames 60", "call mainMenuScript.BUTTON_NewGame", "toggle elementsOptions[50] on", "call mainMenuScript.BUTTON_NewGame_Start", "frames 2", "call menuScript.BUTTON_Close_WelcomeMessage", "frames 2");
+			game.StarterGame();
 			var menu = TestGame.Find<menuScript>();
 			var mS = TestGame.Find<mainScript>();
 			var tS = TestGame.Find<textScript>();

@@ -13,37 +13,8 @@ namespace Game.Tests
 	{
 		static string Text(GameObject g) { return g.GetComponent<Text>().text; }
 
-		static void NewGameWithStarterBuilding(TestGame game)
-		{
-			game.Run("frames 60", "call mainMenuScript.BUTTON_NewGame", "toggle elementsOptions[50] on", "call mainMenuScript.BUTTON_NewGame_Start", "frames 2", "call menuScript.BUTTON_Close_WelcomeMessage", "frames 2");
-		}
-
-		/// <summary>Builds a finished room as the map does (no cost, no construction time) and returns it.</summary>
-		static objectScript Room(TestGame game, int typ, int x, int y)
-		{
-			var map = TestGame.Find<mapScript>();
-			map.disableCosts = map.disableContructionTime = true;
-			map.CreateObject(typ, x, y, false);
-			map.disableCosts = map.disableContructionTime = false;
-			game.Run("frames 2");
-			return map.mapObjectScript[x, y];
-		}
-
-		/// <summary>A click on a UI button: the pointer is over the UI, and the EventSystem sends the button's onClick
-		/// in the frame the mouse button comes up (so the handler sees Input.GetMouseButtonUp(0), as in Unity).</summary>
-		static void ClickUi(TestGame game, Action onClick)
-		{
-			var g = new GameObject("UiClick");
-			g.AddComponent<UiButton>().onClick = onClick;
-			EventSystem.pointerOverUI = true;
-			try { game.Run("click"); }
-			finally { EventSystem.pointerOverUI = false; UnityEngine.Object.Destroy(g); }
-		}
-		sealed class UiButton : MonoBehaviour
-		{
-			public Action onClick;
-			void Update() { if (Input.GetMouseButtonUp(0)) onClick(); }
-		}
+		/// <summary>A click on a list entry's button, as the event system sends it (over the UI, as the mouse button comes up).</summary>
+		static void ClickUi(TestGame game, Action onClick) { Input.Released(0, onClick); game.Run("frames 1"); }
 
 		/// <summary>Puts the mouse over a person (the ray hits their collider), as the player points at them.</summary>
 		static void MouseOver(TestGame game, charScript c)
@@ -53,13 +24,12 @@ namespace Game.Tests
 		}
 
 		static bool AtWork(charScript c) { return c.tag == "Char" && c.myRoomScript_ && c.myRoomScript_.isInstandhaltung && c.inRoomScript_; }
-		static charScript[] People() { return Engine.All().SelectMany(g => g.GetComponents<charScript>()).Where(c => c.gameObject.activeInHierarchy).ToArray(); }
 
 		/// <summary>The maintenance worker of the starter building, at work in the maintenance office.</summary>
 		static charScript Worker(TestGame game)
 		{
-			for (int i = 0; i < 30 && !People().Any(AtWork); i++) game.Run("seconds 1");
-			return People().Single(AtWork);
+			for (int i = 0; i < 30 && !TestGame.People().Any(AtWork); i++) game.Run("seconds 1");
+			return TestGame.People().Single(AtWork);
 		}
 
 		// ---- job 12: room panels
@@ -67,10 +37,10 @@ namespace Game.Tests
 		public void Job12_RentedRoomPanel_PickedWithTheMouse_SetsRentAndName_RenovatesAndEvictsItsTenant()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var mS = TestGame.Find<mainScript>();
 			var menu = TestGame.Find<menuScript>();
-			var office = Room(game, 3, 131, 11);
+			var office = game.Room(3, 131, 11);
 			office.CreateMieter(-1);
 			var screen = game.Run("tile 132 11", "click", "frames 1", "screen");
 			Assert.True(menu.guiObjects[33].activeSelf);
@@ -113,10 +83,10 @@ namespace Game.Tests
 		public void RoomPanels_OwnRunRoomSetsItsPrice_StairsShowTheirPanel_LobbyAndFloorOpenNothing()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var mS = TestGame.Find<mainScript>();
 			var menu = TestGame.Find<menuScript>();
-			var snack = Room(game, 16, 136, 11);
+			var snack = game.Room(16, 136, 11);
 			var screen = game.Run("tile 137 11", "click", "frames 1", "screen");
 			Assert.True(menu.guiObjects[72].activeSelf);
 			Assert.False(menu.guiObjects[33].activeSelf);
@@ -144,10 +114,10 @@ namespace Game.Tests
 		public void CondoPanel_SalePriceWhileEmpty_BuyBackCostsAQuarterMoreAndKeepsItEmpty_RefusedWithoutTheMoney()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var mS = TestGame.Find<mainScript>();
 			var menu = TestGame.Find<menuScript>();
-			var condo = Room(game, 62, 131, 11);
+			var condo = game.Room(62, 131, 11);
 			var screen = game.Run("tile 132 11", "click", "frames 1", "screen");
 			Assert.True(menu.guiObjects[264].activeSelf);
 			Assert.Contains("guiObjects[271]: ••• " + mS.RoomName(62, true), screen);
@@ -187,9 +157,9 @@ namespace Game.Tests
 		public void RentedRoomPanel_EvictingAsksFirst_No_KeepsTheTenant_ATenantOutsideTheTowerCannotBeShown()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var menu = TestGame.Find<menuScript>();
-			var office = Room(game, 3, 131, 11);
+			var office = game.Room(3, 131, 11);
 			office.CreateMieter(-1);
 			game.Run("tile 132 11", "click", "call menuScript.BUTTON_Mieter_Kuendigen", "call menuScript.BUTTON_MieterKuendigen_Nein", "frames 1");
 			Assert.NotEqual(-1, office.mieterID);
@@ -206,7 +176,7 @@ namespace Game.Tests
 		public void Job13_PersonPickedWithTheMouse_IsRenamed_AndTheJumpOpensTheirRoom()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var menu = TestGame.Find<menuScript>();
 			var worker = Worker(game);
 			var room = worker.myRoomScript_;
@@ -222,7 +192,7 @@ namespace Game.Tests
 			game.Run("input guiObjects[238] Anna Bauer", "call menuScript.INPUTFIELD_PersonName");
 			Assert.Equal("Anna Bauer", worker.myName);
 
-			ClickUi(game, menu.BUTTON_Person_SelectMyRoom);
+			game.Run("call menuScript.BUTTON_Person_SelectMyRoom", "frames 1");
 			Assert.Equal(room.GetX() + room.mySize * 0.5f - 0.5f, Camera.main.transform.position.x);
 			Assert.True(menu.guiObjects[72].activeSelf);
 			Assert.Same(room, menu.selected_Update_Panel_RoomEigener);
@@ -234,10 +204,10 @@ namespace Game.Tests
 		public void PersonPanel_TheJumpToTheTargetOpensTheRoomTheyWalkTo_APersonLeavingTheTowerClosesThePanel()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var mS = TestGame.Find<mainScript>();
 			var menu = TestGame.Find<menuScript>();
-			var office = Room(game, 3, 131, 11);
+			var office = game.Room(3, 131, 11);
 			office.CreateMieter(-1);
 			var tenant = office.myMieterScript_;
 			mS.uhrzeit = office.betretenMin * 60;	// office hours: the tenant comes in
@@ -246,7 +216,7 @@ namespace Game.Tests
 			Assert.Same(office, tenant.targetObjectScript_);
 			menu.Select_Person(tenant);
 			game.Run("frames 1");
-			ClickUi(game, menu.BUTTON_Person_SelectMyTarget);
+			game.Run("call menuScript.BUTTON_Person_SelectMyTarget", "frames 1");
 			Assert.True(menu.guiObjects[33].activeSelf);
 			Assert.Same(office, menu.selected_Update_Panel_RoomMiete);
 
@@ -263,7 +233,7 @@ namespace Game.Tests
 		public void PersonPicking_HoldingControlPicksTheRoomBehindThePerson()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var menu = TestGame.Find<menuScript>();
 			var worker = Worker(game);
 			MouseOver(game, worker);
@@ -282,10 +252,10 @@ namespace Game.Tests
 		public void Job14_RoomListAndPeopleList_TabsFilter_AnEntryJumpsToItsRoomOrPerson()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var menu = TestGame.Find<menuScript>();
 			var worker = Worker(game);
-			var office = Room(game, 3, 131, 11);
+			var office = game.Room(3, 131, 11);
 			office.myName = "Corner Office";
 			var screen = game.Run("call menuScript.BUTTON_Open_Rooms", "seconds 0.5", "screen");
 			var entries = menu.guiObjects[326].GetComponentsInChildren<roomButtonScript>();
@@ -324,9 +294,9 @@ namespace Game.Tests
 		public void Lists_ReopeningMakesTheListAnew_ADemolishedRoomLeavesIt_APersonOutsideTheTowerCannotBeShown()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var menu = TestGame.Find<menuScript>();
-			var snack = Room(game, 16, 136, 11);
+			var snack = game.Room(16, 136, 11);
 			game.Run("call menuScript.BUTTON_Open_Rooms", "seconds 0.5", "call menuScript.BUTTON_Close_Rooms", "call menuScript.BUTTON_Open_Rooms", "seconds 0.5");
 			Assert.Equal(5, menu.guiObjects[326].GetComponentsInChildren<roomButtonScript>().Length);
 			snack.Demolish();
@@ -349,11 +319,11 @@ namespace Game.Tests
 		public void Job15_DailyBalanceTodayAndYesterday_BarCharts_AndTheRoomSplit()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var mS = TestGame.Find<mainScript>();
 			var menu = TestGame.Find<menuScript>();
-			Room(game, 3, 131, 11);
-			Room(game, 16, 136, 11);
+			game.Room(3, 131, 11);
+			game.Room(16, 136, 11);
 			Array.Clear(mS.stats_tagesbilanz_e_heute);
 			Array.Clear(mS.stats_tagesbilanz_a_heute);
 			mS.AddMoney(1500, 0);	// rent, as objectScript books it
@@ -438,11 +408,11 @@ namespace Game.Tests
 		public void Job16_RentOverlayColoursRoomsByRentLevel_TheMinimapDrawsTheTower()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var menu = TestGame.Find<menuScript>();
 			var map = TestGame.Find<mapScript>();
-			var cheap = Room(game, 3, 131, 11);
-			var dear = Room(game, 3, 136, 11);
+			var cheap = game.Room(3, 131, 11);
+			var dear = game.Room(3, 136, 11);
 			cheap.miete = (int)(cheap.standardMiete * 0.75f);
 			dear.miete = (int)(dear.standardMiete * 1.25f);
 			game.Run("toggle guiObjects[70] on", "call menuScript.ShowStatsViewNow", "frames 1");
@@ -483,11 +453,11 @@ namespace Game.Tests
 		public void Overlays_TheFirstToggledMapIsDrawn_RedrawnEverySecond_ConditionAndMaintenanceCoverage()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var menu = TestGame.Find<menuScript>();
 			var map = TestGame.Find<mapScript>();
-			var worn = Room(game, 3, 131, 11);
-			var far = Room(game, 3, 250, 11);	// out of the maintenance office's reach
+			var worn = game.Room(3, 131, 11);
+			var far = game.Room(3, 250, 11);	// out of the maintenance office's reach
 			worn.zustand = 50;
 			game.Run("toggle guiObjects[146] on", "toggle guiObjects[236] on", "call menuScript.ShowStatsViewNow", "frames 1");
 			var overlay = (Texture2D)menu.statsViewGameObject.GetComponent<Renderer>().material.mainTexture;

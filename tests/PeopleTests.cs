@@ -8,25 +8,6 @@ namespace Game.Tests
 {
 	public class PeopleTests
 	{
-		/// <summary>A new game with the starter building (lobby and floor 11 at x 130..152, stairs at 146, utilities and maintenance below), the welcome message closed.</summary>
-		static void NewGameWithStarterBuilding(TestGame game)
-		{
-			game.Run("frames 60", "call mainMenuScript.BUTTON_NewGame", "toggle elementsOptions[50] on", "call mainMenuScript.BUTTON_NewGame_Start", "frames 2", "call menuScript.BUTTON_Close_WelcomeMessage", "frames 2");
-		}
-
-		/// <summary>Places a room as the map does (no cost; finished unless it is to be built) and returns it.</summary>
-		static objectScript Room(TestGame game, int typ, int x, int y, bool finished = true)
-		{
-			var map = TestGame.Find<mapScript>();
-			map.disableCosts = true;
-			map.disableContructionTime = finished;
-			map.CreateObject(typ, x, y, false);
-			map.disableCosts = map.disableContructionTime = false;
-			game.Run("frames 2");
-			return map.mapObjectScript[x, y];
-		}
-
-		static charScript[] People() { return Engine.All().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<charScript>()).Where(c => c != null).ToArray(); }
 
 		/// <summary>Runs the game a quarter second at a time until the condition holds; false when the time runs out.</summary>
 		static bool RunUntil(TestGame game, Func<bool> done, float seconds)
@@ -52,9 +33,9 @@ namespace Game.Tests
 		public void Job9_AnEmptyOfficeFindsATenantWithinHours_WhoTakesTheStairsToItsDesk()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var map = TestGame.Find<mapScript>();
-			var office = Room(game, 3, 131, 11);
+			var office = game.Room(3, 131, 11);
 			var stairs = map.mapObjectTransport[146, 10].GetComponent<objectScript>();
 			Assert.Equal(-1, office.mieterID);
 			game.Run("call menuScript.SetSpeedToggle 3");
@@ -75,11 +56,11 @@ namespace Game.Tests
 		public void Tenants_NoTenantForARoomOutOfReachOrWithoutPower()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var map = TestGame.Find<mapScript>();
-			var reachable = Room(game, 3, 131, 11);
-			for (int x = 130; x < 140; x++) Room(game, 2, x, 12);
-			var noStairs = Room(game, 3, 131, 12);	// floor 12 has no stairs up to it
+			var reachable = game.Room(3, 131, 11);
+			for (int x = 130; x < 140; x++) game.Room(2, x, 12);
+			var noStairs = game.Room(3, 131, 12);	// floor 12 has no stairs up to it
 			var plant = map.mapObjectScript[151, 9];
 			Assert.True(plant.isStrom);
 			Assert.False(noStairs.IsErreichbar());
@@ -98,8 +79,8 @@ namespace Game.Tests
 		public void Tenants_ACheapRoomFindsTenantsFarMoreOftenThanATooExpensiveOne()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
-			var office = Room(game, 3, 131, 11);
+			game.StarterGame();
+			var office = game.Room(3, 131, 11);
 			int Tenants(float rentLevel)
 			{
 				office.miete = (int)(office.standardMiete * rentLevel);	// the room panel's rent levels: 75 %, 100 %, 125 %
@@ -118,10 +99,10 @@ namespace Game.Tests
 		public void Tenants_ComplaintsDriveATenantOutAtSixWithTheLastComplaintAsReason_NoNewTenantThatDay()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var mS = TestGame.Find<mainScript>();
 			var map = TestGame.Find<mapScript>();
-			var office = Room(game, 3, 131, 11);
+			var office = game.Room(3, 131, 11);
 			office.CreateMieter(-1);
 			// a noisy, dirty, unsafe, shabby spot and a rent above the standard
 			for (int x = 131; x < 135; x++) map.mapLaerm[x, 11] = map.mapSchmutz[x, 11] = map.mapSicherheit[x, 11] = map.mapQuality[x, 11] = 1;
@@ -154,10 +135,10 @@ namespace Game.Tests
 		public void Job10_VisitorsClimbTheStairsToAnUpperFloorSnackBar_PayAndLeave(bool cameraOnTower)
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var mS = TestGame.Find<mainScript>();
 			var map = TestGame.Find<mapScript>();
-			var snack = Room(game, 16, 136, 11);
+			var snack = game.Room(16, 136, 11);
 			var stairs = map.mapObjectTransport[146, 10].GetComponent<objectScript>();
 			if (!cameraOnTower) Camera.main.transform.position = new Vector3(-500, 24, -40);	// the tower off screen: people move by the invisible path
 			long money = mS.money;
@@ -166,8 +147,8 @@ namespace Game.Tests
 			var onStairs = new System.Collections.Generic.HashSet<charScript>();
 			Assert.True(RunUntil(game, () =>
 			{
-				onStairs.UnionWith(People().Where(c => c.nextObject_ == stairs.gameObject));
-				return (guest = People().FirstOrDefault(c => c.inRoomID == snack.ID)) != null;
+				onStairs.UnionWith(TestGame.People().Where(c => c.nextObject_ == stairs.gameObject));
+				return (guest = TestGame.People().FirstOrDefault(c => c.inRoomID == snack.ID)) != null;
 			}, 40));
 			Assert.True(guest.IsBesucher());
 			Assert.Equal(cameraOnTower, guest.IsVisible());
@@ -187,19 +168,19 @@ namespace Game.Tests
 		public void Workers_BuildTheNewRoom_MaintenanceRenovatesAWornOffice_TheMaidCleansADirtyHotelRoom()
 		{
 			using var game = new TestGame();
-			NewGameWithStarterBuilding(game);
+			game.StarterGame();
 			var mS = TestGame.Find<mainScript>();
-			var office = Room(game, 3, 131, 11);
-			var hotel = Room(game, 8, 140, 11);
-			var housekeeping = Room(game, 71, 148, 11);
-			var snack = Room(game, 16, 136, 11, false);
+			var office = game.Room(3, 131, 11);
+			var hotel = game.Room(8, 140, 11);
+			var housekeeping = game.Room(71, 148, 11);
+			var snack = game.Room(16, 136, 11, false);
 			Assert.True(snack.constructTimer > 0);
 			office.zustand = 0;
 			hotel.hotelSchmutzig = true;
 			game.Run("seconds 0.5");
 			Assert.True(office.isOnRenovierung);
 			game.Run("call menuScript.SetSpeedToggle 3");
-			Assert.True(RunUntil(game, () => People().Any(c => c.bauarbeiter && !c.outside), 10));
+			Assert.True(RunUntil(game, () => TestGame.People().Any(c => c.bauarbeiter && !c.outside), 10));
 			Assert.True(RunUntil(game, () => snack.constructTimer < 0 && !office.isOnRenovierung && !hotel.hotelSchmutzig, 40));
 			Assert.True(office.zustand > 90);
 			Assert.True(housekeeping.myMieterScript_.hotelfrau);

@@ -32,6 +32,24 @@ namespace Game.Tests
 			Run("frames 60", "call mainMenuScript.BUTTON_NewGame", "call mainMenuScript.BUTTON_NewGame_Start", "frames 2", "call menuScript.BUTTON_Close_WelcomeMessage", "frames 2");
 		}
 
+		/// <summary>A new game with the starter building (lobby and floor 11 at x 130..152, stairs at 146, utilities and maintenance below), the welcome message closed.</summary>
+		public void StarterGame() { Run("frames 60", "call mainMenuScript.BUTTON_NewGame", "toggle elementsOptions[50] on", "call mainMenuScript.BUTTON_NewGame_Start", "frames 2", "call menuScript.BUTTON_Close_WelcomeMessage", "frames 2"); }
+
+		/// <summary>Places a room as the map does (no cost; finished unless it is to be built) and returns it.</summary>
+		public objectScript Room(int typ, int x, int y, bool finished = true)
+		{
+			var map = Find<mapScript>();
+			map.disableCosts = true;
+			map.disableContructionTime = finished;
+			map.CreateObject(typ, x, y, false);
+			map.disableCosts = map.disableContructionTime = false;
+			Run("frames 2");
+			return map.mapObjectScript[x, y];
+		}
+
+		/// <summary>The people in the scene (active).</summary>
+		public static charScript[] People() { return Engine.All().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<charScript>()).Where(c => c != null).ToArray(); }
+
 		public static T Find<T>() where T : Component { return UnityEngine.Object.FindObjectOfType<T>(); }
 
 		/// <summary>Restarts the program on the same save folder.</summary>
