@@ -443,7 +443,7 @@ namespace Player
 				}
 				string anim = v[Array.IndexOf(head, "slotAnim")];
 				for (int s = 0; s <= o.maxSlots && (o.isRoom || o.isLobby); s++) Add<slotScript>(GO("S" + s, p)).myAnimation = anim;
-				if (id == 1 || id == 74) GO("Spawn", id == 1 ? o.tiles[0] : p).tag = "Spawn";	// the lobby's entrance: its tile at x mod 10 = 0
+				if (id == 1 || id == 74) GO("Spawn", p).tag = "Spawn";
 				if (o.isTreppe)
 				{
 					var w = Add<waypointArrayScript>(p);
