@@ -36,10 +36,8 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Engine.Clone(original, null, null, parent); }
 		public static void Destroy(Object obj) { Engine.Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
-		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
-		public static void DontDestroyOnLoad(Object obj) { Engine.keep.Add(obj is Component c ? c.gameObject : obj as GameObject); }
-		public static Object FindObjectOfType(Type t) { return Engine.AllComponents().FirstOrDefault(c => t.IsInstanceOfType(c) && c.gameObject.activeInHierarchy); }
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
+		public static Object FindObjectOfType(Type t) { return Engine.AllComponents().FirstOrDefault(c => t.IsInstanceOfType(c) && c.gameObject.activeInHierarchy); }
 	}
 
 	public class Component : Object
@@ -52,7 +50,6 @@ namespace UnityEngine
 		public bool CompareTag(string t) { return go.tag == t; }
 		public Component GetComponent(Type t) { return go.GetComponent(t); }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public Component GetComponent(string t) { return go.GetComponent(t); }
 		public Component[] GetComponents(Type t) { return go.GetComponents(t); }
 		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
 		public Component GetComponentInChildren(Type t) { return go.GetComponentInChildren(t); }
@@ -62,7 +59,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool inactive) { return go.GetComponentsInChildren<T>(inactive); }
 		public void SendMessage(string m) { go.SendMessage(m); }
-		public void SendMessage(string m, object v) { go.SendMessage(m, v); }
 	}
 
 	public class Behaviour : Component
@@ -73,7 +69,6 @@ namespace UnityEngine
 			get { return isEnabled; }
 			set { if (isEnabled == value) return; isEnabled = value; if (this is MonoBehaviour mb && go != null && go.activeInHierarchy) { if (value) mb.Activated(); else Engine.Message(mb, "OnDisable"); } }
 		}
-		public bool isActiveAndEnabled { get { return enabled && go != null && go.activeInHierarchy; } }
 	}
 
 	public class Coroutine
@@ -85,30 +80,17 @@ namespace UnityEngine
 		internal bool done;
 	}
 
-	public class YieldInstruction { }
-	public class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float s) { seconds = s; } }
-	public class WaitForEndOfFrame : YieldInstruction { }
+	public class WaitForSeconds { internal float seconds; public WaitForSeconds(float s) { seconds = s; } }
 
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, started;
-		public bool useGUILayout = true;
 		internal void Activated()
 		{
 			if (!awoken) { awoken = true; Engine.Message(this, "Awake"); }
 			if (enabled) Engine.Message(this, "OnEnable");
 		}
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine(string method) { return StartCoroutine((IEnumerator)GetType().GetMethod(method, Engine.Flags, null, Type.EmptyTypes, null).Invoke(this, null)); }
-		public Coroutine StartCoroutine(string method, object arg) { return StartCoroutine((IEnumerator)GetType().GetMethods(Engine.Flags).First(m => m.Name == method && m.GetParameters().Length == 1).Invoke(this, new[] { arg })); }
-		public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
-		public void StopCoroutine(IEnumerator e) { foreach (var c in Engine.coroutines) if (c.owner == this && c.stack.Contains(e)) c.done = true; }
-		public void StopCoroutine(string method) { foreach (var c in Engine.coroutines) if (c.owner == this && c.stack.Any(e => e.GetType().Name.Contains(method))) c.done = true; }
-		public void StopAllCoroutines() { foreach (var c in Engine.coroutines) if (c.owner == this) c.done = true; }
-		public void Invoke(string method, float time) { StartCoroutine(Engine.Later(this, method, time, -1f)); }
-		public void InvokeRepeating(string method, float time, float rate) { StartCoroutine(Engine.Later(this, method, time, rate)); }
-		public void CancelInvoke() { foreach (var c in Engine.coroutines) if (c.owner == this && c.stack.Any(e => e is Engine.Invoker)) c.done = true; }
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class GameObject : Object
@@ -157,7 +139,6 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-		public Component GetComponent(string t) { return components.FirstOrDefault(c => c.GetType().Name == t && !c.destroyed); }
 		public Component[] GetComponents(Type t) { return components.Where(c => t.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
 		public T[] GetComponents<T>() { return GetComponents(typeof(T)).Cast<T>().ToArray(); }
 		public Component[] GetComponentsInChildren(Type t) { return GetComponentsInChildren(t, false); }
@@ -176,7 +157,6 @@ namespace UnityEngine
 		}
 		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
 		public void SendMessage(string m) { foreach (var c in components.ToArray()) if (c is MonoBehaviour mb) Engine.Message(mb, m); }
-		public void SendMessage(string m, object v) { foreach (var c in components.ToArray()) if (c is MonoBehaviour mb) Engine.Message(mb, m, v); }
 
 		public static GameObject Find(string name)
 		{
@@ -195,8 +175,6 @@ namespace UnityEngine
 			return Engine.Named(name).FirstOrDefault(g => g.activeInHierarchy);
 		}
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
-		public static GameObject FindWithTag(string tag) { return Engine.objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 	}
 
 	public enum Space { World, Self }
@@ -228,8 +206,6 @@ namespace UnityEngine
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale); } }
 		public Vector3 forward { get { return Vector3.forward; } }
-		public Vector3 up { get { return Vector3.up; } }
-		public Vector3 right { get { return Vector3.right; } }
 		public int childCount { get { return children.Count; } }
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
 		public Transform GetChild(int i) { return children[i]; }
@@ -245,21 +221,12 @@ namespace UnityEngine
 		}
 		public Transform FindChild(string n) { return Find(n); }
 		public void SetSiblingIndex(int i) { if (parentT == null) return; parentT.children.Remove(this); parentT.children.Insert(Math.Max(0, Math.Min(i, parentT.children.Count)), this); }
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
-		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-		public int GetSiblingIndex() { return parentT == null ? 0 : parentT.children.IndexOf(this); }
 		public void Translate(Vector3 v) { localPosition += localRotation * v; }
 		public void Translate(Vector3 v, Space s) { localPosition += s == Space.World ? v : localRotation * v; }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Translate(float x, float y, float z, Space s) { Translate(new Vector3(x, y, z), s); }
-		public void Rotate(Vector3 e) { localRotation = Quaternion.Euler(localRotation.eulerAngles + e); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-		public void Rotate(Vector3 e, Space s) { Rotate(e); }
-		public void Rotate(float x, float y, float z, Space s) { Rotate(new Vector3(x, y, z)); }
 		public void LookAt(Transform t) { }
 		public void LookAt(Vector3 v) { }
-		public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
-		public void DetachChildren() { foreach (var c in children.ToArray()) c.SetParent(null); }
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 	}
 
@@ -268,10 +235,7 @@ namespace UnityEngine
 		public Vector2 sizeDelta = new Vector2(100, 100);
 		public Vector2 anchorMin, anchorMax, pivot = new Vector2(0.5f, 0.5f), offsetMin, offsetMax;
 		public Vector2 anchoredPosition { get { return new Vector2(localPosition.x, localPosition.y); } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
-		public Vector3 anchoredPosition3D { get { return localPosition; } set { localPosition = value; } }
 		public Rect rect { get { return new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y); } }
-		public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float size) { if (axis == Axis.Horizontal) sizeDelta.x = size; else sizeDelta.y = size; }
-		public enum Axis { Horizontal, Vertical }
 	}
 
 	/// <summary>The player loop: the scene's objects, one call of Frame() = one frame.</summary>
@@ -279,7 +243,6 @@ namespace UnityEngine
 	{
 		public const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
-		internal static readonly HashSet<GameObject> keep = new HashSet<GameObject>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<(Object obj, float at)> pendingDestroy = new List<(Object, float)>();
 		static readonly Dictionary<(Type, string, int), MethodInfo> messageCache = new Dictionary<(Type, string, int), MethodInfo>();
@@ -294,10 +257,10 @@ namespace UnityEngine
 		/// <summary>A fresh start: no objects, time at zero, no input (the start calls it before building the scene).</summary>
 		public static void Reset()
 		{
-			objects.Clear(); keep.Clear(); coroutines.Clear(); pendingDestroy.Clear(); exceptions.Clear();
+			objects.Clear(); coroutines.Clear(); pendingDestroy.Clear(); exceptions.Clear();
 			behaviours.Clear(); unstarted.Clear(); updaters.Clear(); colliders.Clear(); cameras.Clear(); byName.Clear(); particles.Clear();
 			sceneToLoad = null; quit = false; mouseOver = null; pointerOver = null;
-			Time.time = Time.unscaledTime = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0; Time.frameCount = 0; Time.timeScale = 1;
+			Time.time = Time.unscaledTime = Time.realtimeSinceStartup = 0; Time.frameCount = 0; Time.timeScale = 1;
 			Input.buttonsHeld.Clear(); Input.keysHeld.Clear(); Input.mousePosition = Vector3.zero;
 			Screen.width = 1920; Screen.height = 1080;
 			PlayerPrefs.Reload();
@@ -309,7 +272,6 @@ namespace UnityEngine
 		internal static Type Concrete(Type t)
 		{
 			if (t == typeof(Renderer)) return typeof(MeshRenderer);
-			if (t == typeof(Collider)) return typeof(BoxCollider);
 			return t;
 		}
 		internal static IEnumerable<GameObject> Tree(GameObject g)
@@ -377,41 +339,9 @@ namespace UnityEngine
 			if (r is IEnumerator e) StartCoroutine(mb, e);
 		}
 
-		static object Invoke(MethodInfo m, object target, object[] args)
-		{
-			try { return m.Invoke(target, args); }
-			catch (TargetInvocationException ex) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); throw; }
-		}
-
 		/// <summary>Exceptions thrown by scripts, logged as Unity logs them; the frame goes on.</summary>
 		public static readonly List<Exception> exceptions = new List<Exception>();
 		internal static void Report(Exception ex) { exceptions.Add(ex); Debug.LogError(ex); }
-
-		internal class Invoker : IEnumerator
-		{
-			public object Current { get; set; }
-			public Func<bool> step;
-			public bool MoveNext() { return step(); }
-			public void Reset() { }
-		}
-		internal static IEnumerator Later(MonoBehaviour mb, string method, float time, float rate)
-		{
-			var i = new Invoker();
-			i.step = MakeStep(i, mb, Find(mb.GetType(), method, 0), time, rate);
-			return i;
-		}
-		static Func<bool> MakeStep(Invoker i, MonoBehaviour mb, MethodInfo m, float time, float rate)
-		{
-			bool first = true;
-			return () =>
-			{
-				if (first) { first = false; i.Current = new WaitForSeconds(time); return true; }
-				Invoke(m, mb, new object[0]);
-				if (rate < 0) return false;
-				i.Current = new WaitForSeconds(rate);
-				return true;
-			};
-		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
 		{
@@ -486,7 +416,7 @@ namespace UnityEngine
 			{
 				var name = sceneToLoad;
 				sceneToLoad = null;
-				foreach (var g in objects.ToArray()) if (!keep.Contains(g) && g.transform.parent == null) DestroyNow(g);
+				foreach (var g in objects.ToArray()) if (g.transform.parent == null) DestroyNow(g);
 				Compact();
 				coroutines.Clear();
 				pendingDestroy.Clear();
@@ -563,7 +493,6 @@ namespace UnityEngine
 					x.destroyed = true;
 				}
 				if (g.transform.parentT != null) g.transform.parentT.children.Remove(g.transform);
-				keep.Remove(g);
 			}
 			else if (obj is Component c)
 			{

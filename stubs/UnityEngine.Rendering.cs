@@ -6,35 +6,20 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public class Shader : Object { public static Shader Find(string n) { return new Shader { name = n }; } }
-
 	public class Material : Object
 	{
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
-		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-		public Shader shader;
 		public Texture mainTexture;
-		public Vector2 mainTextureOffset, mainTextureScale = Vector2.one;
-		public Material() { }
-		public Material(Material m) { name = m.name; color = m.color; shader = m.shader; mainTexture = m.mainTexture; }
-		public Material(Shader s) { shader = s; }
+		public Vector2 mainTextureOffset;
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public void SetColor(string n, Color c) { colors[n] = c; }
 		public Color GetColor(string n) { return colors.TryGetValue(n, out var c) ? c : Color.white; }
-		public void SetFloat(string n, float f) { floats[n] = f; }
-		public float GetFloat(string n) { return floats.TryGetValue(n, out var f) ? f : 0; }
-		public void SetTexture(string n, Texture t) { mainTexture = t; }
-		public void SetTextureOffset(string n, Vector2 o) { mainTextureOffset = o; }
 	}
 
 	public class Texture : Object
 	{
 		public int width, height;
-		public FilterMode filterMode;
-		public TextureWrapMode wrapMode;
 	}
-	public enum FilterMode { Point, Bilinear, Trilinear }
-	public enum TextureWrapMode { Repeat, Clamp }
 	public enum TextureFormat { ARGB32, RGBA32, RGB24, Alpha8 }
 
 	/// <summary>A texture that keeps its pixels (the minimap and the overlays draw into it).</summary>
@@ -45,39 +30,25 @@ namespace UnityEngine
 		public Texture2D(int w, int h, TextureFormat f, bool mip) : this(w, h) { }
 		public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = c; }
 		public Color GetPixel(int x, int y) { return x >= 0 && y >= 0 && x < width && y < height ? pixels[y * width + x] : Color.clear; }
-		public void SetPixels(Color[] c) { Array.Copy(c, pixels, Math.Min(c.Length, pixels.Length)); }
-		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
 		public void SetPixels32(Color32[] c) { for (int i = 0; i < Math.Min(c.Length, pixels.Length); i++) pixels[i] = c[i]; }
 		public Color32[] GetPixels32() { return pixels.Select(p => (Color32)p).ToArray(); }
 		public void Apply() { }
-		public void Resize(int w, int h) { width = w; height = h; pixels = new Color[w * h]; }
 	}
 
 	public class RenderTexture : Texture
 	{
 		public int depth;
 		public RenderTexture(int w, int h, int d) { width = w; height = h; depth = d; }
-		public bool Create() { return true; }
 		public void Release() { }
 	}
 
-	public class Sprite : Object
-	{
-		public Texture2D texture;
-		public Rect rect;
-		public static Sprite Create(Texture2D t, Rect r, Vector2 pivot) { return new Sprite { texture = t, rect = r }; }
-	}
+	public class Sprite : Object { }
 
 	public class Renderer : Component
 	{
 		public bool enabled = true;
 		Material[] mats = { new Material() };
 		public Material material { get { return mats[0]; } set { mats[0] = value; } }
-		public Material sharedMaterial { get { return mats[0]; } set { mats[0] = value; } }
-		public Material[] materials { get { return mats; } set { mats = value; } }
-		public Material[] sharedMaterials { get { return mats; } set { mats = value; } }
-		public int sortingOrder;
-		public bool receiveShadows, castShadows;
 		/// <summary>Stand-in for the mesh's extent in x and y, centred on the object (zero: a point); the scene sets it for large meshes.</summary>
 		public Vector3 size;
 		/// <summary>Visible when enabled on an active object inside the main camera's view.</summary>
@@ -96,17 +67,16 @@ namespace UnityEngine
 	public class MeshRenderer : Renderer { }
 	public class SkinnedMeshRenderer : Renderer { }
 	public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; }
-	public class LineRenderer : Renderer { }
-	public class TextMesh : Component { public string text = ""; public Color color = Color.white; public int fontSize; public float characterSize = 1; }
+	public class TextMesh : Component { public string text = ""; public Color color = Color.white; }
 
-	public class Collider : Component { public bool enabled = true; }
 	/// <summary>An axis-aligned box (rotation ignored) that the mouse ray can hit.</summary>
-	public class BoxCollider : Collider
+	public class BoxCollider : Component
 	{
-		public Vector3 center, size = Vector3.one;
+		public bool enabled = true;
+		public Vector3 size = Vector3.one;
 		internal float Intersect(Ray r)
 		{
-			var c = transform.position + center;
+			var c = transform.position;
 			var h = Vector3.Scale(size, transform.lossyScale) * 0.5f;
 			float tmin = float.MinValue, tmax = float.MaxValue;
 			for (int i = 0; i < 3; i++)
@@ -125,11 +95,9 @@ namespace UnityEngine
 	/// <summary>A pinhole camera looking along +z from its position.</summary>
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60f, orthographicSize = 5f, depth, nearClipPlane = 0.3f, farClipPlane = 1000f;
+		public float fieldOfView = 60f, orthographicSize = 5f;
 		public bool orthographic;
-		public Color backgroundColor = Color.black;
 		public CameraClearFlags clearFlags;
-		public int cullingMask = -1;
 		public RenderTexture targetTexture;
 		public static Camera main
 		{
@@ -158,57 +126,38 @@ namespace UnityEngine
 			if (orthographic) return new Ray(ScreenToWorldPoint(new Vector3(s.x, s.y, 0)), Vector3.forward);
 			return new Ray(transform.position, new Vector3((s.x - Screen.width * 0.5f) / Focal, (s.y - Screen.height * 0.5f) / Focal, 1));
 		}
-		public void Render() { }
 	}
 
-	public enum LightType { Spot, Directional, Point }
-	public class Light : Behaviour { public float intensity = 1, range = 10; public Color color = Color.white; public LightType type; }
-
 	public class AudioClip : Object { public float length = 1f; }
-	public class AudioListener : Behaviour { public static float volume = 1f; public static bool pause; }
+	public class AudioListener : Behaviour { public static float volume = 1f; }
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f, pitch = 1f, time;
-		public bool loop, mute, playOnAwake;
+		public float volume = 1f;
+		public bool loop, mute;
 		float endsAt = -1;
 		public bool isPlaying { get { return endsAt >= 0 && (loop || Time.unscaledTime < endsAt); } }
 		public void Play() { endsAt = Time.unscaledTime + (clip != null ? clip.length : 0f); }
 		public void Stop() { endsAt = -1; }
-		public void Pause() { endsAt = -1; }
-		public void PlayOneShot(AudioClip c) { }
-		public void PlayOneShot(AudioClip c, float v) { }
 	}
 
 	public enum WrapMode { Default, Once, Loop, PingPong, ClampForever }
-	public class AnimationClip : Object { public float length = 0.25f; public WrapMode wrapMode; }
-	public class AnimationState
-	{
-		public string name;
-		public float time, speed = 1f, normalizedTime, weight;
-		public float length = 0.25f;
-		public WrapMode wrapMode;
-		public bool enabled;
-	}
+	public class AnimationClip : Object { public float length = 0.25f; }
+	public class AnimationState { public float time, speed = 1f; }
 	public enum AnimationCullingType { AlwaysAnimate, BasedOnRenderers }
 	/// <summary>Legacy animation: plays its clip for the clip's length (on unscaled time), no posing.</summary>
 	public class Animation : Behaviour, System.Collections.IEnumerable
 	{
 		public AnimationClip clip = new AnimationClip { name = "default" };
-		public bool playAutomatically = true;
 		public WrapMode wrapMode;
 		public AnimationCullingType cullingType;
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		float endsAt = -1;
-		public AnimationState this[string n] { get { if (!states.TryGetValue(n, out var s)) states[n] = s = new AnimationState { name = n }; return s; } }
+		public AnimationState this[string n] { get { if (!states.TryGetValue(n, out var s)) states[n] = s = new AnimationState(); return s; } }
 		public bool isPlaying { get { return endsAt >= 0 && (wrapMode == WrapMode.Loop || Time.unscaledTime < endsAt); } }
-		public bool IsPlaying(string n) { return isPlaying; }
 		public bool Play() { endsAt = Time.unscaledTime + (clip != null ? clip.length : 0f); return true; }
 		public bool Play(string n) { return Play(); }
-		public void CrossFade(string n) { Play(); }
 		public void Stop() { endsAt = -1; }
-		public void Rewind() { }
-		public void Sample() { }
 		public System.Collections.IEnumerator GetEnumerator() { return states.Values.GetEnumerator(); }
 	}
 
@@ -225,8 +174,6 @@ namespace UnityEngine
 		public void StartPlayback() { }
 		public void StopPlayback() { }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) { return new AnimatorStateInfo { normalizedTime = (Time.time - startedAt) * speed }; }
-		public void SetBool(string n, bool b) { }
-		public void SetTrigger(string n) { }
 	}
 
 	public class ParticleSystem : Component
@@ -241,7 +188,6 @@ namespace UnityEngine
 		{
 			internal ParticleSystem ps;
 			public int maxParticles { get { return ps.maxCount; } set { ps.maxCount = value; } }
-			public MinMaxCurve startLifetime { get { return ps.lifetime; } set { ps.lifetime = value; } }
 			public float simulationSpeed { get { return ps.simSpeed; } set { ps.simSpeed = value; } }
 			public float duration { get { return ps.duration; } set { ps.duration = value; } }
 			public bool loop { get { return ps.loop; } set { ps.loop = value; } }
@@ -250,25 +196,18 @@ namespace UnityEngine
 		public struct EmissionModule
 		{
 			internal ParticleSystem ps;
-			public bool enabled { get { return ps.emitting; } set { ps.emitting = value; } }
 			public MinMaxCurve rateOverTime { get { return ps.rate; } set { ps.rate = value; } }
 			public MinMaxCurve rate { get { return ps.rate; } set { ps.rate = value; } }
 		}
-		internal int maxCount = 1000, count;
+		internal int maxCount = 1000;
 		internal float simSpeed = 1f;
-		internal bool emitting = true, playing = true;
+		internal bool playing = true;
 		internal MinMaxCurve rate = 10, lifetime = 5;
 		internal float duration = 5f, age;
 		internal bool loop = true;
 		internal ParticleSystemStopAction stopAction;
 		public MainModule main { get { return new MainModule { ps = this }; } }
 		public EmissionModule emission { get { return new EmissionModule { ps = this }; } }
-		public bool isPlaying { get { return playing; } }
-		public int particleCount { get { return count; } }
-		public void Play() { playing = true; }
-		public void Stop() { playing = false; }
-		public void Clear() { count = 0; }
-		public void Emit(int n) { count = Math.Min(maxCount, count + n); }
 		/// <summary>Plays on while its object is active; a system that does not loop stops after its duration and its
 		/// particles' lifetime, and then does its stop action (disables or destroys its object).</summary>
 		internal void Simulate(float dt)

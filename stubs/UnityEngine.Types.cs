@@ -9,18 +9,11 @@ namespace UnityEngine
 {
 	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string h) { } }
-	[AttributeUsage(AttributeTargets.Class)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-	[AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
 
 	public struct Vector2
 	{
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
-		public static Vector2 zero { get { return new Vector2(0, 0); } }
-		public static Vector2 one { get { return new Vector2(1, 1); } }
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
@@ -43,19 +36,11 @@ namespace UnityEngine
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
-		public static Vector3 back { get { return new Vector3(0, 0, -1); } }
-		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-		public static Vector3 down { get { return new Vector3(0, -1, 0); } }
-		public static Vector3 right { get { return new Vector3(1, 0, 0); } }
-		public static Vector3 left { get { return new Vector3(-1, 0, 0); } }
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 		public Vector3 normalized { get { var m = magnitude; return m > 1e-5f ? this / m : zero; } }
 		public float this[int i] { get { return i == 0 ? x : i == 1 ? y : z; } set { if (i == 0) x = value; else if (i == 1) y = value; else z = value; } }
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-		public static Vector3 MoveTowards(Vector3 a, Vector3 b, float d) { var v = b - a; var m = v.magnitude; return m <= d || m == 0 ? b : a + v / m * d; }
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
-		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
@@ -69,12 +54,6 @@ namespace UnityEngine
 		public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")"; }
 	}
 
-	public struct Vector4
-	{
-		public float x, y, z, w;
-		public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-	}
-
 	public struct Quaternion
 	{
 		public float x, y, z, w;
@@ -83,8 +62,6 @@ namespace UnityEngine
 		public static Quaternion Euler(Vector3 e) { return new Quaternion { w = 1, euler = e }; }
 		public static Quaternion Euler(float x, float y, float z) { return Euler(new Vector3(x, y, z)); }
 		public Vector3 eulerAngles { get { return euler; } set { euler = value; } }
-		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) { return Euler(Vector3.Lerp(a.euler, b.euler, t)); }
-		public static Quaternion Slerp(Quaternion a, Quaternion b, float t) { return Lerp(a, b, t); }
 		/// <summary>Rotates v as Unity's Euler angles do: around z, then x, then y.</summary>
 		public static Vector3 operator *(Quaternion q, Vector3 v)
 		{
@@ -107,10 +84,7 @@ namespace UnityEngine
 		public static Color blue { get { return new Color(0, 0, 1, 1); } }
 		public static Color yellow { get { return new Color(1, 0.92156863f, 0.015686275f, 1); } }
 		public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f, 1); } }
-		public static Color gray { get { return grey; } }
 		public static Color clear { get { return new Color(0, 0, 0, 0); } }
-		public static Color cyan { get { return new Color(0, 1, 1, 1); } }
-		public static Color magenta { get { return new Color(1, 0, 1, 1); } }
 		public static Color Lerp(Color a, Color b, float t) { t = Mathf.Clamp01(t); return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t); }
 		public static Color operator *(Color c, float d) { return new Color(c.r * d, c.g * d, c.b * d, c.a * d); }
 		public static Color operator *(Color c, Color d) { return new Color(c.r * d.r, c.g * d.g, c.b * d.b, c.a * d.a); }
@@ -135,10 +109,6 @@ namespace UnityEngine
 	{
 		public float x, y, width, height;
 		public Rect(float x, float y, float w, float h) { this.x = x; this.y = y; width = w; height = h; }
-		public float xMin { get { return x; } }
-		public float yMin { get { return y; } }
-		public float xMax { get { return x + width; } }
-		public float yMax { get { return y + height; } }
 		public bool Contains(Vector2 p) { return p.x >= x && p.x < x + width && p.y >= y && p.y < y + height; }
 		public bool Contains(Vector3 p) { return Contains(new Vector2(p.x, p.y)); }
 	}
@@ -147,32 +117,26 @@ namespace UnityEngine
 	{
 		public Vector3 origin, direction;
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-		public Vector3 GetPoint(float d) { return origin + direction * d; }
 	}
 
 	public static class Mathf
 	{
 		public const float PI = (float)Math.PI;
-		public const float Infinity = float.PositiveInfinity;
 		public const float Deg2Rad = PI / 180f;
-		public const float Rad2Deg = 180f / PI;
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static int Abs(int f) { return Math.Abs(f); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
 		public static float Floor(float f) { return (float)Math.Floor(f); }
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-		public static float Ceil(float f) { return (float)Math.Ceiling(f); }
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 		public static float Min(float a, float b) { return a < b ? a : b; }
 		public static int Min(int a, int b) { return a < b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static int Max(int a, int b) { return a > b ? a : b; }
-		public static float Sign(float f) { return f >= 0 ? 1f : -1f; }
 		public static float Clamp(float v, float a, float b) { return v < a ? a : v > b ? b : v; }
 		public static int Clamp(int v, int a, int b) { return v < a ? a : v > b ? b : v; }
 		public static float Clamp01(float v) { return Clamp(v, 0, 1); }
@@ -183,7 +147,6 @@ namespace UnityEngine
 			if (d > 180) d -= 360;
 			return a + d * Clamp01(t);
 		}
-		public static float MoveTowards(float a, float b, float d) { return Math.Abs(b - a) <= d ? b : a + Math.Sign(b - a) * d; }
 		public static float Repeat(float t, float length) { return Clamp(t - Floor(t / length) * length, 0, length); }
 		public static float PingPong(float t, float length) { t = Repeat(t, length * 2); return length - Math.Abs(t - length); }
 	}
@@ -194,28 +157,25 @@ namespace UnityEngine
 		public static void InitState(int seed) { rng = new System.Random(seed); }
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
-		public static float value { get { return (float)rng.NextDouble(); } }
 	}
 
 	public static class Time
 	{
-		public static float deltaTime, unscaledDeltaTime, time, unscaledTime, realtimeSinceStartup, timeSinceLevelLoad;
+		public static float deltaTime, unscaledDeltaTime, time, unscaledTime, realtimeSinceStartup;
 		public static float timeScale = 1f;
 		public static int frameCount;
-		public static float fixedDeltaTime = 0.02f;
 		internal static void Advance(float dt)
 		{
 			frameCount++;
 			unscaledDeltaTime = dt;
 			deltaTime = dt * timeScale;
 			time += deltaTime;
-			timeSinceLevelLoad += deltaTime;
 			unscaledTime += dt;
 			realtimeSinceStartup += dt;
 		}
 	}
 
-	public enum KeyCode { None, Escape, LeftAlt, RightAlt, LeftControl, RightControl, LeftShift, RightShift, Space, Return, Tab, Backspace, Delete, UpArrow, DownArrow, LeftArrow, RightArrow, PageUp, PageDown, Home, End, F1, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12, Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Plus, Minus, KeypadPlus, KeypadMinus }
+	public enum KeyCode { None, Escape, LeftAlt, LeftControl, RightControl }
 
 	/// <summary>Input: the start sets the mouse and the held buttons/keys; Down/Up are the changes of a frame.</summary>
 	public static class Input
@@ -223,13 +183,10 @@ namespace UnityEngine
 		public static Vector3 mousePosition;
 		public static readonly HashSet<int> buttonsHeld = new HashSet<int>();
 		public static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>();
-		public static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		static HashSet<int> buttonsBefore = new HashSet<int>();
 		static HashSet<KeyCode> keysBefore = new HashSet<KeyCode>();
 		static HashSet<int> buttonsNow = new HashSet<int>();
 		static HashSet<KeyCode> keysNow = new HashSet<KeyCode>();
-		public static bool anyKey { get { return keysNow.Count > 0 || buttonsNow.Count > 0; } }
-		public static bool anyKeyDown { get { return keysNow.Except(keysBefore).Any() || buttonsNow.Except(buttonsBefore).Any(); } }
 		internal static void BeginFrame() { buttonsNow = new HashSet<int>(buttonsHeld); keysNow = new HashSet<KeyCode>(keysHeld); }
 		internal static void EndFrame() { buttonsBefore = buttonsNow; keysBefore = keysNow; }
 		/// <summary>Runs a UI event as the event system sends it: over the UI, in the frame the mouse button comes up.</summary>
@@ -247,12 +204,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int b) { return !buttonsNow.Contains(b) && buttonsBefore.Contains(b); }
 		public static bool GetKey(KeyCode k) { return keysNow.Contains(k); }
 		public static bool GetKeyDown(KeyCode k) { return keysNow.Contains(k) && !keysBefore.Contains(k); }
-		public static bool GetKeyUp(KeyCode k) { return !keysNow.Contains(k) && keysBefore.Contains(k); }
-		public static bool GetKey(string k) { return Enum.TryParse(k, true, out KeyCode c) && GetKey(c); }
-		public static bool GetKeyDown(string k) { return Enum.TryParse(k, true, out KeyCode c) && GetKeyDown(c); }
-		public static float GetAxis(string a) { return axes.TryGetValue(a, out var v) ? v : 0f; }
-		public static bool GetButton(string b) { return false; }
-		public static bool GetButtonDown(string b) { return false; }
 	}
 
 	public struct Resolution
@@ -264,19 +215,15 @@ namespace UnityEngine
 	public static class Screen
 	{
 		public static int width = 1920, height = 1080;
-		public static bool fullScreen = true;
 		public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
 		public static Resolution[] resolutions = new[] { new Resolution { width = 1280, height = 720, refreshRate = 60 }, new Resolution { width = 1600, height = 900, refreshRate = 60 }, new Resolution { width = 1920, height = 1080, refreshRate = 60 } };
-		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
-		public static void SetResolution(int w, int h, bool full, int rate) { SetResolution(w, h, full); }
+		public static void SetResolution(int w, int h, bool full) { width = w; height = h; }
 	}
 
-	public enum RuntimePlatform { WindowsPlayer, OSXPlayer, LinuxPlayer, WindowsEditor }
 
 	public static class Application
 	{
 		public static int targetFrameRate = -1;
-		public static bool runInBackground;
 		/// <summary>The folder of the shipped data (the program's folder).</summary>
 		public static string dataPath = AppContext.BaseDirectory.TrimEnd('/', '\\');
 		static string saveDir;
@@ -291,13 +238,9 @@ namespace UnityEngine
 			}
 			set { saveDir = value; }
 		}
-		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-		public static bool isEditor { get { return false; } }
-		public static string loadedLevelName { get { return Engine.loadedScene; } }
 		public static void LoadLevel(string name) { Engine.LoadScene(name); }
 		public static void LoadLevel(int i) { Engine.LoadScene(Engine.loadedScene); }
 		public static void Quit() { Engine.quit = true; }
-		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
 	}
 
 	/// <summary>PlayerPrefs kept in a file under Application.persistentDataPath.</summary>
@@ -317,49 +260,20 @@ namespace UnityEngine
 		static void Set(string k, string v) { Values()[k] = v; Save(); }
 		public static void Save() { File.WriteAllLines(FilePath, Values().Select(kv => kv.Key + "\t" + kv.Value)); }
 		public static bool HasKey(string k) { return Values().ContainsKey(k); }
-		public static void DeleteKey(string k) { Values().Remove(k); Save(); }
 		public static void SetInt(string k, int v) { Set(k, v.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
 		public static int GetInt(string k) { return GetInt(k, 0); }
 		public static int GetInt(string k, int d) { return Values().TryGetValue(k, out var v) && int.TryParse(v, out var i) ? i : d; }
-		public static void SetFloat(string k, float v) { Set(k, v.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
-		public static float GetFloat(string k) { return GetFloat(k, 0); }
-		public static float GetFloat(string k, float d) { return Values().TryGetValue(k, out var v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var f) ? f : d; }
-		public static void SetString(string k, string v) { Set(k, v); }
-		public static string GetString(string k) { return GetString(k, ""); }
-		public static string GetString(string k, string d) { return Values().TryGetValue(k, out var v) ? v : d; }
 	}
 
 	public static class Debug
 	{
 		public static void Log(object m) { Console.Error.WriteLine(m); }
-		public static void LogWarning(object m) { Console.Error.WriteLine("Warning: " + m); }
 		public static void LogError(object m) { Console.Error.WriteLine("Error: " + m); }
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
 	}
 
 	public static class RenderSettings
 	{
 		public static Color fogColor, ambientLight = new Color(0.2f, 0.2f, 0.2f, 1);
-		public static bool fog;
-		public static float fogDensity, fogStartDistance, fogEndDistance;
 	}
 
-	public static class QualitySettings
-	{
-		public static int antiAliasing, vSyncCount, shadowCascades;
-		public static float shadowDistance;
-		static int level = 3;
-		public static int GetQualityLevel() { return level; }
-		public static void SetQualityLevel(int l) { level = l; }
-		public static void SetQualityLevel(int l, bool expensive) { level = l; }
-		public static string[] names = { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" };
-	}
-
-	public static class Cursor
-	{
-		public static bool visible = true;
-		public static void SetCursor(Texture2D t, Vector2 hotspot, CursorMode m) { }
-	}
-	public enum CursorMode { Auto, ForceSoftware }
 }

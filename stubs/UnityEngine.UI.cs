@@ -4,13 +4,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine.UI
 {
-	public class Graphic : Behaviour { public Color color = Color.white; public bool raycastTarget = true; }
-	public class MaskableGraphic : Graphic { }
-	public class Text : MaskableGraphic { public string text = ""; public int fontSize = 14; }
-	public class Image : MaskableGraphic { public Sprite sprite; public float fillAmount = 1f; }
-	public class RawImage : MaskableGraphic { public Texture texture; }
-	public struct ColorBlock { public Color normalColor, highlightedColor, pressedColor, disabledColor; }
-	public class Selectable : Behaviour { public bool interactable = true; public ColorBlock colors; }
+	public class Graphic : Behaviour { public Color color = Color.white; }
+	public class Text : Graphic { public string text = ""; }
+	public class Image : Graphic { public Sprite sprite; public float fillAmount = 1f; }
+	public class RawImage : Graphic { public Texture texture; }
+	public class Selectable : Behaviour { public bool interactable = true; }
 	public class Button : Selectable { }
 	/// <summary>A toggle; in a group, turning one on turns the others off.</summary>
 	public class Toggle : Selectable
@@ -31,45 +29,35 @@ namespace UnityEngine.UI
 		public class OptionData
 		{
 			public string text;
-			public Sprite image;
-			public OptionData() { }
 			public OptionData(string text) { this.text = text; }
 		}
 		public List<OptionData> options = new List<OptionData>();
 		int v;
 		/// <summary>The chosen option, clamped to the options there are.</summary>
 		public int value { get { return options.Count == 0 ? 0 : Mathf.Clamp(v, 0, options.Count - 1); } set { v = options.Count == 0 ? 0 : Mathf.Clamp(value, 0, options.Count - 1); } }
-		public void ClearOptions() { options.Clear(); }
 		public void AddOptions(List<string> o) { foreach (var s in o) options.Add(new OptionData(s)); }
-		public void AddOptions(List<OptionData> o) { options.AddRange(o); }
-		public void RefreshShownValue() { }
 	}
-	public class CanvasScaler : Behaviour { public float scaleFactor = 1f; public Vector2 referenceResolution = new Vector2(1920, 1080); public float matchWidthOrHeight; }
+	public class CanvasScaler : Behaviour { public float scaleFactor = 1f; }
 }
 
 namespace UnityEngine.EventSystems
 {
-	public class BaseEventData { }
-	public class PointerEventData : BaseEventData { public Vector2 position; }
-	public interface IEventSystemHandler { }
-	public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
-	public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+	public class PointerEventData { public Vector2 position; }
+	public interface IPointerEnterHandler { void OnPointerEnter(PointerEventData eventData); }
+	public interface IPointerExitHandler { void OnPointerExit(PointerEventData eventData); }
 	public class EventSystem : Behaviour
 	{
 		/// <summary>Whether the pointer is over a UI element: the start sets it.</summary>
 		public static bool pointerOverUI;
-		public static EventSystem current { get { return Object.FindObjectOfType<EventSystem>(); } }
 		public bool IsPointerOverGameObject() { return pointerOverUI; }
 	}
 }
 
 namespace UnityEngine.SceneManagement
 {
-	public struct Scene { public string name; }
 	public static class SceneManager
 	{
 		public static void LoadScene(string name) { Engine.LoadScene(name); }
-		public static Scene GetActiveScene() { return new Scene { name = Engine.loadedScene }; }
 	}
 }
 

@@ -26,7 +26,7 @@ public virtual void Start () {
 }
 
 // Statistiken von mainScript (gleiche Reihenfolge beim Speichern und Laden)
-public virtual int[][] Statistiken () {
+private int[][] Statistiken () {
   return new int[][] { mS_.stats_besucher_stunde, mS_.stats_besucher_tage, mS_.stats_unterhaltungskosten, mS_.stats_miete, mS_.stats_attraktion_stunde, mS_.stats_attraktion_tage, mS_.stats_bilanz_einnahmen, mS_.stats_bilanz_ausgaben, mS_.stats_zufriedenheit_stunde, mS_.stats_zufriedenheit_tage, mS_.stats_tagesbilanz_e_heute, mS_.stats_tagesbilanz_e_gestern, mS_.stats_tagesbilanz_a_heute, mS_.stats_tagesbilanz_a_gestern };
 }
 

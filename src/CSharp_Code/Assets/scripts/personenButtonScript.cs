@@ -9,8 +9,6 @@ public class personenButtonScript : MonoBehaviour
 
 	public charScript charScript_;
 
-	private Text myText;
-
 	public virtual void Update()
 	{
 		if (!charScript_)
@@ -19,18 +17,7 @@ public class personenButtonScript : MonoBehaviour
 			Destroy(gameObject);
 			return;
 		}
-		if (!myText)
-		{
-			Transform t = transform.Find("Text");
-			if (t)
-			{
-				myText = (Text)t.GetComponent(typeof(Text));
-			}
-		}
-		if (myText && myText.text != charScript_.myName)
-		{
-			myText.text = charScript_.myName;
-		}
+		((Text)GetComponentInChildren(typeof(Text))).text = charScript_.myName;
 	}
 
 	// Button-Event: Kamera zur Person, Person auswaehlen

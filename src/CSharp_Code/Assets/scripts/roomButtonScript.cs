@@ -9,8 +9,6 @@ public class roomButtonScript : MonoBehaviour
 
 	public objectScript objectScript_;
 
-	private Text myText;
-
 	public virtual void Update()
 	{
 		if (!objectScript_)
@@ -19,26 +17,7 @@ public class roomButtonScript : MonoBehaviour
 			Destroy(gameObject);
 			return;
 		}
-		if (!myText)
-		{
-			Transform t = transform.Find("Text");
-			if (t)
-			{
-				myText = (Text)t.GetComponent(typeof(Text));
-			}
-		}
-		if (myText)
-		{
-			string name_ = mS_.RoomName(objectScript_.typ, true);
-			if (objectScript_.myName.Length > 0)
-			{
-				name_ = objectScript_.myName;
-			}
-			if (myText.text != name_)
-			{
-				myText.text = name_;
-			}
-		}
+		((Text)GetComponentInChildren(typeof(Text))).text = objectScript_.myName.Length > 0 ? objectScript_.myName : mS_.RoomName(objectScript_.typ, true);
 	}
 
 	// Button-Event: Kamera zum Raum, Raum auswaehlen
