@@ -70,19 +70,12 @@ public static class ES2
 		return tag == null || Load(path).ContainsKey(tag);
 	}
 
-	/// <summary>Deletes the file, or with "?tag=name" only that tag.</summary>
+	/// <summary>Deletes the file.</summary>
 	public static void Delete(string identifier)
 	{
 		string tag;
 		string path = PathOf(identifier, out tag);
-		if (!File.Exists(path)) return;
-		if (tag == null)
-		{
-			File.Delete(path);
-			return;
-		}
-		JsonObject data = Load(path);
-		if (data.Remove(tag)) Store(path, data);
+		if (File.Exists(path)) File.Delete(path);
 	}
 }
 
