@@ -35,7 +35,13 @@ namespace Player
 			var parts = line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
 			string rest = parts.Length > 1 ? parts[1] : "";
 			var a = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			switch (parts[0])
+			try { Command(parts[0], a, rest); }
+			catch (InvalidOperationException) { output.WriteLine("no such script, element or method: " + line); }	// a mistyped name
+		}
+
+		void Command(string command, string[] a, string rest)
+		{
+			switch (command)
 			{
 				case "frames": Frames(int.Parse(a[0])); break;
 				case "seconds": Frames((int)Math.Ceiling(float.Parse(a[0], CultureInfo.InvariantCulture) / Engine.frameSeconds)); break;
@@ -51,7 +57,7 @@ namespace Player
 					Input.keysHeld.Add(k); Frames(1); Input.keysHeld.Remove(k); Frames(1); break;
 				case "screen": output.WriteLine(Screen()); break;
 				case "quit": Engine.quit = true; break;
-				default: output.WriteLine("unknown command: " + parts[0]); break;
+				default: output.WriteLine("unknown command: " + command); break;
 			}
 		}
 

@@ -78,6 +78,7 @@ namespace UnityEngine
 		internal float waitUntil = -1f;
 		internal Coroutine waitFor;
 		internal bool done;
+		internal int startFrame;
 	}
 
 	public class WaitForSeconds { internal float seconds; public WaitForSeconds(float s) { seconds = s; } }
@@ -225,8 +226,14 @@ namespace UnityEngine
 		public void Translate(Vector3 v, Space s) { localPosition += s == Space.World ? v : localRotation * v; }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Translate(float x, float y, float z, Space s) { Translate(new Vector3(x, y, z), s); }
-		public void LookAt(Transform t) { }
-		public void LookAt(Vector3 v) { }
+		public void LookAt(Transform t) { LookAt(t.position); }
+		/// <summary>Turns the forward axis (+z) toward the point, with no roll, as Unity does.</summary>
+		public void LookAt(Vector3 v)
+		{
+			var d = v - position;
+			if (d.magnitude < 1e-5f) return;
+			localRotation = Quaternion.Euler((float)(-Math.Asin(d.y / d.magnitude) * 180 / Math.PI), (float)(Math.Atan2(d.x, d.z) * 180 / Math.PI), 0);
+		}
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 	}
 
@@ -345,7 +352,7 @@ namespace UnityEngine
 
 		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
 		{
-			var c = new Coroutine { owner = mb };
+			var c = new Coroutine { owner = mb, startFrame = Time.frameCount };
 			c.stack.Push(routine);
 			coroutines.Add(c);
 			Step(c);
@@ -400,7 +407,7 @@ namespace UnityEngine
 			if (sceneToLoad == null)
 				foreach (var c in coroutines.ToList())
 				{
-					if (c.done) continue;
+					if (c.done || c.startFrame == Time.frameCount) continue;	// a coroutine first resumes in the frame after the one that started it
 					if (c.waitFor != null) { if (!c.waitFor.done) continue; c.waitFor = null; }
 					if (c.waitUntil >= 0) { if (Time.time < c.waitUntil) continue; c.waitUntil = -1; }
 					Step(c);

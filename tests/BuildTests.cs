@@ -50,8 +50,11 @@ namespace Game.Tests
 			game.Run("call menuScript.EnableBuildMenu 0", "call menuScript.BUTTON_Build 3", "tile 132 11", "click", "call menuScript.SetSpeedToggle 3");
 			var office = map.mapObjectScript[132, 11];
 			for (int i = 0; i < 60 && office.constructTimer >= 0; i++) game.Run("seconds 1");
+			var menu = TestGame.Find<menuScript>();
+			int prestige = menu.prestigeGesamt;
 			game.Run("call menuScript.BUTTON_Demolish", "tile 133 11", "click", "frames 5");
 			Assert.False(office);
+			Assert.Equal(prestige - office.prestige, menu.prestigeGesamt);	// the room's prestige goes with it
 			for (int x = 132; x < 132 + office.mySize; x++) Assert.Equal(2, map.mapTyp[x, 11]);
 			game.NoExceptions();
 		}

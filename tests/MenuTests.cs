@@ -131,7 +131,7 @@ namespace Game.Tests
 
 			// a worn-out office: the damage icon; with auto-renovation on, it is renovated and paid for
 			office.zustand = 0;
-			game.Run("frames 20");
+			game.Run("frames 40");
 			Assert.True(office.isOnRenovierung);
 			Assert.Equal(menu.colors[7], icon(147));
 			cam.position = new Vector3(100, 22, -40);

@@ -38,6 +38,7 @@ namespace Game.Tests
 			var office = game.Room(3, 131, 11);
 			var stairs = map.mapObjectTransport[146, 10].GetComponent<objectScript>();
 			Assert.Equal(-1, office.mieterID);
+			office.miete = office.standardMiete * 3 / 4;	// the cheap rent level
 			game.Run("call menuScript.SetSpeedToggle 3");
 			Assert.True(RunUntil(game, () => office.mieterID != -1, 40));	// within 10 hours
 			var tenant = office.myMieterScript_;
@@ -161,6 +162,23 @@ namespace Game.Tests
 			// the guest eats, walks down again and leaves the tower
 			Assert.True(RunUntil(game, () => guest.outside && guest.gameObject.tag == "CharOutside", 40));
 			Assert.Equal(-1, guest.inRoomID);
+			if (cameraOnTower)
+			{	// at 1×, people seen walking turn toward each waypoint and move by small steps
+				game.Run("call menuScript.SetSpeedToggle 1");
+				var last = new System.Collections.Generic.Dictionary<charScript, Vector3>();
+				var steps = new System.Collections.Generic.List<float>();
+				for (int f = 0; f < 600; f++)
+				{
+					game.Run("frames 1");
+					foreach (var c in TestGame.People())
+					{
+						if (last.TryGetValue(c, out var p) && c.IsVisible() && c.wayPoints.length > 0 && (c.transform.position - p).magnitude is var d && d > 0 && d < 50) steps.Add(d);
+						last[c] = c.transform.position;
+					}
+				}
+				Assert.NotEmpty(steps);
+				Assert.True(steps.Max() < 0.5f, "a step of " + steps.Max());
+			}
 			game.NoExceptions();
 		}
 
