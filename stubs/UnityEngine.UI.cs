@@ -33,8 +33,9 @@ namespace UnityEngine.UI
 		}
 		public List<OptionData> options = new List<OptionData>();
 		int v;
-		/// <summary>The chosen option, clamped to the options there are.</summary>
-		public int value { get { return options.Count == 0 ? 0 : Mathf.Clamp(v, 0, options.Count - 1); } set { v = options.Count == 0 ? 0 : Mathf.Clamp(value, 0, options.Count - 1); } }
+		/// <summary>The chosen option, clamped to the options there are; a change calls onValueChanged, as Unity's setter does.</summary>
+		public int value { get { return options.Count == 0 ? 0 : Mathf.Clamp(v, 0, options.Count - 1); } set { int old = v; v = options.Count == 0 ? 0 : Mathf.Clamp(value, 0, options.Count - 1); if (v != old && onValueChanged != null) onValueChanged(v); } }
+		public System.Action<int> onValueChanged;
 		public void AddOptions(List<string> o) { foreach (var s in o) options.Add(new OptionData(s)); }
 	}
 	public class CanvasScaler : Behaviour { public float scaleFactor = 1f; }

@@ -16,6 +16,9 @@ namespace Game.Tests
 			game.Run("frames 60", "call mainMenuScript.BUTTON_NewGame");
 			var mm = TestGame.Find<mainMenuScript>();
 			Assert.NotEmpty(mm.elementsOptions[19].GetComponent<InputField>().text);	// a random name is offered
+			var difficulty = mm.elementsOptions[18].GetComponent<Dropdown>();
+			Assert.Equal("Normal", difficulty.options[difficulty.value].text);	// the new-game menu shows Normal and plays it
+			Assert.Equal(1, mm.schwierigkeit);
 			game.Run("input elementsOptions[19] Sky Palace", "dropdown elementsOptions[40] 2", "call mainMenuScript.DROPDOWN_Ambience",
 				"dropdown elementsOptions[18] 2", "call mainMenuScript.DROPDOWN_Schwierigkeit", "dropdown elementsOptions[39] 2",
 				"toggle elementsOptions[50] on", "call mainMenuScript.BUTTON_NewGame_Start", "frames 5");
@@ -250,7 +253,7 @@ namespace Game.Tests
 			Assert.False(menu.guiObjects[350].activeSelf);
 
 			long money = mS.money;
-			mS.xp = 6000 + 8000;	// level 1 and level 2 need 6000 and 8000 on the easiest difficulty
+			mS.xp = 6750 + 9000;	// level 1 and level 2 need 6750 and 9000 on Normal
 			mS.CalcXP();
 			Assert.Equal(3, mS.level);
 			Assert.Equal(0, mS.xp);

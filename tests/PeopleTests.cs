@@ -34,6 +34,7 @@ namespace Game.Tests
 		{
 			using var game = new TestGame();
 			game.StarterGame();
+			TestGame.Find<mainMenuScript>().schwierigkeit = 0;	// Easy: a tenant comes within hours
 			var map = TestGame.Find<mapScript>();
 			var office = game.Room(3, 131, 11);
 			var stairs = map.mapObjectTransport[146, 10].GetComponent<objectScript>();
