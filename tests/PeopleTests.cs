@@ -217,6 +217,13 @@ namespace Game.Tests
 			Assert.Equal(0, mS.money);
 			Assert.Equal(1000000, mS.stats_tagesbilanz_a_heute[4]);
 			Assert.Equal(new[] { false, false, false, false, false, true }, Buttons());	// plot 6 now borders the land
+			// loaded in a new run, the owned plots' buttons stay hidden
+			game.Run("call mainMenuScript.BUTTON_InGame_Save", "call mainMenuScript.BUTTON_SaveGame 1", "frames 2");
+			game.Restart();
+			game.Run("frames 60", "call mainMenuScript.BUTTON_LoadGame 1", "frames 30");
+			Camera.main.transform.position = new Vector3(220, 24, -40);
+			game.Run("frames 1");
+			Assert.Equal(new[] { false, false, false, false, false, true }, Buttons());
 			game.NoExceptions();
 		}
 

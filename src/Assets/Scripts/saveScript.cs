@@ -138,7 +138,6 @@ public virtual IEnumerator LoadGame (int slot) {
   mapS_.maxObjects = reader.ReadArray<int>("maxObjects");
 
   mS_.CreateGrundstuecke();
-  for (int i = 0; i < mS_.grundstuecke_gekauft.Length; i++) if (mS_.grundstuecke_gekauft[i]) StartCoroutine(mS_.KaufeGrundstueck(i, true));
 
   // Objekte
   int[][] o = reader.ReadArray<int[]>("objects");
@@ -200,6 +199,7 @@ public virtual IEnumerator LoadGame (int slot) {
   mapS_.updateAllRoomGFX = true;
   mapS_.findAllChars = true;
   mS_.loadSavegame = false;
+  for (int i = 0; i < mS_.grundstuecke_gekauft.Length; i++) if (mS_.grundstuecke_gekauft[i]) StartCoroutine(mS_.KaufeGrundstueck(i, true));
   mainMenuS_.menus[11].SetActive(false);
 }
 
