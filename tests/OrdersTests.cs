@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace Game.Tests
@@ -27,6 +28,8 @@ namespace Game.Tests
 			Assert.True(menu.guiObjects[193].activeSelf);
 			Assert.Contains(text, game.Run("screen"));
 			game.Run("call mainScript.EinTagVergangen", "frames 2");
+			Assert.Equal(reward, mS.stats_tagesbilanz_e_gestern.Sum() - mS.stats_tagesbilanz_a_gestern.Sum());	// yesterday's balance: the reward, as the cash
+			Assert.Equal(0, mS.stats_tagesbilanz_a_gestern[1]);
 			Assert.All(orders.auftragID, id => Assert.InRange(id, 0, 9));
 			game.NoExceptions();
 		}

@@ -55,7 +55,8 @@ public class auftragsScript : MonoBehaviour
             auftragStand[i] += n;
             if (auftragStand[i] < auftragZiel[i]) continue;
             mS_.xp += auftragXP[i];
-            mS_.AddMoney(GetAuftragMoney(i), 5);
+            mS_.AddMoney(GetAuftragMoney(i), 10);   // ein Modus ohne Zeile, keine Ausgabe; die Belohnung ist Einnahme (Zeile 5)
+            mS_.stats_tagesbilanz_e_heute[5] += GetAuftragMoney(i);
             mS_.menuScript_.StartCoroutine(mS_.menuScript_.ShowAuftragReadyMessage(Auftrag(i, false, false, false), auftragXP[i], GetAuftragMoney(i)));
             RemoveAuftrag(i);
         }
