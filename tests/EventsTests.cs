@@ -196,13 +196,14 @@ namespace Game.Tests
 			using var game = new TestGame();
 			var (mS, map, menu) = Tower(game);
 			var light = game.Room(16, 131, 11).transform.Find("Light").GetComponent<Renderer>();
+			var lamp = GameObject.Find("StreetLamp").GetComponent<Renderer>();
 			mS.uhrzeit = 12 * 60;
 			mS.uhrzeitTrigger[12] = true;
 			game.Run("seconds 2.5");
-			Assert.False(light.enabled);
+			Assert.False(light.enabled || lamp.enabled);
 			mS.uhrzeit = 23 * 60 + 30;
 			game.Run("seconds 2.5");
-			Assert.True(light.enabled);
+			Assert.True(light.enabled && lamp.enabled);	// the street lamp lights again after its daytime switch-off
 			game.NoExceptions();
 		}
 	}

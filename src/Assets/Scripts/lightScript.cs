@@ -35,7 +35,7 @@ public virtual void Start () {
 }
 
 public virtual void UpdateMe (float time_) {
-  if(myRenderer.isVisible==false)
+  if(myRenderer.enabled==true && myRenderer.isVisible==false)
     return;
 
   if(myObjectScript_ && myObjectScript_.usedSlots>0 && disableWhenCharInRoom==true)
