@@ -34,6 +34,7 @@ namespace Game.Tests
 		{
 			using var game = new TestGame();
 			game.StarterGame();
+			TestGame.Find<mainMenuScript>().schwierigkeit = 0;	// Easy: a tenant comes within hours
 			var map = TestGame.Find<mapScript>();
 			var office = game.Room(3, 131, 11);
 			var stairs = map.mapObjectTransport[146, 10].GetComponent<objectScript>();
@@ -234,6 +235,13 @@ namespace Game.Tests
 			Assert.Equal(0, mS.money);
 			Assert.Equal(1000000, mS.stats_tagesbilanz_a_heute[4]);
 			Assert.Equal(new[] { false, false, false, false, false, true }, Buttons());	// plot 6 now borders the land
+			// loaded in a new run, the owned plots' buttons stay hidden
+			game.Run("call mainMenuScript.BUTTON_InGame_Save", "call mainMenuScript.BUTTON_SaveGame 1", "frames 2");
+			game.Restart();
+			game.Run("frames 60", "call mainMenuScript.BUTTON_LoadGame 1", "frames 30");
+			Camera.main.transform.position = new Vector3(220, 24, -40);
+			game.Run("frames 1");
+			Assert.Equal(new[] { false, false, false, false, false, true }, Buttons());
 			game.NoExceptions();
 		}
 
