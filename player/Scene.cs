@@ -250,6 +250,11 @@ namespace Player
 			foreach (var i in toggles) Add<Toggle>(g[i]).isOn = i == 1 || i == 7 || i == 35;
 			foreach (var i in new[] { 14, 56, 85, 169 }) Add<tooltipScript>(g[i]);
 			for (int k = 0; k < 4; k++) ((RectTransform)g[new[] { 169, 14, 56, 85 }[k]].transform).anchoredPosition = new Vector2(100 + 200 * k, 1030);	// the HUD's top bar, in screen pixels (the mouse hovers them)
+			var menuButton = GO("BUTTON_Menu", canvas);	// the in-game menu's button (mainMenuScript.BUTTON_InGame_Optionen), top right: its tooltip names its key, Escape
+			Add<Button>(menuButton);
+			var menuTip = Add<tooltipScript>(menuButton);
+			menuTip.textArray = "text"; menuTip.textID = 5; menuTip.shortcut = 0;
+			((RectTransform)menuButton.transform).anchoredPosition = new Vector2(1820, 1030);
 			var speeds = Add<ToggleGroup>(canvas);
 			foreach (var i in new[] { 6, 7, 8, 39 }) speeds.RegisterToggle(g[i].GetComponent<Toggle>());
 			foreach (var i in dropdowns) Add<Dropdown>(g[i]);

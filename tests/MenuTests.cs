@@ -99,14 +99,13 @@ namespace Game.Tests
 			var cam = Camera.main.transform;
 			System.Func<int, Color> icon = i => menu.guiObjects[i].GetComponent<Image>().color;
 
-			// hovering the money shows its tooltip after half a second, with the key hint its element names; leaving hides it
-			menu.guiObjects[14].GetComponent<tooltipScript>().shortcut = 0;
+			// hovering the money shows its tooltip after half a second; the in-game menu's button names its key; leaving hides it
 			game.Run("mouse 300 1030", "frames 20");
 			Assert.False(tooltip.tooltipMain.activeSelf);
 			game.Run("frames 20");
 			Assert.True(tooltip.tooltipMain.activeSelf);
 			Assert.Contains(tS.text[1], tooltip.tooltipText.GetComponent<Text>().text);
-			Assert.Contains("TxtKey: " + tS.keys[0], game.Run("screen"));
+			Assert.Contains("TxtKey: " + tS.keys[0], game.Run("mouse 1820 1030", "frames 40", "screen"));
 			game.Run("mouse 960 540", "frames 5");
 			Assert.False(tooltip.tooltipMain.activeSelf);
 
