@@ -424,6 +424,7 @@ namespace Player
 					Add<MeshRenderer>(light);
 					Add<roomLightScript>(light);
 					var door = GO("DOOR", p);
+					door.transform.localPosition = new Vector3(o.mySize * 0.5f - 0.5f, 0, 0);	// where people pass in: they walk to the room's centre
 					Add<MeshRenderer>(GO("GFX", door));
 					Add<Animation>(door);
 					Add<doorScript>(door);

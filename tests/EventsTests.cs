@@ -191,15 +191,20 @@ namespace Game.Tests
 
 		// ---- job 30: scene life
 		[Fact]
-		public void Job30_RoomLightsAreOnAtNightAndOffByDay()
+		public void Job30_RoomLightsAreOnAtNightAndOffByDay_TheDoorOpensForPeopleWalkingIn()
 		{
 			using var game = new TestGame();
 			var (mS, map, menu) = Tower(game);
-			var light = game.Room(16, 131, 11).transform.Find("Light").GetComponent<Renderer>();
+			var snackBar = game.Room(16, 131, 11);
+			var light = snackBar.transform.Find("Light").GetComponent<Renderer>();
 			mS.uhrzeit = 12 * 60;
 			mS.uhrzeitTrigger[12] = true;
 			game.Run("seconds 2.5");
 			Assert.False(light.enabled);
+			var door = snackBar.transform.Find("DOOR").GetComponent<Animation>();
+			game.Run("call menuScript.SetSpeedToggle 2");
+			for (int i = 0; i < 3000 && !door.isPlaying; i++) game.Run("frames 1");
+			Assert.True(door.isPlaying);	// a visitor walks in
 			mS.uhrzeit = 23 * 60 + 30;
 			game.Run("seconds 2.5");
 			Assert.True(light.enabled);
