@@ -449,7 +449,8 @@ namespace Player
 				}
 				string anim = v[Array.IndexOf(head, "slotAnim")];
 				for (int s = 0; s <= o.maxSlots && (o.isRoom || o.isLobby); s++) Add<slotScript>(GO("S" + s, p)).myAnimation = anim;
-				if (id == 1 || id == 74) GO("Spawn", p).tag = "Spawn";
+				if (id == 1) o.prefabLinks = o.prefabRechts = Prefab("LobbyWall");	// people enter the tower through a lobby's outer wall, shown where the lobby ends
+				if (id == 1 || id == 74) GO("Spawn", id == 1 ? o.prefabLinks : p).tag = "Spawn";
 				if (o.isTreppe)
 				{
 					var w = Add<waypointArrayScript>(p);

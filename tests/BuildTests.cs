@@ -19,9 +19,11 @@ namespace Game.Tests
 			Assert.Equal(3, office.typ);
 			Assert.Equal(money - office.preis, mS.money);
 			Assert.True(office.constructTimer >= 0);
+			var lobby = game.Room(1, 153, 10, false);	// the lobby grows by a tile: its new end, an entrance, is built too
 			game.Run("call menuScript.SetSpeedToggle 3");
-			for (int i = 0; i < 60 && office.constructTimer >= 0; i++) game.Run("seconds 1");
+			for (int i = 0; i < 60 && (office.constructTimer >= 0 || lobby.constructTimer >= 0); i++) game.Run("seconds 1");
 			Assert.True(office.constructTimer < 0);
+			Assert.True(lobby.constructTimer < 0);
 			game.NoExceptions();
 		}
 

@@ -157,6 +157,21 @@ namespace Game.Tests
 			game.NoExceptions();
 		}
 
+		[Fact]
+		public void Job22_ZombiesComeInAtAnEntranceAndStayAtALobbyThatIsNone()
+		{
+			using var game = new TestGame();
+			var (mS, map, menu) = Tower(game);
+			Assert.Equal(2, map.charSpawns.length);	// the entrances: the starter lobby's two ends
+			mS.Event(true, 4);
+			for (int i = 0; i < 30 && !TestGame.People().Any(c => c.zombie && !c.outside); i++) game.Run("seconds 1");
+			game.Run("seconds 3");
+			Assert.Contains(TestGame.People(), c => c.zombie && !c.outside && c.targetObjectScript_.isLobby && !c.IsSpawn(c.targetObject_));
+			Assert.True(mS.event_zombie);
+			Assert.True(menu.guiObjects[258].activeSelf);
+			game.NoExceptions();
+		}
+
 		// ---- job 23: weather
 		[Fact]
 		public void Job23_RainComesAndGoes_TheIconShowsSunRainOrNight()
