@@ -208,8 +208,8 @@ namespace Player
 		// ---- the in-game UI elements, at the indexes the scripts use, with their panels and the children they find
 		static readonly Dictionary<int, int[]> panels = new Dictionary<int, int[]>
 		{
-			{ 33, new[] { 63, 64, 66, 67, 68, 69, 118, 142, 143, 148, 149, 154, 155, 156, 157, 222, 224, 254, 255, 309, 310, 311 } },
-			{ 72, new[] { 73, 74, 75, 76, 119, 140, 141, 150, 151, 152, 153, 159, 160, 161, 162, 223, 306, 307, 308 } },
+			{ 33, new[] { 63, 64, 67, 68, 69, 118, 142, 143, 149, 154, 155, 156, 157, 222, 224, 254, 255, 309, 310, 311 } }, { 69, new[] { 148 } }, { 118, new[] { 66 } },
+			{ 72, new[] { 73, 74, 75, 76, 119, 140, 141, 150, 153, 159, 160, 161, 162, 223, 306, 307, 308 } }, { 74, new[] { 151 } }, { 119, new[] { 152 } },
 			{ 264, new[] { 265, 266, 267, 268, 269, 270, 271, 272, 273, 274, 275, 276, 277, 278, 279, 312, 313, 314 } },
 			{ 45, new[] { 46, 47, 48, 49, 50, 105, 292, 293, 294 } },
 			{ 295, new[] { 296, 297, 298 } },
@@ -250,6 +250,11 @@ namespace Player
 			foreach (var i in toggles) Add<Toggle>(g[i]).isOn = i == 1 || i == 7 || i == 35;
 			foreach (var i in new[] { 14, 56, 85, 169 }) Add<tooltipScript>(g[i]);
 			for (int k = 0; k < 4; k++) ((RectTransform)g[new[] { 169, 14, 56, 85 }[k]].transform).anchoredPosition = new Vector2(100 + 200 * k, 1030);	// the HUD's top bar, in screen pixels (the mouse hovers them)
+			var menuButton = GO("BUTTON_Menu", canvas);	// the in-game menu's button (mainMenuScript.BUTTON_InGame_Optionen), top right: its tooltip names its key, Escape
+			Add<Button>(menuButton);
+			var menuTip = Add<tooltipScript>(menuButton);
+			menuTip.textArray = "text"; menuTip.textID = 5; menuTip.shortcut = 0;
+			((RectTransform)menuButton.transform).anchoredPosition = new Vector2(1820, 1030);
 			var speeds = Add<ToggleGroup>(canvas);
 			foreach (var i in new[] { 6, 7, 8, 39 }) speeds.RegisterToggle(g[i].GetComponent<Toggle>());
 			foreach (var i in dropdowns) Add<Dropdown>(g[i]);
@@ -421,6 +426,7 @@ namespace Player
 					Add<MeshRenderer>(light);
 					Add<roomLightScript>(light);
 					var door = GO("DOOR", p);
+					door.transform.localPosition = new Vector3(o.mySize * 0.5f - 0.5f, 0, 0);	// where people pass in: they walk to the room's centre
 					Add<MeshRenderer>(GO("GFX", door));
 					Add<Animation>(door);
 					Add<doorScript>(door);
@@ -445,7 +451,8 @@ namespace Player
 				}
 				string anim = v[Array.IndexOf(head, "slotAnim")];
 				for (int s = 0; s <= o.maxSlots && (o.isRoom || o.isLobby); s++) Add<slotScript>(GO("S" + s, p)).myAnimation = anim;
-				if (id == 1 || id == 74) GO("Spawn", p).tag = "Spawn";
+				if (id == 1) o.prefabLinks = o.prefabRechts = Prefab("LobbyWall");	// people enter the tower through a lobby's outer wall, shown where the lobby ends
+				if (id == 1 || id == 74) GO("Spawn", id == 1 ? o.prefabLinks : p).tag = "Spawn";
 				if (o.isTreppe)
 				{
 					var w = Add<waypointArrayScript>(p);

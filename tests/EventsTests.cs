@@ -157,6 +157,21 @@ namespace Game.Tests
 			game.NoExceptions();
 		}
 
+		[Fact]
+		public void Job22_ZombiesComeInAtAnEntranceAndStayAtALobbyThatIsNone()
+		{
+			using var game = new TestGame();
+			var (mS, map, menu) = Tower(game);
+			Assert.Equal(2, map.charSpawns.length);	// the entrances: the starter lobby's two ends
+			mS.Event(true, 4);
+			for (int i = 0; i < 30 && !TestGame.People().Any(c => c.zombie && !c.outside); i++) game.Run("seconds 1");
+			game.Run("seconds 3");
+			Assert.Contains(TestGame.People(), c => c.zombie && !c.outside && c.targetObjectScript_.isLobby && !c.IsSpawn(c.targetObject_));
+			Assert.True(mS.event_zombie);
+			Assert.True(menu.guiObjects[258].activeSelf);
+			game.NoExceptions();
+		}
+
 		// ---- job 23: weather
 		[Fact]
 		public void Job23_RainComesAndGoes_TheIconShowsSunRainOrNight()
@@ -191,16 +206,21 @@ namespace Game.Tests
 
 		// ---- job 30: scene life
 		[Fact]
-		public void Job30_RoomLightsAreOnAtNightAndOffByDay()
+		public void Job30_RoomLightsAreOnAtNightAndOffByDay_TheDoorOpensForPeopleWalkingIn()
 		{
 			using var game = new TestGame();
 			var (mS, map, menu) = Tower(game);
-			var light = game.Room(16, 131, 11).transform.Find("Light").GetComponent<Renderer>();
+			var snackBar = game.Room(16, 131, 11);
+			var light = snackBar.transform.Find("Light").GetComponent<Renderer>();
 			var lamp = GameObject.Find("StreetLamp").GetComponent<Renderer>();
 			mS.uhrzeit = 12 * 60;
 			mS.uhrzeitTrigger[12] = true;
 			game.Run("seconds 2.5");
 			Assert.False(light.enabled || lamp.enabled);
+			var door = snackBar.transform.Find("DOOR").GetComponent<Animation>();
+			game.Run("call menuScript.SetSpeedToggle 2");
+			for (int i = 0; i < 3000 && !door.isPlaying; i++) game.Run("frames 1");
+			Assert.True(door.isPlaying);	// a visitor walks in
 			mS.uhrzeit = 23 * 60 + 30;
 			game.Run("seconds 2.5");
 			Assert.True(light.enabled && lamp.enabled);	// the street lamp lights again after its daytime switch-off

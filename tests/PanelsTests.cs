@@ -28,7 +28,7 @@ namespace Game.Tests
 		/// <summary>The maintenance worker of the starter building, at work in the maintenance office.</summary>
 		static charScript Worker(TestGame game)
 		{
-			for (int i = 0; i < 30 && !TestGame.People().Any(AtWork); i++) game.Run("seconds 1");
+			for (int i = 0; i < 60 && !TestGame.People().Any(AtWork); i++) game.Run("seconds 1");
 			return TestGame.People().Single(AtWork);
 		}
 
