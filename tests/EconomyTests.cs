@@ -274,9 +274,16 @@ namespace Game.Tests
 			var popup = menu.guiObjects[40];
 			game.Run("seconds 1.1");
 			Assert.False(popup.activeSelf);	// the start unlocks come without a popup
+			var map = TestGame.Find<mapScript>();
+			long money = mS.money = 1000000;
+			game.Run("call menuScript.EnableBuildMenu 0", "call menuScript.BUTTON_Build 60", "tile 131 11", "click", "frames 2");
+			Assert.Equal(2, map.mapTyp[131, 11]);	// a locked type is not picked: nothing built, nothing paid
+			Assert.Equal(money, mS.money);
 			mS.level = 2;
 			game.Run("seconds 1.1");
 			Assert.True(mS.unlock[60]);
+			game.Run("call menuScript.BUTTON_Build 60", "tile 131 11", "click", "frames 2");
+			Assert.Equal(60, map.mapTyp[131, 11]);	// once unlocked, it builds
 			Assert.False(mS.unlock[50]);
 			Assert.True(popup.activeSelf);
 			Assert.Equal("New room unlocked: Museum", Text(popup, "Text_Unlock"));

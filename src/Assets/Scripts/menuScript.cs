@@ -193,6 +193,7 @@ public partial class menuScript : MonoBehaviour {
 
 	// Raum-Button im Baumenu: Typ wählen, Vorschau an die Maus
 	public virtual void BUTTON_Build(int typ) {
+		if(!mS_.unlock[typ]) return;			// noch nicht freigeschaltet
 		BUTTON_Close_RoomMiete();			// Mieter
 		BUTTON_Close_RoomEigener();			// Eigentum
 		BUTTON_Close_RoomEigentumswohnung();		// Wohnung
