@@ -224,6 +224,21 @@ namespace Game.Tests
 			mS.uhrzeit = 23 * 60 + 30;
 			game.Run("seconds 2.5");
 			Assert.True(light.enabled && lamp.enabled);	// the street lamp lights again after its daytime switch-off
+			// the type-colour toggle colours the rooms there are, and clears them
+			var colours = map.arrTypColorScript.ToBuiltin(typeof(typColorScript)).Cast<typColorScript>().Where(t => t).Select(t => t.GetComponent<Renderer>()).ToArray();
+			Assert.NotEmpty(colours);
+			game.Run("toggle guiObjects[208] on", "call menuScript.ShowTypColor");
+			Assert.All(colours, r => Assert.True(r.enabled));
+			game.Run("toggle guiObjects[208] off", "call menuScript.ShowTypColor");
+			Assert.All(colours, r => Assert.False(r.enabled));
+			// a jump to a room shows the floor labels beside the camera for about four seconds
+			var labels = Object.FindObjectOfType<etagenInfoScript>().transform;
+			Assert.Equal(-99999f, labels.position.x);
+			TestGame.Find<cameraScript>().JumpToRoom(snackBar);
+			game.Run("seconds 2");
+			Assert.InRange(labels.position.x, Camera.main.transform.position.x, Camera.main.transform.position.x + 50);	// at the right edge
+			game.Run("seconds 2.5");
+			Assert.Equal(-99999f, labels.position.x);
 			game.NoExceptions();
 		}
 	}

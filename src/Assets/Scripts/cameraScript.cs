@@ -11,12 +11,24 @@ public class cameraScript : MonoBehaviour
   private float        shakeTimer=0;
   private float        shakeStaerke=0;
   private Vector3      shakeOffset=new Vector3(0,0,0);
+  private etagenInfoScript etagenInfo_;                  // Etagenanzeige neben der Kamera
+  private Vector3      lastPosition;
 
+public virtual void Start () {
+  etagenInfo_=(etagenInfoScript)UnityEngine.Object.FindObjectOfType(typeof(etagenInfoScript));
+  lastPosition=this.transform.position;
+}
 
 public virtual void Update () {
   // Wackeln vom letzten Frame zuruecknehmen
   this.transform.position-=shakeOffset;
   shakeOffset=new Vector3(0,0,0);
+
+  // Kamera bewegt: Etagenanzeige einblenden; sie folgt der Kamera
+  if(this.transform.position!=lastPosition)
+    etagenInfo_.Activate();
+  lastPosition=this.transform.position;
+  etagenInfo_.FollowCam();
 
   if(shakeTimer<=0)
     return;

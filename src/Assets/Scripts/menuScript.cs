@@ -297,6 +297,13 @@ public partial class menuScript : MonoBehaviour {
 		guiObjects[10].SetActive(b);
 	}
 	
+	public virtual void ShowTypColor() {				// Toggle guiObjects[208]: Typfarben aller Raeume an/aus
+		for(int i=0; i<mapScript_.arrTypColorScript.length; i++) {
+			typColorScript tc_=(typColorScript)mapScript_.arrTypColorScript[i];
+			if(tc_) tc_.UpdateMe();
+		}
+	}
+
 	public virtual void ShowStatsViewNow() {			// View SOFORT updaten
 		viewUpdateTimer=99;
 		ShowStatsView();
