@@ -298,7 +298,7 @@ public class mainScript : MonoBehaviour {
 
 	public virtual void SetAmbience (int i)
 	{
-		fog_ColorSet = (ambienceFogColors != null && i >= 0 && i < ambienceFogColors.Length) ? ambienceFogColors[i] : fog_Color;
+		fog_ColorSet = ambienceFogColors[i];
 	}
 
 	public virtual void Update () {

@@ -30,10 +30,8 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original) { return Engine.Clone(original, null, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation, null); }
-		public static Object Instantiate(Object original, Transform parent) { return Engine.Clone(original, null, null, parent); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null, null); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Clone(original, position, rotation, null); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Engine.Clone(original, null, null, parent); }
 		public static void Destroy(Object obj) { Engine.Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
@@ -47,7 +45,6 @@ namespace UnityEngine
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public bool CompareTag(string t) { return go.tag == t; }
 		public Component GetComponent(Type t) { return go.GetComponent(t); }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public Component[] GetComponents(Type t) { return go.GetComponents(t); }
@@ -58,7 +55,6 @@ namespace UnityEngine
 		public Component[] GetComponentsInChildren(Type t, bool inactive) { return go.GetComponentsInChildren(t, inactive); }
 		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool inactive) { return go.GetComponentsInChildren<T>(inactive); }
-		public void SendMessage(string m) { go.SendMessage(m); }
 	}
 
 	public class Behaviour : Component
@@ -100,15 +96,12 @@ namespace UnityEngine
 		internal bool selfActive = true;
 		public string tag = "Untagged";
 		public int layer;
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) { this.name = name; var t = new RectTransform(); t.go = this; components.Add(t); Engine.objects.Add(this); }
 		public override string name { get { return base.name; } set { Engine.Rename(this, base.name, value); base.name = value; } }
-		public GameObject(string name, params Type[] types) : this(name) { foreach (var t in types) if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t); }
 		public Transform transform { get { return (Transform)components[0]; } }
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return selfActive; } }
 		public bool activeInHierarchy { get { return !destroyed && selfActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public bool active { get { return activeSelf; } set { SetActive(value); } }
 		public void SetActive(bool value)
 		{
 			if (selfActive == value) return;
@@ -118,7 +111,6 @@ namespace UnityEngine
 			foreach (var mb in before) if (!after.Contains(mb)) { Engine.Message(mb, "OnDisable"); Engine.StopCoroutinesOf(mb); }
 			foreach (var mb in after) if (!before.Contains(mb)) mb.Activated();
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		public Component AddComponent(Type t)
 		{
@@ -224,8 +216,6 @@ namespace UnityEngine
 		public void SetSiblingIndex(int i) { if (parentT == null) return; parentT.children.Remove(this); parentT.children.Insert(Math.Max(0, Math.Min(i, parentT.children.Count)), this); }
 		public void Translate(Vector3 v) { localPosition += localRotation * v; }
 		public void Translate(Vector3 v, Space s) { localPosition += s == Space.World ? v : localRotation * v; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-		public void Translate(float x, float y, float z, Space s) { Translate(new Vector3(x, y, z), s); }
 		public void LookAt(Transform t) { LookAt(t.position); }
 		/// <summary>Turns the forward axis (+z) toward the point, with no roll, as Unity does.</summary>
 		public void LookAt(Vector3 v)
@@ -240,7 +230,7 @@ namespace UnityEngine
 	public class RectTransform : Transform
 	{
 		public Vector2 sizeDelta = new Vector2(100, 100);
-		public Vector2 anchorMin, anchorMax, pivot = new Vector2(0.5f, 0.5f), offsetMin, offsetMax;
+		public Vector2 pivot = new Vector2(0.5f, 0.5f);
 		public Vector2 anchoredPosition { get { return new Vector2(localPosition.x, localPosition.y); } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
 		public Rect rect { get { return new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y); } }
 	}
@@ -267,7 +257,7 @@ namespace UnityEngine
 			objects.Clear(); coroutines.Clear(); pendingDestroy.Clear(); exceptions.Clear();
 			behaviours.Clear(); unstarted.Clear(); updaters.Clear(); colliders.Clear(); cameras.Clear(); byName.Clear(); particles.Clear();
 			sceneToLoad = null; quit = false; mouseOver = null; pointerOver = null;
-			Time.time = Time.unscaledTime = Time.realtimeSinceStartup = 0; Time.frameCount = 0; Time.timeScale = 1;
+			Time.time = Time.unscaledTime = 0; Time.frameCount = 0; Time.timeScale = 1;
 			Input.buttonsHeld.Clear(); Input.keysHeld.Clear(); Input.mousePosition = Vector3.zero;
 			Screen.width = 1920; Screen.height = 1080;
 			PlayerPrefs.Reload();
@@ -449,13 +439,8 @@ namespace UnityEngine
 				}
 			}
 			if (mouseOver != null && mouseOver != hit && !mouseOver.destroyed) mouseOver.SendMessage("OnMouseExit");
-			if (hit != null && hit != mouseOver) hit.SendMessage("OnMouseEnter");
 			mouseOver = hit;
-			if (hit != null)
-			{
-				hit.SendMessage("OnMouseOver");
-				if (Input.GetMouseButtonDown(0)) hit.SendMessage("OnMouseDown");
-			}
+			if (hit != null) hit.SendMessage("OnMouseOver");
 		}
 
 		/// <summary>OnPointerEnter/OnPointerExit, as the event system sends them: the UI element under the mouse is the last made

@@ -37,8 +37,7 @@ namespace UnityEngine
 
 	public class RenderTexture : Texture
 	{
-		public int depth;
-		public RenderTexture(int w, int h, int d) { width = w; height = h; depth = d; }
+		public RenderTexture(int w, int h, int d) { width = w; height = h; }
 		public void Release() { }
 	}
 
@@ -146,7 +145,7 @@ namespace UnityEngine
 	public class AnimationState { public float time, speed = 1f; }
 	public enum AnimationCullingType { AlwaysAnimate, BasedOnRenderers }
 	/// <summary>Legacy animation: plays its clip for the clip's length (on unscaled time), no posing.</summary>
-	public class Animation : Behaviour, System.Collections.IEnumerable
+	public class Animation : Behaviour
 	{
 		public AnimationClip clip = new AnimationClip { name = "default" };
 		public WrapMode wrapMode;
@@ -158,7 +157,6 @@ namespace UnityEngine
 		public bool Play() { endsAt = Time.unscaledTime + (clip != null ? clip.length : 0f); return true; }
 		public bool Play(string n) { return Play(); }
 		public void Stop() { endsAt = -1; }
-		public System.Collections.IEnumerator GetEnumerator() { return states.Values.GetEnumerator(); }
 	}
 
 	public enum AnimatorCullingMode { AlwaysAnimate, CullUpdateTransforms, CullCompletely }

@@ -14,7 +14,6 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
-		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
 		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
@@ -32,7 +31,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) { this.x = x; this.y = y; z = 0; }
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
@@ -133,8 +131,6 @@ namespace UnityEngine
 		public static float Floor(float f) { return (float)Math.Floor(f); }
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
-		public static float Min(float a, float b) { return a < b ? a : b; }
-		public static int Min(int a, int b) { return a < b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static int Max(int a, int b) { return a > b ? a : b; }
 		public static float Clamp(float v, float a, float b) { return v < a ? a : v > b ? b : v; }
@@ -161,17 +157,15 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float deltaTime, unscaledDeltaTime, time, unscaledTime, realtimeSinceStartup;
+		public static float deltaTime, time, unscaledTime;
 		public static float timeScale = 1f;
 		public static int frameCount;
 		internal static void Advance(float dt)
 		{
 			frameCount++;
-			unscaledDeltaTime = dt;
 			deltaTime = dt * timeScale;
 			time += deltaTime;
 			unscaledTime += dt;
-			realtimeSinceStartup += dt;
 		}
 	}
 
@@ -209,7 +203,6 @@ namespace UnityEngine
 	public struct Resolution
 	{
 		public int width, height, refreshRate;
-		public override string ToString() { return width + " x " + height + " @ " + refreshRate + "Hz"; }
 	}
 
 	public static class Screen
@@ -261,7 +254,6 @@ namespace UnityEngine
 		public static void Save() { File.WriteAllLines(FilePath, Values().Select(kv => kv.Key + "\t" + kv.Value)); }
 		public static bool HasKey(string k) { return Values().ContainsKey(k); }
 		public static void SetInt(string k, int v) { Set(k, v.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
-		public static int GetInt(string k) { return GetInt(k, 0); }
 		public static int GetInt(string k, int d) { return Values().TryGetValue(k, out var v) && int.TryParse(v, out var i) ? i : d; }
 	}
 
@@ -273,7 +265,7 @@ namespace UnityEngine
 
 	public static class RenderSettings
 	{
-		public static Color fogColor, ambientLight = new Color(0.2f, 0.2f, 0.2f, 1);
+		public static Color fogColor;
 	}
 
 }

@@ -5,8 +5,6 @@ using UnityEngine;
 [System.Serializable]
 public class FillScreen : MonoBehaviour
 {
-	public Camera cam_;	// die Kamera, die die Plane zeigt
-
 	public virtual void Start()
 	{
 		UpdatePlane();
@@ -14,9 +12,7 @@ public class FillScreen : MonoBehaviour
 
 	public virtual void UpdatePlane()
 	{
-		if (!(bool)cam_) cam_ = Camera.main;
-		if (!(bool)cam_) return;
-
+		Camera cam_ = Camera.main;	// die Kamera, die die Plane zeigt
 		float distance = Math.Abs(transform.position.z - cam_.transform.position.z);
 		Vector3 links_unten = cam_.ScreenToWorldPoint(new Vector3(0, 0, distance));
 		Vector3 rechts_oben = cam_.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, distance));

@@ -19,23 +19,17 @@ public class loadTextFiles : MonoBehaviour
 	/// </summary>
 	private System.String[] ReadLines(System.String path)
 	{
-		System.String file = System.IO.Path.Combine(System.IO.Path.Combine(Application.dataPath, "Texts"), path);
-		if (!System.IO.File.Exists(file))
-		{
-			UnityEngine.Debug.LogError("Textdatei fehlt: " + path);
-			return null;
-		}
-		return System.IO.File.ReadAllLines(file, System.Text.Encoding.UTF8);
+		return System.IO.File.ReadAllLines(System.IO.Path.Combine(System.IO.Path.Combine(Application.dataPath, "Texts"), path), System.Text.Encoding.UTF8);
 	}
 
-	public virtual void LoadTexts(System.String path) { LoadScripts(); tS_.text = ReadLines(path) ?? tS_.text; }
-	public virtual void LoadRooms(System.String path) { LoadScripts(); tS_.rooms = ReadLines(path) ?? tS_.rooms; }
-	public virtual void LoadScenario(System.String path) { LoadScripts(); tS_.scenario = ReadLines(path) ?? tS_.scenario; }
-	public virtual void LoadSkills(System.String path) { LoadScripts(); tS_.skills = ReadLines(path) ?? tS_.skills; }
-	public virtual void LoadKeys(System.String path) { LoadScripts(); tS_.keys = ReadLines(path) ?? tS_.keys; }
-	public virtual void LoadTutorial(System.String path) { LoadScripts(); tS_.tutorial = ReadLines(path) ?? tS_.tutorial; }
-	public virtual void LoadCredits(System.String path) { LoadScripts(); tS_.credits = ReadLines(path) ?? tS_.credits; }
-	public virtual void LoadAmbience(System.String path) { LoadScripts(); tS_.ambience = ReadLines(path) ?? tS_.ambience; }
+	public virtual void LoadTexts(System.String path) { LoadScripts(); tS_.text = ReadLines(path); }
+	public virtual void LoadRooms(System.String path) { LoadScripts(); tS_.rooms = ReadLines(path); }
+	public virtual void LoadScenario(System.String path) { LoadScripts(); tS_.scenario = ReadLines(path); }
+	public virtual void LoadSkills(System.String path) { LoadScripts(); tS_.skills = ReadLines(path); }
+	public virtual void LoadKeys(System.String path) { LoadScripts(); tS_.keys = ReadLines(path); }
+	public virtual void LoadTutorial(System.String path) { LoadScripts(); tS_.tutorial = ReadLines(path); }
+	public virtual void LoadCredits(System.String path) { LoadScripts(); tS_.credits = ReadLines(path); }
+	public virtual void LoadAmbience(System.String path) { LoadScripts(); tS_.ambience = ReadLines(path); }
 
 	private void LoadNames()
 	{
@@ -46,14 +40,12 @@ public class loadTextFiles : MonoBehaviour
 	public virtual System.String GetRandomMaleName()
 	{
 		LoadNames();
-		if (namesMale == null || namesMale.Length <= 0) return System.String.Empty;
 		return namesMale[UnityEngine.Random.Range(0, namesMale.Length)];
 	}
 
 	public virtual System.String GetRandomFemaleName()
 	{
 		LoadNames();
-		if (namesFemale == null || namesFemale.Length <= 0) return System.String.Empty;
 		return namesFemale[UnityEngine.Random.Range(0, namesFemale.Length)];
 	}
 

@@ -6,17 +6,4 @@ using UnityEngine;
 public class CameraRenderSettings : MonoBehaviour
 {
 	public Color ambientLight;
-
-	private Color orgAmbientLight;
-
-	public virtual void OnPreRender()
-	{
-		orgAmbientLight = RenderSettings.ambientLight;
-		RenderSettings.ambientLight = ambientLight;
-	}
-
-	public virtual void OnPostRender()
-	{
-		RenderSettings.ambientLight = orgAmbientLight;
-	}
 }

@@ -32,9 +32,6 @@ public virtual void Update () {
 
 // spielt einen zufaelligen Song
 public virtual void RandomSong () {
-  if(!musicAudio || songs==null || songs.Length<=0)
-    return;
-
   musicAudio.clip=songs[UnityEngine.Random.Range(0,songs.Length)];
   musicAudio.Play();
   musicLaeuft=true;
