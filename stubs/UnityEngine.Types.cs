@@ -194,7 +194,6 @@ namespace UnityEngine
 			finally { buttonsBefore = before; buttonsNow = now; EventSystems.EventSystem.pointerOverUI = overUI; }
 		}
 		public static bool GetMouseButton(int b) { return buttonsNow.Contains(b); }
-		public static bool GetMouseButtonDown(int b) { return buttonsNow.Contains(b) && !buttonsBefore.Contains(b); }
 		public static bool GetMouseButtonUp(int b) { return !buttonsNow.Contains(b) && buttonsBefore.Contains(b); }
 		public static bool GetKey(KeyCode k) { return keysNow.Contains(k); }
 		public static bool GetKeyDown(KeyCode k) { return keysNow.Contains(k) && !keysBefore.Contains(k); }
