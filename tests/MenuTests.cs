@@ -94,7 +94,6 @@ namespace Game.Tests
 			var menu = TestGame.Find<menuScript>();
 			var mS = TestGame.Find<mainScript>();
 			var tS = TestGame.Find<textScript>();
-			var map = TestGame.Find<mapScript>();
 			var tooltip = TestGame.Find<tooltipMainScript>();
 			var cam = Camera.main.transform;
 			System.Func<int, Color> icon = i => menu.guiObjects[i].GetComponent<Image>().color;
@@ -110,23 +109,20 @@ namespace Game.Tests
 			Assert.False(tooltip.tooltipMain.activeSelf);
 
 			// an office on the starter building's floor without a tenant: the no-tenant icon flashes, its button jumps there
-			map.disableCosts = map.disableContructionTime = true;
-			map.CreateObject(3, 135, 11, false);
-			map.disableCosts = map.disableContructionTime = false;
+			var office = game.Room(3, 135, 11);
 			game.Run("frames 30");
-			var office = map.mapObjectScript[135, 11];
 			Assert.Equal(menu.colors[7], icon(71));
 			Assert.Equal(Color.black, icon(291));
 			game.Run("call menuScript.BUTTON_KeinMieter 0");
 			Assert.Equal(135 + office.mySize * 0.5f - 0.5f, cam.position.x);
 			// a room under construction: the building icon; the office's tenant moves in and the no-tenant icon stops
-			map.CreateObject(8, 140, 11, false);
+			var hotel = game.Room(8, 140, 11, false);
 			for (int n = 0; n < 300 && !office.myMieter; n++) { office.StartCoroutine(office.FindNewMieter()); game.Run("frames 1"); }
 			game.Run("frames 30");
 			Assert.Equal(menu.colors[7], icon(291));
 			Assert.Equal(Color.black, icon(71));
 			game.Run("call menuScript.BUTTON_KeinMieter 2");
-			Assert.Equal(140 + map.mapObjectScript[140, 11].mySize * 0.5f - 0.5f, cam.position.x);
+			Assert.Equal(140 + hotel.mySize * 0.5f - 0.5f, cam.position.x);
 
 			// a worn-out office: the damage icon; with auto-renovation on, it is renovated and paid for
 			office.zustand = 0;

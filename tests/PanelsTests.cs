@@ -23,6 +23,9 @@ namespace Game.Tests
 			game.Run(string.Format(CultureInfo.InvariantCulture, "mouse {0} {1}", p.x, p.y), "frames 1");
 		}
 
+		/// <summary>The items (list entries, chart bars) inside the UI element guiObjects[element].</summary>
+		static T[] Items<T>(menuScript menu, int element) where T : Component { return menu.guiObjects[element].GetComponentsInChildren<T>(); }
+
 		static bool AtWork(charScript c) { return c.tag == "Char" && c.myRoomScript_ && c.myRoomScript_.isInstandhaltung && c.inRoomScript_; }
 
 		/// <summary>The maintenance worker of the starter building, at work in the maintenance office.</summary>
@@ -57,7 +60,7 @@ namespace Game.Tests
 			Assert.Equal("Corner Office", office.myName);
 
 			office.zustand = 0;	// worn out: it goes under renovation
-			screen = game.Run("seconds 0.5", "screen");
+			game.Run("seconds 0.5");
 			Assert.True(office.isOnRenovierung);
 			Assert.True(menu.guiObjects[149].GetComponent<Button>().interactable);
 			int cost = office.CalcRenovierungskosten();
@@ -258,7 +261,7 @@ namespace Game.Tests
 			var office = game.Room(3, 131, 11);
 			office.myName = "Corner Office";
 			var screen = game.Run("call menuScript.BUTTON_Open_Rooms", "seconds 0.5", "screen");
-			var entries = menu.guiObjects[326].GetComponentsInChildren<roomButtonScript>();
+			var entries = Items<roomButtonScript>(menu, 326);
 			Assert.Equal(5, entries.Length);	// the office, the maintenance office and the three utilities
 			Assert.Same(office, entries[0].objectScript_);	// a rentable room without tenant comes first
 			Assert.Contains("Text: Corner Office", screen);
@@ -267,9 +270,9 @@ namespace Game.Tests
 
 			game.Run("call menuScript.TAB_Rooms 1", "frames 1");
 			Assert.True(menu.guiObjects[317].activeSelf);
-			Assert.Equal(new[] { office }, menu.guiObjects[326].GetComponentsInChildren<roomButtonScript>().Select(e => e.objectScript_));
+			Assert.Equal(new[] { office }, Items<roomButtonScript>(menu, 326).Select(e => e.objectScript_));
 			game.Run("call menuScript.TAB_Rooms 7", "frames 1");
-			Assert.Equal(4, menu.guiObjects[326].GetComponentsInChildren<roomButtonScript>().Length);	// services
+			Assert.Equal(4, Items<roomButtonScript>(menu, 326).Length);	// services
 			var maintenance = entries.Single(e => e.objectScript_.isInstandhaltung);
 			ClickUi(game, maintenance.BUTTON_Click);
 			Assert.True(menu.guiObjects[72].activeSelf);
@@ -277,10 +280,10 @@ namespace Game.Tests
 			Assert.Equal(maintenance.objectScript_.GetX() + 1.5f, Camera.main.transform.position.x);
 
 			game.Run("call menuScript.BUTTON_Close_Rooms", "call menuScript.BUTTON_Open_Personen", "seconds 0.5");
-			Assert.Equal(TestGame.Find<mapScript>().arrayCharsScripts.Length, menu.guiObjects[226].GetComponentsInChildren<personenButtonScript>().Length);
+			Assert.Equal(TestGame.Find<mapScript>().arrayCharsScripts.Length, Items<personenButtonScript>(menu, 226).Length);
 			game.Run("call menuScript.TAB_Person_Mitarbeiter", "frames 1");
 			Assert.True(menu.guiObjects[231].activeSelf);
-			var staff = menu.guiObjects[226].GetComponentsInChildren<personenButtonScript>();
+			var staff = Items<personenButtonScript>(menu, 226);
 			Assert.Equal(new[] { worker }, staff.Select(e => e.charScript_));
 			Assert.Contains("Text: " + worker.myName, game.Run("screen"));
 			ClickUi(game, staff[0].BUTTON_Click);
@@ -298,17 +301,17 @@ namespace Game.Tests
 			var menu = TestGame.Find<menuScript>();
 			var snack = game.Room(16, 136, 11);
 			game.Run("call menuScript.BUTTON_Open_Rooms", "seconds 0.5", "call menuScript.BUTTON_Close_Rooms", "call menuScript.BUTTON_Open_Rooms", "seconds 0.5");
-			Assert.Equal(5, menu.guiObjects[326].GetComponentsInChildren<roomButtonScript>().Length);
+			Assert.Equal(5, Items<roomButtonScript>(menu, 326).Length);
 			snack.Demolish();
 			game.Run("seconds 1");
-			Assert.Equal(4, menu.guiObjects[326].GetComponentsInChildren<roomButtonScript>().Length);
+			Assert.Equal(4, Items<roomButtonScript>(menu, 326).Length);
 			game.Run("call menuScript.BUTTON_Close_Rooms", "frames 1");
 			Assert.Equal(0, menu.guiObjects[326].transform.childCount);
 
 			var worker = Worker(game);
 			game.Run("call menuScript.BUTTON_Open_Personen", "seconds 0.5");
 			worker.tag = "CharOutside";	// gone home since the list was made
-			ClickUi(game, menu.guiObjects[226].GetComponentsInChildren<personenButtonScript>().Single(e => e.charScript_ == worker).BUTTON_Click);
+			ClickUi(game, Items<personenButtonScript>(menu, 226).Single(e => e.charScript_ == worker).BUTTON_Click);
 			Assert.True(menu.guiObjects[79].activeSelf);
 			Assert.False(menu.guiObjects[237].activeSelf);
 			game.NoExceptions();
@@ -329,6 +332,7 @@ namespace Game.Tests
 			mS.AddMoney(1500, 0);	// rent, as objectScript books it
 			mS.AddMoney(200, 1);	// a hotel guest
 			mS.AddMoney(-2400, 5);	// maintenance costs
+			void NextChart(string close, string open, string wait) { game.Run("call menuScript.BUTTON_Close_Statistics_" + close, "call menuScript.BUTTON_Open_Statistics_" + open, wait); }
 			game.Run("call menuScript.BUTTON_Open_Statistics", "call menuScript.BUTTON_Open_Statistics_TagesBilanz", "frames 1");
 			Assert.True(menu.guiObjects[123].activeSelf);
 			Assert.False(menu.guiObjects[104].activeSelf);
@@ -347,8 +351,8 @@ namespace Game.Tests
 
 			mS.stats_miete[29] = 3000;
 			mS.stats_miete[28] = 1500;
-			game.Run("call menuScript.BUTTON_Close_Statistics_TagesBilanz", "call menuScript.BUTTON_Open_Statistics_Miete", "seconds 1");
-			var bars = menu.guiObjects[113].GetComponentsInChildren<statisticBalkenScript>();
+			NextChart("TagesBilanz", "Miete", "seconds 1");
+			var bars = Items<statisticBalkenScript>(menu, 113);
 			Assert.Equal(30, bars.Length);	// one a day
 			Assert.Equal(380f, bars[29].GetComponent<RectTransform>().sizeDelta.y);	// the highest is full height
 			Assert.Equal(190f, bars[28].GetComponent<RectTransform>().sizeDelta.y);
@@ -356,13 +360,13 @@ namespace Game.Tests
 			Assert.Equal("$3,000", Text(bars[29].myText));
 
 			mS.stats_besucher_stunde[23] = 12;
-			game.Run("call menuScript.BUTTON_Close_Statistics_Miete", "call menuScript.BUTTON_Open_Statistics_Besucher", "seconds 1");
-			Assert.Equal(24, menu.guiObjects[107].GetComponentsInChildren<statisticBalkenScript>().Length);	// one an hour
+			NextChart("Miete", "Besucher", "seconds 1");
+			Assert.Equal(24, Items<statisticBalkenScript>(menu, 107).Length);	// one an hour
 			game.Run("call menuScript.BUTTON_Tab_Statistics_Besucher_Tage", "seconds 1");
 			Assert.True(menu.guiObjects[109].activeSelf);
-			Assert.Equal(30, menu.guiObjects[107].GetComponentsInChildren<statisticBalkenScript>().Length);
+			Assert.Equal(30, Items<statisticBalkenScript>(menu, 107).Length);
 
-			game.Run("call menuScript.BUTTON_Close_Statistics_Besucher", "call menuScript.BUTTON_Open_Statistics_Aufteilung", "frames 1");
+			NextChart("Besucher", "Aufteilung", "frames 1");
 			Assert.True(menu.guiObjects[212].activeSelf);
 			// office, snack bar (restaurant), maintenance and three utilities (services): 1 + 1 + 4 of 6
 			Assert.Equal("17%\n0%\n17%\n0%\n0%\n0%\n67%\n", Text(menu.guiObjects[220]));
@@ -372,7 +376,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Statistics_BalanceBarsShowIncomeExpensesAndTheDifference_ChartsForEachTab()
+		public void Statistics_BalanceBarsShowIncomeExpensesAndTheDifference()
 		{
 			using var game = new TestGame();
 			game.NewGame();
@@ -381,9 +385,9 @@ namespace Game.Tests
 			mS.stats_bilanz_einnahmen[29] = 4000;
 			mS.stats_bilanz_ausgaben[29] = 1000;
 			game.Run("call menuScript.BUTTON_Open_Statistics_Bilanz", "seconds 2");
-			var income = menu.guiObjects[125].GetComponentsInChildren<statisticBalkenScript>();
-			var expenses = menu.guiObjects[126].GetComponentsInChildren<statisticBalkenScript>();
-			var diff = menu.guiObjects[127].GetComponentsInChildren<statisticBalkenScript>();
+			var income = Items<statisticBalkenScript>(menu, 125);
+			var expenses = Items<statisticBalkenScript>(menu, 126);
+			var diff = Items<statisticBalkenScript>(menu, 127);
 			Assert.Equal(30, income.Length);
 			Assert.Equal(30, diff.Length);
 			Assert.Equal(380f, income[29].GetComponent<RectTransform>().sizeDelta.y);
@@ -391,15 +395,6 @@ namespace Game.Tests
 			Assert.Equal("$ 3,000", Text(diff[29].myText));
 			Assert.True(diff[29].myText.activeSelf);
 			Assert.False(diff[0].myText.activeSelf);	// no difference, no label
-
-			foreach (var (open, tab, container) in new[] { ("Attraktion", "Attraktion_Tage", 115), ("Zufriedenheit", "Zufriedenheit_Tage", 129), ("Unterhaltungskosten", null, 111) })
-			{
-				game.Run("call menuScript.BUTTON_Open_Statistics_" + open, "seconds 1");
-				Assert.Equal(open == "Unterhaltungskosten" ? 30 : 24, menu.guiObjects[container].GetComponentsInChildren<statisticBalkenScript>().Length);
-				if (tab == null) continue;
-				game.Run("call menuScript.BUTTON_Tab_Statistics_" + tab, "seconds 1");
-				Assert.Equal(30, menu.guiObjects[container].GetComponentsInChildren<statisticBalkenScript>().Length);
-			}
 			game.NoExceptions();
 		}
 

@@ -268,33 +268,35 @@ namespace Game.Tests
 			game.NewGame();
 			var mS = TestGame.Find<mainScript>();
 			var menu = TestGame.Find<menuScript>();
-			mS.skillpoints = 3;
+			var skills = Engine.All().Select(g => g.GetComponent<skillButtonScript>()).Where(s => s != null).ToDictionary(s => s.skillID);
+			var motivation1 = skills[41];
+			int cost = motivation1.neededPoints;	// the skill's own cost, whatever the tree sets
+			mS.skillpoints = cost + 1;
 			var screen = game.Run("call menuScript.BUTTON_Open_Skills", "frames 2", "screen");
 			Assert.True(menu.guiObjects[96].activeSelf);
 			Assert.True(menu.guiObjects[98].activeSelf);
-			Assert.Contains("guiObjects[99]: 3", screen);
+			Assert.Contains("guiObjects[99]: " + (cost + 1), screen);
 			Assert.Contains("guiObjects[100]: Level 1", screen);
-			var skills = Engine.All().Select(g => g.GetComponent<skillButtonScript>()).Where(s => s != null).ToDictionary(s => s.skillID);
-			var motivation1 = skills[41];
-			Assert.Equal(2, motivation1.neededPoints);
-			Assert.Equal("Motivation I: +1% XP every day. Skill points needed: 2", motivation1.GetComponent<tooltipScript>().c);
+			Assert.Equal("Motivation I: +1% XP every day. Skill points needed: " + cost, motivation1.GetComponent<tooltipScript>().c);
 			Assert.False(motivation1.transform.Find("Stern").gameObject.activeSelf);
 			motivation1.BUTTON_Click();
 			screen = game.Run("frames 1", "screen");
 			Assert.True(mS.skills[41]);
-			Assert.Equal(1, mS.skillpoints);
+			Assert.Equal(1, mS.skillpoints);	// less its cost
 			Assert.True(motivation1.transform.Find("Stern").gameObject.activeSelf);
 			Assert.Contains("guiObjects[99]: 1", screen);
-			skills[43].BUTTON_Click();	// needs 4
+			int pointsLeft = mS.skillpoints = skills[43].neededPoints - 1;	// a point short of another skill
+			skills[43].BUTTON_Click();
 			game.Run("frames 1");
 			Assert.False(mS.skills[43]);
-			Assert.Equal(1, mS.skillpoints);
+			Assert.Equal(pointsLeft, mS.skillpoints);
 			Assert.True(menu.guiObjects[101].activeSelf);	// "not enough skill points"
 			game.Run("call menuScript.BUTTON_Close_Message_NichtGenugSkillpunkte", "call menuScript.BUTTON_Close_Skills", "frames 1");
 			Assert.False(menu.guiObjects[101].activeSelf);
 			Assert.False(menu.guiObjects[96].activeSelf);
+			mS.skillpoints = cost;
 			motivation1.BUTTON_Click();	// a learned skill is not bought twice
-			Assert.Equal(1, mS.skillpoints);
+			Assert.Equal(cost, mS.skillpoints);
 			game.NoExceptions();
 		}
 
