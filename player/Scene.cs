@@ -343,7 +343,7 @@ namespace Player
 			foreach (var i in new[] { 0, 1, 4, 49 }) mm.elementsOptions[i].GetComponent<Slider>().maxValue = 1f;
 			// the language dropdown lists the languages in settingsScript.SetLanguage's order
 			mm.elementsOptions[26].GetComponent<Dropdown>().AddOptions(new List<string> { "English", "Deutsch", "Italiano", "Français", "Español", "Türkçe" });
-			// the difficulty dropdown of the new-game menu fills both slots the scripts index (InitNewGame fills and sets [16], DROPDOWN_Schwierigkeit reads [18]); a change calls its handler
+			// one difficulty dropdown in both slots the scripts index (InitNewGame sets [16], DROPDOWN_Schwierigkeit reads [18]); a change calls its handler
 			mm.elementsOptions[16] = mm.elementsOptions[18];
 			mm.elementsOptions[18].GetComponent<Dropdown>().AddOptions(new List<string> { "1", "2", "3", "4" });
 			mm.elementsOptions[18].GetComponent<Dropdown>().onValueChanged = v => mm.DROPDOWN_Schwierigkeit();

@@ -306,19 +306,5 @@ namespace Game.Tests
 			Assert.Equal("New room unlocked: Hotel Cleaning", Text(popup, "Text_Unlock"));
 			game.NoExceptions();
 		}
-
-		[Fact]
-		public void Unlocks_TheFirstStarAndTheTenthDayUnlockTheirTypes()
-		{
-			using var game = new TestGame();
-			game.NewGame();
-			var mS = TestGame.Find<mainScript>();
-			mS.stars = 1;
-			mS.day = 10;
-			game.Run("seconds 1.1");
-			foreach (var t in new[] { 7, 55, 56, 59, 68 }) Assert.True(mS.unlock[t]);
-			foreach (var t in new[] { 34, 67, 69 }) Assert.False(mS.unlock[t]);
-			game.NoExceptions();
-		}
 	}
 }

@@ -24,7 +24,7 @@ namespace Game.Tests
 		{
 			using var game = new TestGame();
 			var (mS, map, menu) = Tower(game);
-			var snackBar = game.Room(16, 131, 11);
+			game.Room(16, 131, 11);
 			mS.Event(true, 1);
 			game.Run("frames 2");
 			var fire = GameObject.Find("Fire");
@@ -52,7 +52,7 @@ namespace Game.Tests
 		public void Job22_AFireNobodyFightsSpreadsAndBurnsTheRoomToARuin()
 		{
 			using var game = new TestGame();
-			var (mS, map, menu) = Tower(game);
+			var (mS, map, _) = Tower(game);
 			var snackBar = game.Room(16, 131, 11);
 			game.Room(17, 134, 11);
 			mS.EVENT_CreateFire(snackBar, false);	// as a spreading fire starts: no message, no firefighters
@@ -74,7 +74,7 @@ namespace Game.Tests
 		public void Job22_SprinklersFightAFireOnlyWithinAFireStationsReach()
 		{
 			using var game = new TestGame();
-			var (mS, map, menu) = Tower(game);
+			var (mS, _, _) = Tower(game);
 			game.Room(57, 131, 11);	// reaches 15 tiles to each side: up to x 149
 			var near = game.Room(16, 136, 11);
 			var far = game.Room(16, 150, 11);
@@ -111,7 +111,7 @@ namespace Game.Tests
 		public void Job22_UfosKeepVisitorsAwayUntilTheyLeave()
 		{
 			using var game = new TestGame();
-			var (mS, map, menu) = Tower(game);
+			var (mS, _, menu) = Tower(game);
 			mS.Event(true, 0);
 			game.Run("seconds 1.5");
 			var ufo = GameObject.Find("UFO");
@@ -134,7 +134,7 @@ namespace Game.Tests
 		public void Job22_BombAlert_PoliceSearchTheTowerUntilOneFindsTheBomb()
 		{
 			using var game = new TestGame();
-			var (mS, map, menu) = Tower(game);
+			var (mS, _, menu) = Tower(game);
 			game.Room(16, 131, 11);
 			mS.uhrzeit = 12 * 60;	// the snack bar is open: somewhere to search
 			mS.uhrzeitTrigger[12] = true;
@@ -209,7 +209,7 @@ namespace Game.Tests
 		public void Job30_RoomLightsAreOnAtNightAndOffByDay_TheDoorOpensForPeopleWalkingIn()
 		{
 			using var game = new TestGame();
-			var (mS, map, menu) = Tower(game);
+			var (mS, map, _) = Tower(game);
 			var snackBar = game.Room(16, 131, 11);
 			var light = snackBar.transform.Find("Light").GetComponent<Renderer>();
 			var lamp = GameObject.Find("StreetLamp").GetComponent<Renderer>();

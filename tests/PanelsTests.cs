@@ -130,7 +130,7 @@ namespace Game.Tests
 			Assert.Equal((int)(condo.standardVerkaufspreis * 0.75f), condo.verkauf);
 
 			condo.CreateMieter(-1);	// sold
-			screen = game.Run("frames 2", "screen");
+			game.Run("frames 2");
 			Assert.False(menu.guiObjects[270].GetComponent<Dropdown>().interactable);
 			Assert.True(menu.guiObjects[272].GetComponent<Button>().interactable);
 			int price = (int)(condo.verkauf * 1.25f);

@@ -34,7 +34,6 @@ namespace Game.Tests
 		{
 			using var game = new TestGame();
 			game.StarterGame();
-			TestGame.Find<mainMenuScript>().schwierigkeit = 0;	// Easy: a tenant comes within hours
 			var map = TestGame.Find<mapScript>();
 			var office = game.Room(3, 131, 11);
 			var stairs = map.mapObjectTransport[146, 10].GetComponent<objectScript>();
@@ -166,16 +165,12 @@ namespace Game.Tests
 			if (cameraOnTower)
 			{	// at 1×, people seen walking turn toward each waypoint and move by small steps
 				game.Run("call menuScript.SetSpeedToggle 1");
-				var last = new System.Collections.Generic.Dictionary<charScript, Vector3>();
 				var steps = new System.Collections.Generic.List<float>();
 				for (int f = 0; f < 600; f++)
 				{
+					var before = TestGame.People().ToDictionary(c => c, c => c.transform.position);
 					game.Run("frames 1");
-					foreach (var c in TestGame.People())
-					{
-						if (last.TryGetValue(c, out var p) && c.IsVisible() && c.wayPoints.length > 0 && (c.transform.position - p).magnitude is var d && d > 0 && d < 50) steps.Add(d);
-						last[c] = c.transform.position;
-					}
+					steps.AddRange(before.Where(p => p.Key.IsVisible() && p.Key.wayPoints.length > 0).Select(p => (p.Key.transform.position - p.Value).magnitude).Where(d => d > 0 && d < 50));
 				}
 				Assert.NotEmpty(steps);
 				Assert.True(steps.Max() < 0.5f, "a step of " + steps.Max());

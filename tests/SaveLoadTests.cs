@@ -41,7 +41,6 @@ namespace Game.Tests
 			using var game = new TestGame();
 			NewNamedGame(game, "Turm Vier");
 			var mS = TestGame.Find<mainScript>();
-			var map = TestGame.Find<mapScript>();
 			mS.money = 123456;
 			game.Run("frames 2", "call mainMenuScript.BUTTON_InGame_Save", "call mainMenuScript.BUTTON_SaveGame 4", "frames 2");
 			int rooms = GameObject.FindGameObjectsWithTag("Object").Count(g => !g.GetComponent<objectScript>().isSand);
