@@ -345,7 +345,6 @@ namespace Player
 			mm.elementsOptions[26].GetComponent<Dropdown>().AddOptions(new List<string> { "English", "Deutsch", "Italiano", "Français", "Español", "Türkçe" });
 			// one difficulty dropdown in both slots the scripts index (InitNewGame sets [16], DROPDOWN_Schwierigkeit reads [18]); a change calls its handler
 			mm.elementsOptions[16] = mm.elementsOptions[18];
-			mm.elementsOptions[18].GetComponent<Dropdown>().AddOptions(new List<string> { "1", "2", "3", "4" });
 			mm.elementsOptions[18].GetComponent<Dropdown>().onValueChanged = v => mm.DROPDOWN_Schwierigkeit();
 			mm.elementsOptions[27].GetComponent<Dropdown>().AddOptions(new List<string> { "0" });
 			mm.elementsOptions[39].GetComponent<Dropdown>().AddOptions(new List<string> { "1", "2", "4", "6" });

@@ -224,7 +224,7 @@ namespace Game.Tests
 			mS.uhrzeit = 23 * 60 + 30;
 			game.Run("seconds 2.5");
 			Assert.True(light.enabled && lamp.enabled);	// the street lamp lights again after its daytime switch-off
-			// the type-colour toggle colours the rooms there are, and clears them
+			// the type-colour toggle colours the rooms and clears them
 			var colours = map.arrTypColorScript.ToBuiltin(typeof(typColorScript)).Cast<typColorScript>().Where(t => t).Select(t => t.GetComponent<Renderer>()).ToArray();
 			Assert.NotEmpty(colours);
 			game.Run("toggle guiObjects[208] on", "call menuScript.ShowTypColor");
@@ -236,7 +236,7 @@ namespace Game.Tests
 			Assert.Equal(-99999f, labels.position.x);
 			TestGame.Find<cameraScript>().JumpToRoom(snackBar);
 			game.Run("seconds 2");
-			Assert.InRange(labels.position.x, Camera.main.transform.position.x, Camera.main.transform.position.x + 50);	// at the right edge
+			Assert.InRange(labels.position.x - Camera.main.transform.position.x, 0, 50);	// at the right edge
 			game.Run("seconds 2.5");
 			Assert.Equal(-99999f, labels.position.x);
 			game.NoExceptions();
