@@ -36,7 +36,7 @@ namespace Player
 			string rest = parts.Length > 1 ? parts[1] : "";
 			var a = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			try { Command(parts[0], a, rest); }
-			catch (InvalidOperationException) { output.WriteLine("no such script, element or method: " + line); }	// a mistyped name
+			catch (Exception e) when (e is InvalidOperationException || e is ArgumentException) { output.WriteLine("no such script, element, method or key: " + line); }	// a mistyped name
 		}
 
 		void Command(string command, string[] a, string rest)

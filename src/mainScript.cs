@@ -1086,8 +1086,8 @@ public class mainScript : MonoBehaviour {
 				
 				case 1:	// FIRE						
 					fire_StundenAmBrennen = 0;
-					event_fire = true;
 					EVENT_CreateFire (null,true);				
+					event_fire = true;
 					break;
 					
 				case 2:	// Erdbeben

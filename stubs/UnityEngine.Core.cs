@@ -259,7 +259,7 @@ namespace UnityEngine
 			sceneToLoad = null; quit = false; mouseOver = null; pointerOver = null;
 			Time.time = Time.unscaledTime = 0; Time.frameCount = 0; Time.timeScale = 1;
 			Input.buttonsHeld.Clear(); Input.keysHeld.Clear(); Input.mousePosition = Vector3.zero;
-			Screen.width = 1920; Screen.height = 1080;
+			Screen.width = 1920; Screen.height = 1080; Screen.fullScreen = true;
 			PlayerPrefs.Reload();
 		}
 		/// <summary>Every live object of the scene, active or not, and the roots of the hierarchy.</summary>

@@ -54,7 +54,8 @@ namespace Game.Tests
 			for (int i = 0; i < 60 && office.constructTimer >= 0; i++) game.Run("seconds 1");
 			var menu = TestGame.Find<menuScript>();
 			int prestige = menu.prestigeGesamt;
-			game.Run("call menuScript.BUTTON_Demolish", "tile 133 11", "click", "frames 5");
+			game.Run("call menuScript.BUTTON_Demolish", "tile 300 11", "frames 2", "tile 140 120", "frames 2");	// the cursor past the map's right and top edges: nothing to demolish
+			game.Run("tile 133 11", "click", "frames 5");
 			Assert.False(office);
 			Assert.Equal(prestige - office.prestige, menu.prestigeGesamt);	// the room's prestige goes with it
 			for (int x = 132; x < 132 + office.mySize; x++) Assert.Equal(2, map.mapTyp[x, 11]);

@@ -25,8 +25,10 @@ namespace Game.Tests
 			using var game = new TestGame();
 			var (mS, map, menu) = Tower(game);
 			game.Room(16, 131, 11);
+			game.Run("call menuScript.SetSpeedToggle 3");
 			mS.Event(true, 1);
 			game.Run("frames 2");
+			Assert.Equal(mS.gameSpeed1, mS.speed);	// a fire puts the game back to 1×
 			var fire = GameObject.Find("Fire");
 			Assert.NotNull(fire);
 			var burning = fire.transform.parent.GetComponent<objectScript>();	// a room or a floor

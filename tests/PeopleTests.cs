@@ -68,6 +68,9 @@ namespace Game.Tests
 			Assert.Equal(0, Enumerable.Range(0, 30).Count(i => SearchTenant(noStairs)));
 			Assert.Contains(Enumerable.Range(0, 30), i => SearchTenant(reachable));
 			reachable.RemoveMieter();
+			var besideRuin = game.Room(3, 136, 11);
+			game.Room(37, 140, 11);	// a burnt ruin right beside it
+			Assert.Equal(0, Enumerable.Range(0, 30).Count(i => SearchTenant(besideRuin)));
 			plant.zustand = 0;	// the power plant wears out and goes under renovation: no power
 			game.Run("seconds 0.5");
 			Assert.True(plant.isOnRenovierung);
@@ -152,6 +155,7 @@ namespace Game.Tests
 				return (guest = TestGame.People().FirstOrDefault(c => c.inRoomID == snack.ID)) != null;
 			}, 40));
 			Assert.True(guest.IsBesucher());
+			Assert.Same(snack.transform.Find("S" + guest.slotID).gameObject, guest.slotGameObject);	// the slot the guest sits in
 			Assert.Equal(cameraOnTower, guest.IsVisible());
 			Assert.Equal(22f, guest.transform.position.y);	// floor 11 (y * yOffset)
 			Assert.Contains(guest, onStairs);

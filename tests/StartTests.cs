@@ -18,7 +18,7 @@ namespace Game.Tests
 			Assert.NotNull(map.mapObjectScript[50, 5]);
 			Assert.True(map.mapObjectScript[50, 5].isSand);
 			game.Run("frames 540");
-			Assert.StartsWith("no such script, element or method", game.Run("dropdown noSuchName 1"));	// a mistyped name says so, the loop goes on
+			Assert.StartsWith("no such script, element, method or key", game.Run("dropdown noSuchName 1"));	// a mistyped name says so, the loop goes on
 			game.NoExceptions();
 		}
 	}

@@ -965,7 +965,7 @@ public class objectScript : MonoBehaviour
 					}
 					else
 					{
-						if (dach != null)
+						if (dach != null && UnityScript.Lang.Extensions.get_length(dach) > 0)
 						{
 							DisableTileForce(dach[i]);
 						}
@@ -977,11 +977,14 @@ public class objectScript : MonoBehaviour
 					{
 						InstantiateDachRand();
 					}
-					EnableTileForce(dachAussen[0]);
+					if (UnityScript.Lang.Extensions.get_length(dachAussen) > 0)
+					{
+						EnableTileForce(dachAussen[0]);
+					}
 				}
 				else
 				{
-					if (dachAussen != null)
+					if (dachAussen != null && UnityScript.Lang.Extensions.get_length(dachAussen) > 0)
 					{
 						DisableTileForce(dachAussen[0]);
 					}
@@ -992,11 +995,14 @@ public class objectScript : MonoBehaviour
 					{
 						InstantiateDachRand();
 					}
-					EnableTileForce(dachAussen[1]);
+					if (UnityScript.Lang.Extensions.get_length(dachAussen) > 0)
+					{
+						EnableTileForce(dachAussen[1]);
+					}
 				}
 				else
 				{
-					if (dachAussen != null)
+					if (dachAussen != null && UnityScript.Lang.Extensions.get_length(dachAussen) > 0)
 					{
 						DisableTileForce(dachAussen[1]);
 					}
@@ -1603,9 +1609,12 @@ public class objectScript : MonoBehaviour
 				{
 					for (j = 0; j < myHeight; j = j + 1)
 					{
-						mapScript_.mapTypTransport[i, j] = -1;
-						mapScript_.mapIDTransport[i, j] = -1;
-						mapScript_.mapObjectTransport[i, j] = null;
+						if (mapScript_.mapObjectTransport[GetX() + i, GetY() + j] == base.gameObject)	// nur Zellen, die noch zu diesem Objekt gehoeren
+						{
+							mapScript_.mapTypTransport[GetX() + i, GetY() + j] = -1;
+							mapScript_.mapIDTransport[GetX() + i, GetY() + j] = -1;
+							mapScript_.mapObjectTransport[GetX() + i, GetY() + j] = null;
+						}
 					}
 				}
 				yield break;
@@ -1614,7 +1623,10 @@ public class objectScript : MonoBehaviour
 			{
 				for (j = 0; j < myHeight; j = j + 1)
 				{
-					mapScript_.mapObjectScript[i, j] = null;
+					if (mapScript_.mapObjectScript[GetX() + i, GetY() + j] == this)	// ein neues Objekt an seiner Stelle behaelt seine Zellen
+					{
+						mapScript_.mapObjectScript[GetX() + i, GetY() + j] = null;
+					}
 				}
 			}
 		}
@@ -2182,7 +2194,7 @@ public class objectScript : MonoBehaviour
 		int y = GetY();
 		GameObject gameObject;
 		objectScript objectScript;
-		if (mS_.IsTypAbgebrannt(mapScript_.mapID[x - 1, y]) == l)
+		if (mS_.IsTypAbgebrannt(mapScript_.mapTyp[x - 1, y]) == l)
 		{
 			gameObject = GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("O_", mapScript_.mapID[x - 1, y].ToString()));
 			if ((bool)gameObject)
@@ -2194,9 +2206,9 @@ public class objectScript : MonoBehaviour
 				}
 			}
 		}
-		if (mS_.IsTypAbgebrannt(mapScript_.mapID[x + 1 + mySize, y]) == l)
+		if (mS_.IsTypAbgebrannt(mapScript_.mapTyp[x + mySize, y]) == l)
 		{
-			gameObject = GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("O_", mapScript_.mapID[x + 1 + mySize, y].ToString()));
+			gameObject = GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("O_", mapScript_.mapID[x + mySize, y].ToString()));
 			if ((bool)gameObject)
 			{
 				objectScript = (objectScript)gameObject.GetComponent(typeof(objectScript));

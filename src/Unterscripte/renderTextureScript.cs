@@ -21,9 +21,19 @@ public class renderTextureScript : MonoBehaviour
 		{
 			cam_.targetTexture = null;
 			renderTexture_.Release();
+			Destroy(renderTexture_);
 		}
 		renderTexture_ = new RenderTexture(Screen.width, Screen.height, 24);
 		cam_.targetTexture = renderTexture_;
 		if ((bool)targetRenderer) targetRenderer.material.mainTexture = renderTexture_;
+	}
+
+	public virtual void OnDestroy()
+	{
+		if (renderTexture_)
+		{
+			renderTexture_.Release();
+			Destroy(renderTexture_);
+		}
 	}
 }

@@ -105,10 +105,13 @@ public class settingsScript : MonoBehaviour
 			if (ES2.Exists(filename))
 			{
 				this.reader = ES2Reader.Create(filename);
-				string[] sons = new string[100];
-				sons = reader.ReadArray<string>("global_S");
-				this.saveNames[i] = sons[0];
-				reader.Dispose();
+				try
+				{
+					string[] sons = new string[100];
+					sons = reader.ReadArray<string>("global_S");
+					this.saveNames[i] = sons[0];
+				}
+				finally { reader.Dispose(); }
 			}
 			else this.saveNames[i] = System.String.Empty;
 		}
@@ -211,7 +214,7 @@ public class settingsScript : MonoBehaviour
 		writer.Write<int>(this.screenY, "screenY");
 		writer.Save();
 		writer.Dispose();
-		Screen.SetResolution(this.screenX, this.screenY, true);
+		Screen.SetResolution(this.screenX, this.screenY, this.fullscreen);
 		this.mS_.SetAmbience(this.ambience);
 		SetTickRate();
 		yield return null;
@@ -328,9 +331,9 @@ public class settingsScript : MonoBehaviour
 	{
 		int cpu = cpuSpeed;
 		if (mapS_.arrCharsScriptsVisible.Length > 400) cpu = 0;
-		if (mapS_.arrCharsScriptsVisible.Length > 300 && cpuSpeed > 1) cpu = 1;
-		if (mapS_.arrCharsScriptsVisible.Length > 200 && cpuSpeed > 2) cpu = 2;
-		if (mapS_.arrCharsScriptsVisible.Length > 100 && cpuSpeed > 3) cpu = 3;
+		if (mapS_.arrCharsScriptsVisible.Length > 300 && cpu > 1) cpu = 1;
+		if (mapS_.arrCharsScriptsVisible.Length > 200 && cpu > 2) cpu = 2;
+		if (mapS_.arrCharsScriptsVisible.Length > 100 && cpu > 3) cpu = 3;
 		int selectedSpeed = cpu;
 
 		switch (selectedSpeed)

@@ -29,6 +29,8 @@ public virtual void SetAnimationSpeed(float i)
 {
   myAnimation["doorR"].speed=i;
   myAnimation["doorRclose"].speed=i;
+  myAnimation["doorL"].speed=i;
+  myAnimation["doorLclose"].speed=i;
 }
 
 public virtual void UpdateMe () {
@@ -36,7 +38,7 @@ public virtual void UpdateMe () {
     return;
 
   //doors before rendering!
-  if(hideWhenConstruct==true)
+  if(hideWhenConstruct==true && myRenderer)
   {
     if(!myObjectS_)myObjectS_=(objectScript)this.transform.parent.GetComponent(typeof(objectScript));
     if(myObjectS_.constructTimer>0)

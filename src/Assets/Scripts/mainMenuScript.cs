@@ -382,7 +382,7 @@ public class mainMenuScript : MonoBehaviour
 	{
 		if (((Animation)elementsOptions[17].GetComponent<Animation>()).isPlaying) return;
 		background += i;
-		if (background<0) background=1;
+		if (background<0) background=this.backgroundPics.Length-1;
 		if (background>=this.backgroundPics.Length) background=0;
 		((Image)elementsOptions[17].GetComponent<Image>()).sprite = this.backgroundPics[this.background];
 		((Animation)elementsOptions[17].GetComponent<Animation>()).Play();

@@ -49,7 +49,7 @@ public virtual void SaveGame (int slot) {
   }
   foreach (GameObject go in GameObject.FindGameObjectsWithTag("Lift")) {
     liftScript lS_ = (liftScript)go.GetComponent(typeof(liftScript));
-    lifts.Add(new int[] { mapS_.GetX(go), lS_.minY, lS_.wait });
+    lifts.Add(new int[] { mapS_.GetX(go), lS_.minY < 1 ? 1 : lS_.minY, lS_.wait });
     liftNamen.Add(lS_.myName);
   }
   for (int x = 0; x < mapS_.mapX; x++) for (int y = 0; y < mapS_.mapY; y++) {

@@ -330,7 +330,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                     mousep.y = mousep.y + height * 0.5f;
                     mousep.x = mousep.x / settings_.guiScale;
                     mousep.y = mousep.y / settings_.guiScale;
-                    if (mousep.x >= 0 && mousep.x < width && mousep.y >= 0 && mousep.y < height)
+                    if (mousep.x >= 0 && mousep.x < width / settings_.guiScale && mousep.y >= 0 && mousep.y < height / settings_.guiScale)
                     {
                         if (!((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).isPlaying && bufferAuftragHide[i] == true_)
                         {

@@ -8,11 +8,11 @@ public partial class menuScript : MonoBehaviour
 		bool isTreppe = true;
 		GameObject oT;
 		
-		if (mousePos.x < 0 || mousePos.x > mapScript_.mapX)
+		if (mousePos.x < 1 || mousePos.x >= mapScript_.mapX - 1)
 		{
 			return;
 		}
-		if (mousePos.y < 0 || mousePos.y > mapScript_.mapY)
+		if (mousePos.y < 1 || mousePos.y >= mapScript_.mapY - 1)
 		{
 			return;
 		}

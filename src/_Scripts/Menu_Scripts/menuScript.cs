@@ -408,7 +408,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 					{
 						for (hz = 0; hz < ig.selectedObjectScript_.myHeight; hz++)
 						{
-							if (ig.mapScript_.mapTyp[(int)ig.mousePos.x, (int)(ig.mousePos.y + 1)] == menuScript.BRUECKE)
+							if (ig.mapScript_.mapTyp[(int)(ig.mousePos.x + hy), (int)(ig.mousePos.y + 1)] == menuScript.BRUECKE)
 							{
 								hv = false;
 								if (hu.Length <= 0)
@@ -416,7 +416,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 									hu = ig.tS_.text[336];
 								}
 							}
-							if (ig.mapScript_.mapTyp[(int)ig.mousePos.x, (int)(ig.mousePos.y - 1)] == menuScript.BRUECKE)
+							if (ig.mapScript_.mapTyp[(int)(ig.mousePos.x + hy), (int)(ig.mousePos.y - 1)] == menuScript.BRUECKE)
 							{
 								hv = false;
 								if (hu.Length <= 0)
@@ -734,7 +734,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 					_percent_2 = _i_4 * (_self_.mS_.SKILL_GetBonusMietePercent() * 0.01f);
 					_t_3 = _self_.tS_.text[190];
 					_t_3 = _t_3.Replace("<NUM>", UnityEngine.Mathf.RoundToInt(_self_.mS_.SKILL_GetBonusMietePercent()).ToString() + "%");
-					((UnityEngine.UI.Text)_self_.guiObjects[43].transform.Find("Text_MieteBonus").GetComponent(typeof(UnityEngine.UI.Text))).text = _t_3 + " $" + _self_.mS_.GetMoney((long)_percent_2);
+					((UnityEngine.UI.Text)_self_.guiObjects[43].transform.Find("Text_MieteBonus").GetComponent(typeof(UnityEngine.UI.Text))).text = _t_3 + " $" + _self_.mS_.GetMoney(UnityEngine.Mathf.RoundToInt(_percent_2));
 					_self_.mS_.money = _self_.mS_.money + UnityEngine.Mathf.RoundToInt(_percent_2);
 					YieldDefault(1);
 					return false;

@@ -764,7 +764,7 @@ public class mapScript : MonoBehaviour
         {
             newID = UnityEngine.Random.Range(1, 99999999);
 
-            if (!string.IsNullOrEmpty("O_" + newID))
+            if (!GameObject.Find("O_" + newID))
             {
                 return newID;
             }

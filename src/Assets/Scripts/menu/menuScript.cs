@@ -376,6 +376,7 @@ public partial class menuScript : MonoBehaviour {
             }
         }
 
+        if ( allObjects == 0 ) allObjects = 1;    // noch nichts gebaut: ueberall 0%
         float prozOffice = officeObjects / allObjects * 100;
         float prozWohnung = wohnungObjects / allObjects * 100;
         float prozShop = shopObjects / allObjects * 100;

@@ -135,7 +135,7 @@ public partial class menuScript : MonoBehaviour {
 				count = 0;
 			}
 		}
-		if( (mousePos.x-leftX-script_.mySize) > (rightX-mousePos.x-(count-1)) ){
+		if( aCount < script_.mySize || (mousePos.x-leftX-script_.mySize) > (rightX-mousePos.x-(count-1)) ){
 			return rightX-(count-1);
 		}
 		return leftX;

@@ -826,6 +826,8 @@ public class charScript : MonoBehaviour
 					// Cleanup Ref's
 					slotGameObject = null;
 					inRoomScript_ = null;
+					inRoomID = -1;
+					slotID = -1;
 				}else{
 					// Super Error Handling :)
 					inRoomID = -1;
@@ -944,7 +946,7 @@ public class charScript : MonoBehaviour
 			// try to find free waypoint
 			child.gameObject.tag = "SlotBelegt";
 			// Helpful Script
-			slotID = i; // Char Refferenz
+			slotID = int.Parse(child.name.Substring(1)); // Char Refferenz: die Nummer des gewaehlten Slots "S<n>"
 			inRoomID = script_.ID;
 			
 			// Cleanup Ref's
