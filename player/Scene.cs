@@ -348,6 +348,7 @@ namespace Player
 			mm.elementsOptions[18].GetComponent<Dropdown>().onValueChanged = v => mm.DROPDOWN_Schwierigkeit();
 			mm.elementsOptions[27].GetComponent<Dropdown>().AddOptions(new List<string> { "0" });
 			mm.elementsOptions[39].GetComponent<Dropdown>().AddOptions(new List<string> { "1", "2", "4", "6" });
+			mm.elementsOptions[42].GetComponent<Dropdown>().AddOptions(new List<string> { "Very fast", "Faster", "Fast", "Normal", "Slow" });	// settingsScript.SetTickRate's five speeds
 			for (int i = 0; i < 8; i++)
 			{
 				foreach (var panel in new[] { mm.elementsOptions[20], mm.elementsOptions[21] })

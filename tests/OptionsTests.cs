@@ -11,13 +11,12 @@ namespace Game.Tests
 		public void Job2_OptionsConfirmedHoldAfterARestart_AndNoReloadsThem()
 		{
 			using var game = new TestGame();
-			game.Run("frames 60", "call mainMenuScript.BUTTON_Options", "frames 30", "toggle elementsOptions[5] off", "call mainMenuScript.TOGGLE_Blur", "toggle elementsOptions[12] off", "call mainMenuScript.TOGGLE_Occlusion", "toggle elementsOptions[14] off", "call mainMenuScript.TOGGLE_Fullscreen", "call mainMenuScript.BUTTON_Options_Yes", "frames 5");
+			game.Run("frames 60", "call mainMenuScript.BUTTON_Options", "frames 30", "toggle elementsOptions[5] off", "call mainMenuScript.TOGGLE_Blur", "toggle elementsOptions[12] off", "call mainMenuScript.TOGGLE_Occlusion", "toggle elementsOptions[14] off", "call mainMenuScript.TOGGLE_Fullscreen", "dropdown elementsOptions[42] 4", "call mainMenuScript.DROPDOWN_CpuSpeed", "call mainMenuScript.BUTTON_Options_Yes", "frames 5");
 			Assert.True(File.Exists(Path.Combine(game.SaveFolder, "settings.txt")));
 			var settings = TestGame.Find<settingsScript>();
 			Assert.False(settings.blur);
 			Assert.False(settings.occlusion);
 			Assert.False(Screen.fullScreen);	// the resolution is applied windowed
-			settings.cpuSpeed = 4;
 			TestGame.Find<mapScript>().arrCharsScriptsVisible = new charScript[401];
 			settings.SetTickRate();
 			Assert.Equal(0.06f, TestGame.Find<mainScript>().tickTimerCharsVisible);	// over 400 people seen: the heaviest throttle
@@ -28,6 +27,7 @@ namespace Game.Tests
 			settings = TestGame.Find<settingsScript>();
 			Assert.False(settings.blur);
 			Assert.False(settings.occlusion);
+			Assert.Equal(4, settings.cpuSpeed);
 			Assert.True(settings.bloom);
 			game.NoExceptions();
 		}

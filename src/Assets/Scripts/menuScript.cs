@@ -103,7 +103,7 @@ public partial class menuScript : MonoBehaviour {
 			pos.y=(pos.y/settings_.guiScale);			// Verkleinern auf die Originalpixel
 
 			// IF MOUSE CLICK INSIDE BAU-MENU?
-			if(pos.x>=41 && pos.x<m_h && pos.y>=0 && pos.y<m_v) {
+			if(pos.x>=41 && pos.x<m_h/settings_.guiScale && pos.y>=0 && pos.y<m_v/settings_.guiScale) {
 				if(pos.x<270 && pos.x>50 && pos.y>0 && pos.y<222) {
 					if(Input.GetMouseButton (0)) {
 						Vector3 camPos=camera_.transform.position;
