@@ -1,497 +1,703 @@
-using System.Collections;
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using UnityScript.Lang;
 
-public partial class menuScript : MonoBehaviour {
+[Serializable]
+public partial class menuScript : MonoBehaviour
+{
+	public UnityEngine.EventSystems.EventSystem EventSystem;
 
-	// Functions
-	//-------------------------------------------------------------------------------
+	private mainScript mS_;
 
-	public void FilterRoomsButton ( int tab ) {
+	private textScript tS_;
 
-	    bool isTrue = true;
-	    int z = 0;
+	private mainMenuScript mmS_;
 
-	    if ( arrRoomsButtons == null ) return;
+	private mapScript mapScript_;
 
-        for (z = 0; z < arrRoomsButtons.length; z++) {
-            if ( arrRoomsButtons[z] as UnityEngine.Object ) {
-                roomButtonScript roomButton_ = (roomButtonScript)arrRoomsButtons[z];
-                objectScript objectScript_ = roomButton_.objectScript_;
+	private tooltipMainScript tmS_;
 
-                switch(tab)
-                {
-                    case 0:
-                        if ( !roomButton_.gameObject.activeSelf ) roomButton_.gameObject.SetActive(true);
-                        break;
-                    case 1:
-                        if ( objectScript_.isOffice == isTrue ) {
-                            if ( !roomButton_.gameObject.activeSelf ) roomButton_.gameObject.SetActive(true);
-                        }
-                        else {
-                            if ( roomButton_.gameObject.activeSelf == isTrue ) roomButton_.gameObject.SetActive(false);
-                        }
-                        break;
+	private auftragsScript auftragsS_;
 
-                    case 2:
-                        if ( objectScript_.isShop == isTrue ) {
-                            if ( !roomButton_.gameObject.activeSelf ) roomButton_.gameObject.SetActive(true);
-                        }
-                        else {
-                            if ( roomButton_.gameObject.activeSelf == isTrue ) roomButton_.gameObject.SetActive(false);
-                        }
-                        break;
+	private settingsScript settings_;
 
-                    case 3:
-                        if ( objectScript_.isRestaurant == isTrue ) {
-                            if ( !roomButton_.gameObject.activeSelf ) roomButton_.gameObject.SetActive(true);
-                        }
-                        else {
-                            if ( roomButton_.gameObject.activeSelf == isTrue ) roomButton_.gameObject.SetActive(false);
-                        }
-                        break;
+	private fpsScript fpsS_;
 
-                    case 4:
-                        if ( objectScript_.isWohnung == isTrue || objectScript_.isEigentumswohnung == isTrue ) {
-                            if ( !roomButton_.gameObject.activeSelf ) roomButton_.gameObject.SetActive(true);
-                        }
-                        else {
-                            if ( roomButton_.gameObject.activeSelf == isTrue ) roomButton_.gameObject.SetActive(false);
-                        }
-                        break;
+	[HideInInspector]
+	public cameraScript cameraScript_;
 
-                    case 5:
-                        if ( objectScript_.isHotel == isTrue ) {
-                            if ( !roomButton_.gameObject.activeSelf ) roomButton_.gameObject.SetActive(true);
-                        }
-                        else {
-                            if ( roomButton_.gameObject.activeSelf == isTrue ) roomButton_.gameObject.SetActive(false);
-                        }
-                        break;
-                    case 6:
-                        if ( objectScript_.IsAttraktion() == isTrue ) {
-                            if ( !roomButton_.gameObject.activeSelf ) roomButton_.gameObject.SetActive(true);
-                        }
-                        else {
-                            if ( roomButton_.gameObject.activeSelf == isTrue ) roomButton_.gameObject.SetActive(false);
-                        }
-                        break;
-                    case 7:
-                        if ( objectScript_.IsService() == isTrue ) {
-                            if ( !roomButton_.gameObject.activeSelf ) roomButton_.gameObject.SetActive(true);
-                        }
-                        else {
-                            if ( roomButton_.gameObject.activeSelf == isTrue ) roomButton_.gameObject.SetActive(false);
-                        }
-                        break;
-                    default:
-                        break;
-                }
-            }
-        }
+	[HideInInspector]
+	public GameObject camera_;
+
+	private Camera cameraReal_;
+
+	private GameObject mouseCursor_;
+
+	private Renderer mouseCursorRenderer;
+
+	[HideInInspector]
+	public int modus;
+
+	private int buildTyp;
+
+	private objectScript selectedObjectScript_;
+
+	private initScript init_;
+
+	private GameObject vorschauObject_;
+
+	private CameraRenderSettings cameraRenderSettings_;
+
+	private Camera cameraSelect_;
+
+	private GameObject buildGrid_;
+
+	private bool disableStatsView;
+
+	[HideInInspector]
+	public bool noSound;
+
+	public GameObject inactiveUI;
+
+	public bool mouseOverGUI;
+
+	public GameObject[] debugText_Objects;
+
+	public GameObject[] guiObjects;
+
+	public GameObject[] guiInputField;
+
+	public GameObject[] guiIngameObjects;
+
+	public GameObject[] guiPrefabs;
+
+	public Sprite[] guiTextures;
+
+	public Vector3 mousePos;
+
+	public Material mouseMaterial_Green;
+
+	public Material mouseMaterial_Red;
+
+	public Color[] colors;
+
+	public GameObject canvasIngame;
+
+	public Material[] iconMaterial;
+
+	public GameObject[] buildMenus;
+
+	public GameObject[] objectPics;
+
+	public GameObject[] stars;
+
+	public GameObject[] sounds;
+
+	private AudioSource[] soundsAudioSource;
+
+	public Sprite[] eventTextures;
+
+	public Sprite[] waitForTimerSprites;
+
+	public GameObject statsViewGameObject;
+
+	public GameObject minimapGameObject;
+
+	[HideInInspector]
+	public bool transportObjectsTransparent;
+
+	public bool enableBuildGrid;
+
+	[HideInInspector]
+	public bool orthograpicView;
+
+	[HideInInspector]
+	public bool showLaerm;
+
+	[HideInInspector]
+	public bool showPersonenaufkommen;
+
+	[HideInInspector]
+	public bool showZufriedenheit;
+
+	[HideInInspector]
+	public bool showQuality;
+
+	[HideInInspector]
+	public bool showSicherheit;
+
+	[HideInInspector]
+	public bool showSchmutz;
+
+	[HideInInspector]
+	public bool showMietUebersicht;
+
+	[HideInInspector]
+	public bool showZustand;
+
+	[HideInInspector]
+	public bool showInstandhaltung;
+
+	[HideInInspector]
+	public bool showEssen;
+
+	[HideInInspector]
+	public bool showFeuerwehr;
+
+	[HideInInspector]
+	public bool showHotelreinigung;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int LEER = -1;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int LOBBY = 1;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int FLOOR = 2;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int OFFICE_1 = 3;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int OFFICE_2 = 4;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int STAIR_1 = 5;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int LIFT_1 = 6;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int SKYLOBBY = 7;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int HOTEL_1 = 8;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int HOTEL_2 = 9;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int HOTEL_3 = 10;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int PARKING_1 = 11;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int CINEMA_1 = 12;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int WASCHSALON_1 = 13;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int RESTAURANT_1 = 14;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int SEEWORLD = 15;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int RESTAURANT_2 = 16;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int SHOP_SMALL = 17;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int SHOP_MEDIUM = 18;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int KUNSTAUSSTELLUNG = 19;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int SECURITY = 20;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int RESTAURANT_3 = 21;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int RESTAURANT_4 = 22;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int BRUECKE = 67;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int UBAHN = 74;
+
+	[NonSerialized]
+	[HideInInspector]
+	public static int SAND = 0;
+
+	private Text uhrzeitText;
+
+	private Text wochentagText;
+
+	private Text moneyText;
+
+	private Text populationText;
+
+	private Text coinsText;
+
+	private float xpShow;
+
+	private tooltipScript moneyTooltip;
+
+	private tooltipScript uhrzeitTooltip;
+
+	[HideInInspector]
+	public int prestigeGesamt;
+
+	public GameObject pickTestObject;
+
+	[HideInInspector]
+	public float show_xp_mieter;
+
+	private float xp_mieter_lerp;
+
+	private float xp_besucher_lerp;
+
+	private float xp_kunden_lerp;
+
+	private float xp_bonus_lerp;
+
+	private float xp_kuendigungen_lerp;
+
+	private float xp_gesamt_lerp;
+
+	[HideInInspector]
+	public int addierteSumme;
+
+	[HideInInspector]
+	public Vector2 flyingMoneyPos;
+
+	private GameObject ghost;
+
+	private float balken_qualitaet;
+
+	private float balken_laerm;
+
+	private float balken_schmutz;
+
+	private float balken_sicherheit;
+
+	[HideInInspector]
+	public charScript pickCharacter;
+
+	[HideInInspector]
+	public charScript selectedPerson_;
+
+	[HideInInspector]
+	public objectScript selected_Update_Panel_RoomEigener;
+
+	[HideInInspector]
+	public objectScript selected_Update_Panel_RoomMiete;
+
+	[HideInInspector]
+	public objectScript selected_Update_Panel_RoomEigentumswohnung;
+
+	[HideInInspector]
+	public objectScript selected_Update_Panel_Lift;
+
+	[HideInInspector]
+	public objectScript selected_Update_Panel_Treppe;
+
+	private bool oldOrtho;
+
+	private Toggle[] toggleSpeed;
+
+	[HideInInspector]
+	public float speedInNum;
+
+	private float animateStarsTimer;
+
+	private float viewUpdateTimer;
+
+	private int grundstueckBuffer;
+
+	private UnityScript.Lang.Array arrRoomsButtons;
+
+	private UnityScript.Lang.Array arrPersonenButtons;
+
+	private UnityScript.Lang.Array unlockArray;
+
+	private float timerUpdate_Achtung_Buttons;
+
+	private int button_KeinMieter_ID;
+
+	private float timerWetterIcon;
+
+	public bool[] bufferAuftragHide;
+
+	private float Update_AuftragsSlotsTimer;
+
+	private GameObject ghostTooltip;
+
+	private objectScript selectedTooltipScript_;
+
+	private int tooltipBuildInfos;
+
+	public menuScript()
+	{
+		buildTyp = 1;
+		flyingMoneyPos = new Vector2((float)0, (float)0);
+		toggleSpeed = new Toggle[4];
+		animateStarsTimer = 9f;
+		unlockArray = new UnityScript.Lang.Array();
+		tooltipBuildInfos = -1;
 	}
 
-    public void FilterPersonenButton ( int tab ) {
-
-	    bool isTrue = true;
-	    int z = 0;
-
-	    if ( arrPersonenButtons == null ) return;
-
-        for (z = 0; z < arrPersonenButtons.length; z++) {
-            if ( arrPersonenButtons[z] as UnityEngine.Object ) {
-                personenButtonScript personenButton_ = (personenButtonScript)arrPersonenButtons[z];
-                charScript charScript_ = personenButton_.charScript_;
-
-                switch(tab)
-                {
-                    case 0:
-                        if ( !personenButton_.gameObject.activeSelf ) personenButton_.gameObject.SetActive(true);
-                        break;
-                    case 1:
-                        if ( charScript_.IsMieter() == isTrue ) {
-                            if ( !personenButton_.gameObject.activeSelf ) personenButton_.gameObject.SetActive(true);
-                        }
-                        else {
-                            if ( personenButton_.gameObject.activeSelf == isTrue ) personenButton_.gameObject.SetActive(false);
-                        }
-                        break;
-                    case 2:
-                        if ( charScript_.IsBesucher() == isTrue ) {
-                            if ( !personenButton_.gameObject.activeSelf ) personenButton_.gameObject.SetActive(true);
-                        }
-                        else {
-                            if ( personenButton_.gameObject.activeSelf == isTrue ) personenButton_.gameObject.SetActive(false);
-                        }
-                        break;
-                    case 3:
-                        if ( charScript_.IsMitarbeiter() == isTrue ) {
-                            if ( !personenButton_.gameObject.activeSelf ) personenButton_.gameObject.SetActive(true);
-                        }
-                        else {
-                            if ( personenButton_.gameObject.activeSelf == isTrue ) personenButton_.gameObject.SetActive(false);
-                        }
-                        break;
-
-                    default:
-                        break;
-                }
-            }
-        }
-	}
-
-	public void TAB_Rooms ( int i ) {
-
-	    // Hide
-	    guiObjects[316].SetActive(false);
-	    guiObjects[317].SetActive(false);
-	    guiObjects[318].SetActive(false);
-	    guiObjects[319].SetActive(false);
-	    guiObjects[328].SetActive(false);
-	    guiObjects[329].SetActive(false);
-	    guiObjects[330].SetActive(false);
-        guiObjects[331].SetActive(false);
-
-	    switch(i)
-        {
-            case 0:
-                guiObjects[316].SetActive(true);
-                break;
-            case 1:
-                guiObjects[317].SetActive(true);
-                break;
-            case 2:
-                guiObjects[318].SetActive(true);
-                break;
-            case 3:
-                guiObjects[319].SetActive(true);
-                break;
-            case 4:
-                guiObjects[328].SetActive(true);
-                break;
-            case 5:
-                guiObjects[329].SetActive(true);
-                break;
-            case 6:
-                guiObjects[330].SetActive(true);
-                break;
-            case 7:
-                guiObjects[331].SetActive(true);
-                break;
-            default:
-                break;
-        }
-
-	   FilterRoomsButton(i);
-	}
-
-	public void TAB_Person_Alle () {
-
-	    guiObjects[228].SetActive(true);
-	    guiObjects[229].SetActive(false);
-	    guiObjects[230].SetActive(false);
-	    guiObjects[231].SetActive(false);
-
-	   FilterPersonenButton(0);
-	}
-    public void TAB_Person_Mieter () {
-
-	    guiObjects[228].SetActive(false);
-	    guiObjects[229].SetActive(true);
-	    guiObjects[230].SetActive(false);
-	    guiObjects[231].SetActive(false);
-
-	   FilterPersonenButton(1);
-
-	}
-    public void TAB_Person_Besucher () {
-
-	    guiObjects[228].SetActive(false);
-	    guiObjects[229].SetActive(false);
-	    guiObjects[230].SetActive(true);
-	    guiObjects[231].SetActive(false);
-
-	   FilterPersonenButton(2);
-	}
-    public void TAB_Person_Mitarbeiter () {
-
-	    guiObjects[228].SetActive(false);
-	    guiObjects[229].SetActive(false);
-	    guiObjects[230].SetActive(false);
-	    guiObjects[231].SetActive(true);
-
-	   FilterPersonenButton(3);
-	}
-
-    public void BUTTON_Tab_Statistics_Tagesbilanz_Heute () {
-        guiObjects[136].SetActive(false);
-        guiObjects[136].SetActive(true);
-
-        guiObjects[134].SetActive(true);
-        guiObjects[135].SetActive(false);
-
-        string eString = string.Empty;
-        eString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_e_heute[0]) + "\n";
-        eString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_e_heute[1]) + "\n";
-        eString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_e_heute[2]) + "\n";
-        eString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_e_heute[3]) + "\n";
-        eString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_e_heute[4]) + "\n";
-
-        guiObjects[132].GetComponent<Text>().text = eString;
-
-        int geldSumme = 0;
-        int i = 0;
-        for (i = 0; i < mS_.stats_tagesbilanz_e_heute.Length; i++) geldSumme += mS_.stats_tagesbilanz_e_heute[i];
-        guiObjects[137].GetComponent<Text>().text = "$" + mS_.GetMoney(geldSumme);
-
-        // Ausgaben
-
-        string aString = string.Empty;
-        aString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_a_heute[0]) + "\n";
-        aString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_a_heute[1]) + "\n";
-        aString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_a_heute[2]) + "\n";
-        aString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_a_heute[4]) + "\n";
-
-        guiObjects[133].GetComponent<Text>().text = aString;
-
-        int geldSumme2 = 0;
-        for (i = 0; i < mS_.stats_tagesbilanz_a_heute.Length; i++) geldSumme2 += mS_.stats_tagesbilanz_a_heute[i];
-        guiObjects[138].GetComponent<Text>().text = "$" + mS_.GetMoney(geldSumme2);
-
-        guiObjects[139].GetComponent<Text>().text = "$" + mS_.GetMoney(geldSumme - geldSumme2);
-
-        if ( geldSumme - geldSumme2 < 0 ) guiObjects[139].GetComponent<Text>().color = colors[4];
-        else guiObjects[139].GetComponent<Text>().color = colors[5];
-    }
-    public void BUTTON_Tab_Statistics_Tagesbilanz_Gestern () {
-        guiObjects[136].SetActive(false);
-        guiObjects[136].SetActive(true);
-
-        guiObjects[134].SetActive(false);
-        guiObjects[135].SetActive(true);
-
-        string eString = string.Empty;
-        eString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_e_gestern[0]) + "\n";
-        eString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_e_gestern[1]) + "\n";
-        eString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_e_gestern[2]) + "\n";
-        eString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_e_gestern[3]) + "\n";
-        eString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_e_gestern[4]) + "\n";
-
-        guiObjects[132].GetComponent<Text>().text = eString;
-
-        int geldSumme = 0;
-        int i = 0;
-        for (i = 0; i < mS_.stats_tagesbilanz_e_gestern.Length; i++) geldSumme += mS_.stats_tagesbilanz_e_gestern[i];
-        guiObjects[137].GetComponent<Text>().text = "$" + mS_.GetMoney(geldSumme);
-
-        // Ausgaben
-
-        string aString = string.Empty;
-        aString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_a_gestern[0]) + "\n";
-        aString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_a_gestern[1]) + "\n";
-        aString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_a_gestern[2]) + "\n";
-        aString += "$" + mS_.GetMoney(mS_.stats_tagesbilanz_a_gestern[4]) + "\n";
-
-        guiObjects[133].GetComponent<Text>().text = aString;
-
-        int geldSumme2 = 0;
-        for (i = 0; i < mS_.stats_tagesbilanz_a_gestern.Length; i++) geldSumme2 += mS_.stats_tagesbilanz_a_gestern[i];
-        guiObjects[138].GetComponent<Text>().text = "$" + mS_.GetMoney(geldSumme2);
-
-        guiObjects[139].GetComponent<Text>().text = "$" + mS_.GetMoney(geldSumme - geldSumme2);
-
-        if ( geldSumme - geldSumme2 < 0 ) guiObjects[139].GetComponent<Text>().color = colors[4];
-        else guiObjects[139].GetComponent<Text>().color = colors[5];
-
-    }
-
-    public void BUTTON_Tab_Statistics_Attraktion_Stunde () {
-        StartCoroutine(DrawStatAttraktion1());
-        guiObjects[116].SetActive(true);
-        guiObjects[117].SetActive(false);
-    }
-    public void BUTTON_Tab_Statistics_Attraktion_Tage () {
-        StartCoroutine(DrawStatAttraktion2());
-        guiObjects[116].SetActive(false);
-        guiObjects[117].SetActive(true);
-    }
-
-    public void BUTTON_Tab_Statistics_Zufriedenheit_Stunde () {
-        StartCoroutine(DrawStatZufriedenheit1());
-        guiObjects[130].SetActive(true);
-        guiObjects[131].SetActive(false);
-    }
-    public void BUTTON_Tab_Statistics_Zufriedenheit_Tage () {
-        StartCoroutine(DrawStatZufriedenheit2());
-        guiObjects[130].SetActive(false);
-        guiObjects[131].SetActive(true);
-    }
-
-    public void CreateDiagramm_Aufteilung () {
-
-        bool isTrue = true;
-        float allObjects = 0;
-        float officeObjects = 0;
-        float restaurantObjects = 0;
-        float hotelObjects = 0;
-        float wohnungObjects = 0;
-        float shopObjects = 0;
-        float attraktionObjects = 0;
-        float serviceObjects = 0;
-
-        for (int i = 0; i < mapScript_.arrayObjectScripts.Length; i++) {
-            if ( mapScript_.arrayObjectScripts[i] ) {
-                if ( mapScript_.arrayObjectScripts[i].isOffice == isTrue ) {
-                    allObjects += 1;
-                    officeObjects += 1;
-                }
-                if ( mapScript_.arrayObjectScripts[i].isRestaurant == isTrue ) {
-                    allObjects += 1;
-                    restaurantObjects += 1;
-                }
-                if ( mapScript_.arrayObjectScripts[i].isHotel == isTrue ) {
-                    allObjects += 1;
-                    hotelObjects += 1;
-                }
-                if ( mapScript_.arrayObjectScripts[i].isWohnung == isTrue ) {
-                    allObjects += 1;
-                    wohnungObjects += 1;
-                }
-                if ( mapScript_.arrayObjectScripts[i].isEigentumswohnung == isTrue ) {
-                    allObjects += 1;
-                    wohnungObjects += 1;
-                }
-                if ( mapScript_.arrayObjectScripts[i].isShop == isTrue ) {
-                    allObjects += 1;
-                    shopObjects += 1;
-                }
-                if ( mapScript_.arrayObjectScripts[i].IsAttraktion() == isTrue ) {
-                    allObjects += 1;
-                    attraktionObjects += 1;
-                }
-                if ( mapScript_.arrayObjectScripts[i].IsService() == isTrue ) {
-                    allObjects += 1;
-                    serviceObjects += 1;
-                }
-            }
-        }
-
-        if ( allObjects == 0 ) allObjects = 1;    // noch nichts gebaut: ueberall 0%
-        float prozOffice = officeObjects / allObjects * 100;
-        float prozWohnung = wohnungObjects / allObjects * 100;
-        float prozShop = shopObjects / allObjects * 100;
-        float prozRestaurant = restaurantObjects / allObjects * 100;
-        float prozHotel = hotelObjects / allObjects * 100;
-        float prozAttraktion = attraktionObjects / allObjects * 100;
-        float prozService = serviceObjects / allObjects * 100;
-
-        guiObjects[213].GetComponent<Image>().fillAmount =  1 ;
-        guiObjects[214].GetComponent<Image>().fillAmount =  prozWohnung * 0.01f ;
-        guiObjects[215].GetComponent<Image>().fillAmount =  guiObjects[214].GetComponent<Image>().fillAmount + prozRestaurant * 0.01f ;
-        guiObjects[216].GetComponent<Image>().fillAmount =  guiObjects[215].GetComponent<Image>().fillAmount + prozShop * 0.01f ;
-        guiObjects[217].GetComponent<Image>().fillAmount =  guiObjects[216].GetComponent<Image>().fillAmount + prozHotel * 0.01f ;
-        guiObjects[218].GetComponent<Image>().fillAmount =  guiObjects[217].GetComponent<Image>().fillAmount + prozAttraktion * 0.01f ;
-        guiObjects[219].GetComponent<Image>().fillAmount =  guiObjects[218].GetComponent<Image>().fillAmount + prozService * 0.01f ;
-
-        guiObjects[220].GetComponent<Text>().text = Mathf.RoundToInt(prozOffice) + "%\n";
-        guiObjects[220].GetComponent<Text>().text += Mathf.RoundToInt(prozWohnung) + "%\n";
-        guiObjects[220].GetComponent<Text>().text += Mathf.RoundToInt(prozRestaurant) + "%\n";
-        guiObjects[220].GetComponent<Text>().text += Mathf.RoundToInt(prozShop) + "%\n";
-        guiObjects[220].GetComponent<Text>().text += Mathf.RoundToInt(prozHotel) + "%\n";
-        guiObjects[220].GetComponent<Text>().text += Mathf.RoundToInt(prozAttraktion) + "%\n";
-        guiObjects[220].GetComponent<Text>().text += Mathf.RoundToInt(prozService) + "%\n";
-    }
-
-	public void DestroyOldBalken ( int i ) {
-	    GameObject b = null;
-	    int p = 0;
-
-	    while (guiObjects[i].transform.childCount > 0) {
-			p ++;
-			Transform destroyObj = guiObjects[i].transform.Find("Balken");
-            if ( !destroyObj ) return;
-			if ( p > 100) return;
-			b = destroyObj.gameObject;
-			b.name = "Removed";
-			Destroy(b);
+	public virtual void Start()
+	{
+		EventSystem = (UnityEngine.EventSystems.EventSystem)UnityEngine.GameObject.Find("EventSystem").GetComponent(typeof(UnityEngine.EventSystems.EventSystem));
+		mS_ = (mainScript)GetComponent(typeof(mainScript));
+		tS_ = (textScript)GetComponent(typeof(textScript));
+		mmS_ = (mainMenuScript)UnityEngine.GameObject.Find("UI_MAINMENU").GetComponent(typeof(mainMenuScript));
+		mouseCursor_ = UnityEngine.GameObject.Find("MouseCursor");
+		camera_ = UnityEngine.GameObject.Find("Camera");
+		cameraScript_ = (cameraScript)camera_.GetComponent(typeof(cameraScript));
+		fpsS_ = (fpsScript)GetComponent(typeof(fpsScript));
+		mapScript_ = (mapScript)GetComponent(typeof(mapScript));
+		settings_ = (settingsScript)GetComponent(typeof(settingsScript));
+		tmS_ = (tooltipMainScript)GetComponent(typeof(tooltipMainScript));
+		init_ = (initScript)GetComponent(typeof(initScript));
+		auftragsS_ = (auftragsScript)GetComponent(typeof(auftragsScript));
+		cameraReal_ = camera_.GetComponent<Camera>();
+		mouseCursorRenderer = (Renderer)mouseCursor_.GetComponent(typeof(Renderer));
+		if ((bool)UnityEngine.GameObject.Find("CameraSelect"))
+		{
+			cameraRenderSettings_ = (CameraRenderSettings)UnityEngine.GameObject.Find("CameraSelect").GetComponent(typeof(CameraRenderSettings));
+			cameraSelect_ = (Camera)UnityEngine.GameObject.Find("CameraSelect").GetComponent(typeof(Camera));
 		}
-    }
-
-	public GameObject CreateBalken ( int i ) {
-	    GameObject balken = Instantiate<GameObject>(guiPrefabs[1], new Vector3 (0,0,0), Quaternion.identity);
-		balken.name = "Balken";
-		balken.transform.parent = guiObjects[i].transform;
-        return balken;
-    }
-
-	//-------------------------------------------------------------------------------
-
-	public void BUTTON_Open_Skills ()				{ PlaySound(11, true);	guiObjects[96].SetActive(true);			guiObjects[98].SetActive(false); }
-	public void BUTTON_Open_Statistics ()			{ PlaySound(11, true);	guiObjects[104].SetActive(true); }
-
-	public void BUTTON_Close_Skills ()				{ PlaySound(11, true);	guiObjects[96].SetActive(false);    mouseOverGUI = false; mapScript_.UpdateRoomAuswirkungen(); }
-
-	public void BUTTON_Close_Statistics_Besucher ()	{ BUTTON_Open_Statistics();	guiObjects[106].SetActive(false); }
-	public void BUTTON_Close_Statistics_Zufriedenheit ()	{ BUTTON_Open_Statistics();	guiObjects[128].SetActive(false); }
-	public void BUTTON_Close_Statistics_Unterhaltungskosten () { BUTTON_Open_Statistics();	guiObjects[110].SetActive(false); }
-	public void BUTTON_Close_Statistics_Miete ()	{ BUTTON_Open_Statistics();	guiObjects[112].SetActive(false); }
-	public void BUTTON_Close_Statistics_Attraktion ()	{ BUTTON_Open_Statistics();	guiObjects[114].SetActive(false); }
-	public void BUTTON_Close_Statistics_TagesBilanz ()	{ BUTTON_Open_Statistics();	guiObjects[123].SetActive(false); }
-	public void BUTTON_Close_Statistics_Bilanz ()	{ BUTTON_Open_Statistics();	guiObjects[124].SetActive(false); }
-	public void BUTTON_Close_Statistics_Aufteilung ()	{ BUTTON_Open_Statistics();	guiObjects[212].SetActive(false); }
-
-	public void AddUnlock ( int i ) {
-	    unlockArray.Add(i);
-        mS_.unlock[i] = true;
+		if (!(bool)buildGrid_)
+		{
+			buildGrid_ = mS_.buildGridObject;
+		}
+		if (!(bool)canvasIngame)
+		{
+			canvasIngame = UnityEngine.GameObject.Find("CanvasIngame");
+		}
+		if (!(bool)inactiveUI)
+		{
+			inactiveUI = UnityEngine.GameObject.Find("InactiveGUI");
+		}
+		GetAudioSources();
+		DisableGuiCharacters();
+		modus = 0;
+		noSound = true;
+		EnableBuildMenu(1);
+		noSound = false;
 	}
 
-	public void ShowUnlock () {
-        bool isTrue = true;
-	    if ( guiObjects[40].activeSelf == isTrue ) return;
-	    if ( unlockArray.length <= 0) return;
-	    int i = (int)unlockArray[0];
-	    unlockArray.RemoveAt(0);
-
-	    PlaySound(9, true);
-
-	    guiObjects[40].SetActive(true);
-	    string unlockText = tS_.text[120];
-	    unlockText = unlockText.Replace("<NAME>",mS_.RoomName(i,true));
-	    guiObjects[40].transform.FindChild("Text_Unlock").GetComponent<Text>().text = unlockText;
-	    guiObjects[40].transform.FindChild("Image").transform.FindChild("Icon_ObjectPic").GetComponent<Image>().sprite = objectPics[i].GetComponent<Image>().sprite;
+	public virtual void UpdateMe()
+	{
+		if (!mS_.activateGUI)
+		{
+			return;
+		}
+		RoomInfo_UpdateFillBalken();
+		ShowStatsView();
+		ShowUnlock();
+		UpdateGUI_Daten();
+		Update_Panel_Person();
+		Update_Panel_RoomMiete();
+		Update_Panel_RoomEigener();
+		Update_Panel_RoomEigentumswohnung();
+		Update_Panel_Lift();
+		Update_Panel_Treppe();
+		Update_Panel_Minimap();
+		Update_Achtung_Buttons();
+		Update_Debug();
+		Update_StarsTooltip();
+		Update_XpMessage();
+		Update_SkillMenu();
+		Update_PauseDurchMenu();
+		Update_WetterIcons();
+		Update_AuftragsSlots();
+		Tooltip_BuildInfos();
+		StartCoroutine(AnimateStars());
+		GetMouseTilePosition();
+		UpdateModus();
+		GetSpeedNum();
+		Clear();
+		transportObjectsTransparent = ((Toggle)guiObjects[0].GetComponent(typeof(Toggle))).isOn;
+		enableBuildGrid = ((Toggle)guiObjects[1].GetComponent(typeof(Toggle))).isOn;
+		orthograpicView = ((Toggle)guiObjects[2].GetComponent(typeof(Toggle))).isOn;
 	}
 
-	public void ShowNewStar () {
+	public virtual void UpdateGUI_Daten()
+	{
+		bool rw = true;
+		if (!(bool)mS_)
+		{
+			return;
+		}
+		SetSpeed();
+		if (!(bool)uhrzeitText)
+		{
+			uhrzeitText = (Text)guiObjects[3].GetComponent(typeof(Text));
+		}
+		uhrzeitText.text = mS_.GetTimeIn24();
+		if (!(bool)wochentagText)
+		{
+			wochentagText = (Text)guiObjects[168].GetComponent(typeof(Text));
+		}
+		wochentagText.text = mS_.GetWochentag(true);
+		if (!(bool)uhrzeitTooltip)
+		{
+			uhrzeitTooltip = (tooltipScript)guiObjects[169].GetComponent(typeof(tooltipScript));
+		}
+		uhrzeitTooltip.c = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[91], " "), mS_.day.ToString()), "\n\n"), tS_.text[256]), "\n"), uhrzeitText.text), "\n\n"), mS_.GetWochentag(false));
+		float minuteAngle = 0 - 6 * mS_.GetTimeMinuteFloat();
+		Vector3 minuteRotation = guiObjects[4].transform.eulerAngles;
+		minuteRotation.z = minuteAngle;
+		guiObjects[4].transform.eulerAngles = minuteRotation;
+		float hourAngle = 0 - 30 * mS_.GetTimeStundeFloat();
+		Vector3 hourRotation = guiObjects[5].transform.eulerAngles;
+		hourRotation.z = hourAngle;
+		guiObjects[5].transform.eulerAngles = hourRotation;
+		if (!(bool)moneyText)
+		{
+			moneyText = (Text)guiObjects[14].GetComponent(typeof(Text));
+		}
+		moneyText.text = RuntimeServices.op_Addition("$", mS_.GetMoney(mS_.money));
+		if (mS_.money < 0L)
+		{
+			moneyText.color = Color.red;
+		}
+		else
+		{
+			moneyText.color = Color.black;
+		}
+		if (!(bool)moneyTooltip)
+		{
+			moneyTooltip = (tooltipScript)guiObjects[14].GetComponent(typeof(tooltipScript));
+		}
+		moneyTooltip.c = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[1], "\n\n [ $"), mS_.money.ToString()), " ]");
+		((Text)guiObjects[346].GetComponent(typeof(Text))).text = (mS_.strom - mS_.verbrauchStrom).ToString();
+		((Text)guiObjects[347].GetComponent(typeof(Text))).text = (mS_.wasser - mS_.verbrauchWasser).ToString();
+		((Text)guiObjects[348].GetComponent(typeof(Text))).text = (mS_.multimedia - mS_.verbrauchMultimedia).ToString();
+		if (mS_.strom - mS_.verbrauchStrom < 0)
+		{
+			((Text)guiObjects[346].GetComponent(typeof(Text))).color = Color.red;
+		}
+		else
+		{
+			((Text)guiObjects[346].GetComponent(typeof(Text))).color = Color.black;
+		}
+		if (mS_.wasser - mS_.verbrauchWasser < 0)
+		{
+			((Text)guiObjects[347].GetComponent(typeof(Text))).color = Color.red;
+		}
+		else
+		{
+			((Text)guiObjects[347].GetComponent(typeof(Text))).color = Color.black;
+		}
+		if (mS_.multimedia - mS_.verbrauchMultimedia < 0)
+		{
+			((Text)guiObjects[348].GetComponent(typeof(Text))).color = Color.red;
+		}
+		else
+		{
+			((Text)guiObjects[348].GetComponent(typeof(Text))).color = Color.black;
+		}
+		float val = mS_.GetTransportHappynessPercent();
+		((Text)guiObjects[84].GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(Mathf.RoundToInt(val).ToString(), "%");
+		((Text)guiObjects[198].GetComponent(typeof(Text))).text = prestigeGesamt.ToString();
+		if (mS_.level < mS_.maxLevel)
+		{
+			((Text)guiObjects[85].GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[180], " "), mS_.level.ToString());
+			xpShow = Mathf.Lerp(mS_.GetXpPercent(), xpShow, 0.8f);
+			((Image)guiObjects[86].GetComponent(typeof(Image))).fillAmount = xpShow * 0.01f;
+		}
+		else
+		{
+			((Text)guiObjects[85].GetComponent(typeof(Text))).text = tS_.text[387];
+			((Image)guiObjects[86].GetComponent(typeof(Image))).fillAmount = 1f;
+		}
+		if (mS_.level < mS_.maxLevel)
+		{
+			((tooltipScript)guiObjects[85].GetComponent(typeof(tooltipScript))).c = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[173], "\n\n"), tS_.text[181]), " "), mS_.xp.ToString()), " / "), mS_.NeedXP().ToString());
+		}
+		else
+		{
+			((tooltipScript)guiObjects[85].GetComponent(typeof(tooltipScript))).c = tS_.text[387];
+		}
+		if (mS_.skillpoints > 0)
+		{
+			guiObjects[87].SetActive(true);
+		}
+		else
+		{
+			guiObjects[87].SetActive(false);
+		}
+		if (!(bool)populationText)
+		{
+			populationText = (Text)guiObjects[15].GetComponent(typeof(Text));
+		}
+		populationText.text = mS_.GetMoney((long)mapScript_.arrayChars.Length);
+		if (!(bool)coinsText)
+		{
+			coinsText = (Text)guiObjects[19].GetComponent(typeof(Text));
+		}
+		coinsText.text = mS_.GetMoney(mS_.coins);
+		((Text)guiObjects[42].GetComponent(typeof(Text))).text = mS_.towerName;
+		if (mS_.stars >= 1)
+		{
+			((Image)guiObjects[51].GetComponent(typeof(Image))).color = colors[6];
+		}
+		else
+		{
+			((Image)guiObjects[51].GetComponent(typeof(Image))).color = Color.black;
+		}
+		if (mS_.stars >= 2)
+		{
+			((Image)guiObjects[52].GetComponent(typeof(Image))).color = colors[6];
+		}
+		else
+		{
+			((Image)guiObjects[52].GetComponent(typeof(Image))).color = Color.black;
+		}
+		if (mS_.stars >= 3)
+		{
+			((Image)guiObjects[53].GetComponent(typeof(Image))).color = colors[6];
+		}
+		else
+		{
+			((Image)guiObjects[53].GetComponent(typeof(Image))).color = Color.black;
+		}
+		if (mS_.stars >= 4)
+		{
+			((Image)guiObjects[54].GetComponent(typeof(Image))).color = colors[6];
+		}
+		else
+		{
+			((Image)guiObjects[54].GetComponent(typeof(Image))).color = Color.black;
+		}
+		if (mS_.stars >= 5)
+		{
+			((Image)guiObjects[55].GetComponent(typeof(Image))).color = colors[6];
+		}
+		else
+		{
+			((Image)guiObjects[55].GetComponent(typeof(Image))).color = Color.black;
+		}
+		if (((Toggle)guiObjects[145].GetComponent(typeof(Toggle))).isOn == rw)
+		{
+			guiObjects[144].SetActive(true);
+		}
+		else
+		{
+			guiObjects[144].SetActive(false);
+		}
+		if (settings_.showFPS == rw)
+		{
+			if (!guiObjects[221].activeSelf)
+			{
+				guiObjects[221].SetActive(true);
+			}
+			((Text)guiObjects[221].GetComponent(typeof(Text))).text = fpsS_.fpsString;
+		}
+		else if (guiObjects[221].activeSelf == rw)
+		{
+			guiObjects[221].SetActive(false);
+		}
+		if (buildMenus[10].activeSelf == rw)
+		{
+			((Text)guiObjects[260].GetComponent(typeof(Text))).text = mapScript_.maxObjects[64].ToString();
+			((Text)guiObjects[261].GetComponent(typeof(Text))).text = mapScript_.maxObjects[65].ToString();
+			((Text)guiObjects[262].GetComponent(typeof(Text))).text = mapScript_.maxObjects[66].ToString();
+		}
+		if (buildMenus[6].activeSelf == rw)
+		{
+			((Text)guiObjects[336].GetComponent(typeof(Text))).text = mapScript_.maxObjects[60].ToString();
+			((Text)guiObjects[337].GetComponent(typeof(Text))).text = mapScript_.maxObjects[57].ToString();
+			((Text)guiObjects[338].GetComponent(typeof(Text))).text = mapScript_.maxObjects[31].ToString();
+			((Text)guiObjects[339].GetComponent(typeof(Text))).text = mapScript_.maxObjects[33].ToString();
+			((Text)guiObjects[340].GetComponent(typeof(Text))).text = mapScript_.maxObjects[19].ToString();
+			((Text)guiObjects[341].GetComponent(typeof(Text))).text = mapScript_.maxObjects[12].ToString();
+			((Text)guiObjects[342].GetComponent(typeof(Text))).text = mapScript_.maxObjects[58].ToString();
+			((Text)guiObjects[343].GetComponent(typeof(Text))).text = mapScript_.maxObjects[28].ToString();
+			((Text)guiObjects[344].GetComponent(typeof(Text))).text = mapScript_.maxObjects[15].ToString();
+		}
+	}
 
-        bool isTrue = true;
-	    if ( guiObjects[62].activeSelf == isTrue ) return;
+	public virtual void UpdateModus()
+	{
+		switch (modus)
+		{
+		case 0:
+			EnableBuildGrid(false);
+			break;
+		case 1:
+			EnableBuildGrid(true);
+			break;
+		case 2:
+			EnableBuildGrid(false);
+			break;
+		}
+		if (EventSystem.IsPointerOverGameObject())
+		{
+			SetMouseCursor(true);
+			return;
+		}
+		switch (modus)
+		{
+		case 0:
+			SetMouseCursor(true);
+			break;
+		case 1:
+			SetMouseCursor(false);
+			break;
+		case 2:
+			SetMouseCursor(true);
+			break;
+		}
+		switch (modus)
+		{
+		case 0:
+			Pick(false);
+			break;
+		case 1:
+			StartCoroutine(Build());
+			break;
+		case 2:
+			Demolish();
+			break;
+		}
+	}
 
-	    PlaySound(10, true);
-
-	    guiObjects[62].SetActive(true);
-	    guiObjects[57].SetActive(false);
-	    guiObjects[58].SetActive(false);
-        guiObjects[59].SetActive(false);
-        guiObjects[60].SetActive(false);
-        guiObjects[61].SetActive(false);
-
-	    if ( mS_.stars >= 1 ) guiObjects[57].SetActive(true);
-	    if ( mS_.stars >= 2 ) guiObjects[58].SetActive(true);
-	    if ( mS_.stars >= 3 ) guiObjects[59].SetActive(true);
-	    if ( mS_.stars >= 4 ) guiObjects[60].SetActive(true);
-	    if ( mS_.stars >= 5 ) guiObjects[61].SetActive(true);
-
-        if ( mS_.stars == 1 ) guiObjects[57].GetComponent<Animation>().Play("starUnlock");
-	    if ( mS_.stars == 2 ) guiObjects[58].GetComponent<Animation>().Play("starUnlock");
-	    if ( mS_.stars == 3 ) guiObjects[59].GetComponent<Animation>().Play("starUnlock");
-	    if ( mS_.stars == 4 ) guiObjects[60].GetComponent<Animation>().Play("starUnlock");
-	    if ( mS_.stars == 5 ) guiObjects[61].GetComponent<Animation>().Play("starUnlock");
-    }
-
-    public void Update_Debug () {
-
-        bool isTrue = true;
-        if ( mS_.DEBUG == isTrue ) guiObjects[41].SetActive(true);
-        else guiObjects[41].SetActive(false);
-    }
+	public virtual void Clear()
+	{
+		if (modus != 1 && (bool)vorschauObject_)
+		{
+			UnityEngine.Object.Destroy(vorschauObject_);
+		}
+	}
 }
