@@ -2,21 +2,21 @@ using System;
 
 public partial class menuScript : UnityEngine.MonoBehaviour
 {
-	internal sealed partial class _Build_c__Iterator54 : Boo.Lang.GenericGenerator<object>
+	internal sealed partial class BuildGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		internal menuScript _self_;
 		
-		public _Build_c__Iterator54(menuScript self_)
+		public BuildGenerator(menuScript self_)
 		{
 			_self_ = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
 		{
-			return new _Build_c__Iterator55(_self_);
+			return new BuildEnumerator(_self_);
 		}
 		
-		internal sealed partial class _Build_c__Iterator55 : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+		internal sealed partial class BuildEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
 			internal string hu;
 			internal bool hv;
@@ -30,7 +30,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 			internal UnityEngine.Vector3 ie;
 			internal menuScript ig;
 			
-			public _Build_c__Iterator55(menuScript self_)
+			public BuildEnumerator(menuScript self_)
 			{
 				ig = self_;
 			}
@@ -531,26 +531,26 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 	}
 	
 	[System.Serializable]
-	internal sealed class _showMaintenanceBill_c__Iterator56 : Boo.Lang.GenericGenerator<object>
+	internal sealed class XpMessageGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		internal menuScript _self_;
 		
-		public _showMaintenanceBill_c__Iterator56(menuScript self_)
+		public XpMessageGenerator(menuScript self_)
 		{
 			_self_ = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
 		{
-			return new _showMaintenanceBill_c__Iterator56._showMaintenanceBill_c__Iterator57(_self_);
+			return new XpMessageGenerator.XpMessageEnumerator(_self_);
 		}
 		
 		[System.Serializable]
-		internal sealed class _showMaintenanceBill_c__Iterator57 : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+		internal sealed class XpMessageEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
 			internal menuScript _self_;
 			
-			public _showMaintenanceBill_c__Iterator57(menuScript self_)
+			public XpMessageEnumerator(menuScript self_)
 			{
 				_self_ = self_;
 			}
@@ -587,26 +587,26 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 		}
 	}
 	[System.Serializable]
-	internal sealed class _HandleWochenanzeige_c__Iterator58 : Boo.Lang.GenericGenerator<object>
+	internal sealed class ShowNewDayMessageGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		internal menuScript _self_;
 		
-		public _HandleWochenanzeige_c__Iterator58(menuScript self_)
+		public ShowNewDayMessageGenerator(menuScript self_)
 		{
 			_self_ = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
 		{
-			return new _HandleWochenanzeige_c__Iterator59(_self_);
+			return new ShowNewDayMessageEnumerator(_self_);
 		}
 		
 		[System.Serializable]
-		internal sealed class _HandleWochenanzeige_c__Iterator59 : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+		internal sealed class ShowNewDayMessageEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
 			internal menuScript _self_;
 			
-			public _HandleWochenanzeige_c__Iterator59(menuScript self_)
+			public ShowNewDayMessageEnumerator(menuScript self_)
 			{
 				_self_ = self_;
 			}
@@ -632,14 +632,14 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 	}
 	
 	[System.Serializable]
-	internal sealed class _showAuftragReadyBill_c__Iterator5A : Boo.Lang.GenericGenerator<object>
+	internal sealed class ShowAuftragReadyMessageGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		internal string _c_1;
 		internal int _moneyMit_2;
 		internal int _moneyOhne_3;
 		internal menuScript _self_;
 		
-		public _showAuftragReadyBill_c__Iterator5A(string c, int xp, int m, menuScript self_)
+		public ShowAuftragReadyMessageGenerator(string c, int xp, int m, menuScript self_)
 		{
 			_c_1 = c;
 			_moneyMit_2 = xp;
@@ -649,18 +649,18 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 		
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
 		{
-			return new _showAuftragReadyBill_c__Iterator5B(_c_1, _moneyMit_2, _moneyOhne_3, _self_);
+			return new ShowAuftragReadyMessageEnumerator(_c_1, _moneyMit_2, _moneyOhne_3, _self_);
 		}
 		
 		[System.Serializable]
-		internal sealed class _showAuftragReadyBill_c__Iterator5B : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+		internal sealed class ShowAuftragReadyMessageEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
 			internal string _c_4;
 			internal int _moneyMit_5;
 			internal int _moneyOhne_6;
 			internal menuScript _self_;
 			
-			public _showAuftragReadyBill_c__Iterator5B(string c, int xp, int m, menuScript self_)
+			public ShowAuftragReadyMessageEnumerator(string c, int xp, int m, menuScript self_)
 			{
 				_c_4 = c;
 				_moneyMit_5 = xp;
@@ -691,12 +691,12 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 	}
 	
 	[System.Serializable]
-	internal sealed class _showMieteBill_c__Iterator5C : Boo.Lang.GenericGenerator<object>
+	internal sealed class ShowMieteMessageGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		internal int _i_1;
 		internal menuScript _self_;
 		
-		public _showMieteBill_c__Iterator5C(int i, menuScript self_)
+		public ShowMieteMessageGenerator(int i, menuScript self_)
 		{
 			_i_1 = i;
 			_self_ = self_;
@@ -704,18 +704,18 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 		
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
 		{
-			return new _showMieteBill_c__Iterator5D(_i_1, _self_);
+			return new ShowMieteMessageEnumerator(_i_1, _self_);
 		}
 		
 		[System.Serializable]
-		internal sealed class _showMieteBill_c__Iterator5D : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+		internal sealed class ShowMieteMessageEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
 			internal float _percent_2;
 			internal string _t_3;
 			internal int _i_4;
 			internal menuScript _self_;
 			
-			public _showMieteBill_c__Iterator5D(int i, menuScript self_)
+			public ShowMieteMessageEnumerator(int i, menuScript self_)
 			{
 				_i_4 = i;
 				_self_ = self_;
@@ -746,12 +746,12 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 		}
 	}
 	[System.Serializable]
-	internal sealed class _showListVerkaufsBill4_c__Iterator5E : Boo.Lang.GenericGenerator<object>
+	internal sealed class ShowKundenUmsatzGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		internal int _u_1;
 		internal menuScript _self_;
 		
-		public _showListVerkaufsBill4_c__Iterator5E(int i, menuScript self_)
+		public ShowKundenUmsatzGenerator(int i, menuScript self_)
 		{
 			_u_1 = i;
 			_self_ = self_;
@@ -759,16 +759,16 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 		
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
 		{
-			return new _showListVerkaufsBill4_c__Iterator5F(_u_1, _self_);
+			return new ShowKundenUmsatzEnumerator(_u_1, _self_);
 		}
 		
 		[System.Serializable]
-		internal sealed class _showListVerkaufsBill4_c__Iterator5F : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+		internal sealed class ShowKundenUmsatzEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
 			internal int _u_2;
 			internal menuScript _self_;
 			
-			public _showListVerkaufsBill4_c__Iterator5F(int i, menuScript self_)
+			public ShowKundenUmsatzEnumerator(int i, menuScript self_)
 			{
 				_u_2 = i;
 				_self_ = self_;
@@ -795,12 +795,12 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 	}
 	
 	[System.Serializable]
-	internal sealed class _showUntKostenBill4_c__Iterator60 : Boo.Lang.GenericGenerator<object>
+	internal sealed class ShowUnterhaltungskostenMessageGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		internal int _u_1;
 		internal menuScript _self_;
 		
-		public _showUntKostenBill4_c__Iterator60(int i, menuScript self_)
+		public ShowUnterhaltungskostenMessageGenerator(int i, menuScript self_)
 		{
 			_u_1 = i;
 			_self_ = self_;
@@ -808,16 +808,16 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 		
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
 		{
-			return new _showUntKostenBill4_c__Iterator61(_u_1, _self_);
+			return new ShowUnterhaltungskostenMessageEnumerator(_u_1, _self_);
 		}
 		
 		[System.Serializable]
-		internal sealed class _showUntKostenBill4_c__Iterator61 : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+		internal sealed class ShowUnterhaltungskostenMessageEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
 			internal int _u_2;
 			internal menuScript _self_;
 			
-			public _showUntKostenBill4_c__Iterator61(int i, menuScript self_)
+			public ShowUnterhaltungskostenMessageEnumerator(int i, menuScript self_)
 			{
 				_u_2 = i;
 				_self_ = self_;
@@ -844,12 +844,12 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 	}
 	
 	[System.Serializable]
-	internal sealed class _showListEinnahmenBill4_c__Iterator62 : Boo.Lang.GenericGenerator<object>
+	internal sealed class ShowHotelMessageGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		internal int _u_1;
 		internal menuScript _self_;
 		
-		public _showListEinnahmenBill4_c__Iterator62(int i, menuScript self_)
+		public ShowHotelMessageGenerator(int i, menuScript self_)
 		{
 			_u_1 = i;
 			_self_ = self_;
@@ -857,16 +857,16 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 		
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
 		{
-			return new _showListEinnahmenBill4_c__Iterator63(_u_1, _self_);
+			return new ShowHotelMessageEnumerator(_u_1, _self_);
 		}
 		
 		[System.Serializable]
-		internal sealed class _showListEinnahmenBill4_c__Iterator63 : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
+		internal sealed class ShowHotelMessageEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
 			internal int _u_2;
 			internal menuScript _self_;
 			
-			public _showListEinnahmenBill4_c__Iterator63(int i, menuScript self_)
+			public ShowHotelMessageEnumerator(int i, menuScript self_)
 			{
 				_u_2 = i;
 				_self_ = self_;
@@ -891,11 +891,11 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	public virtual System.Collections.IEnumerator Build() { return new _Build_c__Iterator54(this).GetEnumerator(); }
-	public virtual System.Collections.IEnumerator ShowNewDayMessage() { return new _HandleWochenanzeige_c__Iterator58(this).GetEnumerator(); }
-	public virtual System.Collections.IEnumerator ShowAuftragReadyMessage(string c, int xp, int m) { return new _showAuftragReadyBill_c__Iterator5A(c, xp, m, this).GetEnumerator(); }
-	public virtual System.Collections.IEnumerator ShowMieteMessage(int i) { return new _showMieteBill_c__Iterator5C(i, this).GetEnumerator(); }
-	public virtual System.Collections.IEnumerator ShowKundenUmsatz(int i) { return new _showListVerkaufsBill4_c__Iterator5E(i, this).GetEnumerator(); }
-	public virtual System.Collections.IEnumerator ShowUnterhaltungskostenMessage(int i) { return new _showUntKostenBill4_c__Iterator60(i, this).GetEnumerator(); }
-	public virtual System.Collections.IEnumerator ShowHotelMessage(int i) { return new _showListEinnahmenBill4_c__Iterator62(i, this).GetEnumerator(); }
+	public virtual System.Collections.IEnumerator Build() { return new BuildGenerator(this).GetEnumerator(); }
+	public virtual System.Collections.IEnumerator ShowNewDayMessage() { return new ShowNewDayMessageGenerator(this).GetEnumerator(); }
+	public virtual System.Collections.IEnumerator ShowAuftragReadyMessage(string c, int xp, int m) { return new ShowAuftragReadyMessageGenerator(c, xp, m, this).GetEnumerator(); }
+	public virtual System.Collections.IEnumerator ShowMieteMessage(int i) { return new ShowMieteMessageGenerator(i, this).GetEnumerator(); }
+	public virtual System.Collections.IEnumerator ShowKundenUmsatz(int i) { return new ShowKundenUmsatzGenerator(i, this).GetEnumerator(); }
+	public virtual System.Collections.IEnumerator ShowUnterhaltungskostenMessage(int i) { return new ShowUnterhaltungskostenMessageGenerator(i, this).GetEnumerator(); }
+	public virtual System.Collections.IEnumerator ShowHotelMessage(int i) { return new ShowHotelMessageGenerator(i, this).GetEnumerator(); }
 }
