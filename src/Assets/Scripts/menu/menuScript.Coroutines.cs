@@ -18,21 +18,21 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 		
 		internal sealed partial class BuildEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
-			internal string hu;
-			internal bool hv;
-			internal int hw;
-			internal int hx;
-			internal int hy;
-			internal int hz;
-			internal int ia;
-			internal int ib;
-			internal float ic;
-			internal UnityEngine.Vector3 ie;
-			internal menuScript ig;
+			internal string errorText;
+			internal bool canBuild;
+			internal int steps;
+			internal int x;
+			internal int dx;
+			internal int dy;
+			internal int liftDx;
+			internal int liftDy;
+			internal float freeX;
+			internal UnityEngine.Vector3 vorschauPos;
+			internal menuScript _self_;
 			
 			public BuildEnumerator(menuScript self_)
 			{
-				ig = self_;
+				_self_ = self_;
 			}
 			
 			public override bool MoveNext()
@@ -42,482 +42,482 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 				case 1:
 					return false;
 				case 2:
-					ig.CreateFlyingMoney((long)ig.addierteSumme, ig.flyingMoneyPos.x, ig.flyingMoneyPos.y, UnityEngine.Color.red);
-					ig.addierteSumme = 0;
-					ig.flyingMoneyPos = new UnityEngine.Vector2(0f, 0f);
+					_self_.CreateFlyingMoney((long)_self_.addierteSumme, _self_.flyingMoneyPos.x, _self_.flyingMoneyPos.y, UnityEngine.Color.red);
+					_self_.addierteSumme = 0;
+					_self_.flyingMoneyPos = new UnityEngine.Vector2(0f, 0f);
 					YieldDefault(1);
 					return false;
 				}
-				if (!ig.vorschauObject_)
+				if (!_self_.vorschauObject_)
 				{
 					return false;
 				}
-				hu = string.Empty;
-				if (!(ig.mousePos.x >= 6))
+				errorText = string.Empty;
+				if (!(_self_.mousePos.x >= 6))
 				{
 					return false;
 				}
-				if (!(ig.mousePos.x <= ig.mapScript_.mapX - 6))
+				if (!(_self_.mousePos.x <= _self_.mapScript_.mapX - 6))
 				{
 					return false;
 				}
-				if (!(ig.mousePos.y >= 2))
+				if (!(_self_.mousePos.y >= 2))
 				{
 					return false;
 				}
-				if (!ig.selectedObjectScript_.IsTransport())
+				if (!_self_.selectedObjectScript_.IsTransport())
 				{
-					if (ig.mapScript_.mapTyp[(int)ig.mousePos.x, (int)ig.mousePos.y] != menuScript.LEER && ig.mapScript_.mapTyp[(int)ig.mousePos.x, (int)ig.mousePos.y] != menuScript.SAND && ig.mapScript_.mapTyp[(int)ig.mousePos.x, (int)ig.mousePos.y] != menuScript.FLOOR || ig.mapScript_.mapTyp[(int)ig.mousePos.x, (int)ig.mousePos.y] != menuScript.LEER && ig.mapScript_.mapTyp[(int)ig.mousePos.x, (int)ig.mousePos.y] != menuScript.SAND && ig.selectedObjectScript_.isFloor)
+					if (_self_.mapScript_.mapTyp[(int)_self_.mousePos.x, (int)_self_.mousePos.y] != menuScript.LEER && _self_.mapScript_.mapTyp[(int)_self_.mousePos.x, (int)_self_.mousePos.y] != menuScript.SAND && _self_.mapScript_.mapTyp[(int)_self_.mousePos.x, (int)_self_.mousePos.y] != menuScript.FLOOR || _self_.mapScript_.mapTyp[(int)_self_.mousePos.x, (int)_self_.mousePos.y] != menuScript.LEER && _self_.mapScript_.mapTyp[(int)_self_.mousePos.x, (int)_self_.mousePos.y] != menuScript.SAND && _self_.selectedObjectScript_.isFloor)
 					{
 						if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.LeftControl) || UnityEngine.Input.GetKey(UnityEngine.KeyCode.RightControl))
 						{
-							ig.mousePos.x = ig.Build_FindNextFreePlace(ig.selectedObjectScript_);
-							ic = ig.mousePos.x;
-							ie = ig.vorschauObject_.transform.position;
-							ie.x = ic;
-							ig.vorschauObject_.transform.position = ie;
+							_self_.mousePos.x = _self_.Build_FindNextFreePlace(_self_.selectedObjectScript_);
+							freeX = _self_.mousePos.x;
+							vorschauPos = _self_.vorschauObject_.transform.position;
+							vorschauPos.x = freeX;
+							_self_.vorschauObject_.transform.position = vorschauPos;
 						}
 					}
 				}
-				hv = true;
-				if (!(ig.mousePos.y <= 110))
+				canBuild = true;
+				if (!(_self_.mousePos.y <= 110))
 				{
-					hv = false;
-					hu = ig.tS_.text[31];
+					canBuild = false;
+					errorText = _self_.tS_.text[31];
 				}
-				if (!(ig.mousePos.y >= 2))
+				if (!(_self_.mousePos.y >= 2))
 				{
-					hv = false;
-					hu = ig.tS_.text[31];
+					canBuild = false;
+					errorText = _self_.tS_.text[31];
 				}
-				if (!(ig.mousePos.x > 40))
+				if (!(_self_.mousePos.x > 40))
 				{
-					hv = false;
-					hu = ig.tS_.text[31];
+					canBuild = false;
+					errorText = _self_.tS_.text[31];
 				}
-				if (!(ig.mousePos.x < ig.mapScript_.mapX - 19))
+				if (!(_self_.mousePos.x < _self_.mapScript_.mapX - 19))
 				{
-					hv = false;
-					hu = ig.tS_.text[31];
+					canBuild = false;
+					errorText = _self_.tS_.text[31];
 				}
-				if ((bool)ig.mS_.grundstuecke[1] && !(ig.mousePos.x < 41) && !(ig.mousePos.x > 80))
+				if ((bool)_self_.mS_.grundstuecke[1] && !(_self_.mousePos.x < 41) && !(_self_.mousePos.x > 80))
 				{
-					hv = false;
-					hu = ig.tS_.text[257];
+					canBuild = false;
+					errorText = _self_.tS_.text[257];
 				}
-				if ((bool)ig.mS_.grundstuecke[2] && !(ig.mousePos.x < 81) && !(ig.mousePos.x > 120))
+				if ((bool)_self_.mS_.grundstuecke[2] && !(_self_.mousePos.x < 81) && !(_self_.mousePos.x > 120))
 				{
-					hv = false;
-					hu = ig.tS_.text[257];
+					canBuild = false;
+					errorText = _self_.tS_.text[257];
 				}
-				if ((bool)ig.mS_.grundstuecke[3] && !(ig.mousePos.x < 121) && !(ig.mousePos.x > 160))
+				if ((bool)_self_.mS_.grundstuecke[3] && !(_self_.mousePos.x < 121) && !(_self_.mousePos.x > 160))
 				{
-					hv = false;
-					hu = ig.tS_.text[257];
+					canBuild = false;
+					errorText = _self_.tS_.text[257];
 				}
-				if ((bool)ig.mS_.grundstuecke[4] && !(ig.mousePos.x < 161) && !(ig.mousePos.x > 200))
+				if ((bool)_self_.mS_.grundstuecke[4] && !(_self_.mousePos.x < 161) && !(_self_.mousePos.x > 200))
 				{
-					hv = false;
-					hu = ig.tS_.text[257];
+					canBuild = false;
+					errorText = _self_.tS_.text[257];
 				}
-				if ((bool)ig.mS_.grundstuecke[5] && !(ig.mousePos.x < 201) && !(ig.mousePos.x > 240))
+				if ((bool)_self_.mS_.grundstuecke[5] && !(_self_.mousePos.x < 201) && !(_self_.mousePos.x > 240))
 				{
-					hv = false;
-					hu = ig.tS_.text[257];
+					canBuild = false;
+					errorText = _self_.tS_.text[257];
 				}
-				if ((bool)ig.mS_.grundstuecke[6] && !(ig.mousePos.x < 241) && !(ig.mousePos.x > 280))
+				if ((bool)_self_.mS_.grundstuecke[6] && !(_self_.mousePos.x < 241) && !(_self_.mousePos.x > 280))
 				{
-					hv = false;
-					hu = ig.tS_.text[257];
+					canBuild = false;
+					errorText = _self_.tS_.text[257];
 				}
-				if (ig.mS_.money < ig.selectedObjectScript_.preis)
+				if (_self_.mS_.money < _self_.selectedObjectScript_.preis)
 				{
-					hv = false;
-					if (hu.Length <= 0)
+					canBuild = false;
+					if (errorText.Length <= 0)
 					{
-						hu = ig.tS_.text[116];
+						errorText = _self_.tS_.text[116];
 					}
 				}
-				if (ig.mapScript_.maxObjects[ig.buildTyp] == 0)
+				if (_self_.mapScript_.maxObjects[_self_.buildTyp] == 0)
 				{
-					hv = false;
-					if (hu.Length <= 0)
+					canBuild = false;
+					if (errorText.Length <= 0)
 					{
-						hu = ig.tS_.text[342];
+						errorText = _self_.tS_.text[342];
 					}
 				}
-				if (!(ig.mousePos.y >= 10))
+				if (!(_self_.mousePos.y >= 10))
 				{
-					if (!ig.selectedObjectScript_.canBuildInSand)
+					if (!_self_.selectedObjectScript_.canBuildInSand)
 					{
-						hv = false;
-						if (hu.Length <= 0)
+						canBuild = false;
+						if (errorText.Length <= 0)
 						{
-							hu = ig.tS_.text[37];
+							errorText = _self_.tS_.text[37];
 						}
 					}
-					if (!ig.IstUeberObjektEtwasGebaut())
+					if (!_self_.IstUeberObjektEtwasGebaut())
 					{
-						hv = false;
-						if (hu.Length <= 0)
+						canBuild = false;
+						if (errorText.Length <= 0)
 						{
-							hu = ig.tS_.text[23];
+							errorText = _self_.tS_.text[23];
 						}
 					}
 				}
-				if (!(ig.mousePos.y < 10) && !ig.selectedObjectScript_.canBuildOverSand)
+				if (!(_self_.mousePos.y < 10) && !_self_.selectedObjectScript_.canBuildOverSand)
 				{
-					hv = false;
-					if (hu.Length <= 0)
+					canBuild = false;
+					if (errorText.Length <= 0)
 					{
-						hu = ig.tS_.text[36];
+						errorText = _self_.tS_.text[36];
 					}
 				}
-				if (ig.selectedObjectScript_.isLobby && ig.mousePos.y != 10)
+				if (_self_.selectedObjectScript_.isLobby && _self_.mousePos.y != 10)
 				{
-					hv = false;
-					if (hu.Length <= 0)
+					canBuild = false;
+					if (errorText.Length <= 0)
 					{
-						hu = ig.tS_.text[24];
+						errorText = _self_.tS_.text[24];
 					}
 				}
-				if (ig.selectedObjectScript_.isSkyLobby)
+				if (_self_.selectedObjectScript_.isSkyLobby)
 				{
-					if (!ig.IsLobbyEtage((int)ig.mousePos.y) || ig.mousePos.y == 10)
+					if (!_self_.IsLobbyEtage((int)_self_.mousePos.y) || _self_.mousePos.y == 10)
 					{
-						hv = false;
-						if (hu.Length <= 0)
+						canBuild = false;
+						if (errorText.Length <= 0)
 						{
-							hu = ig.tS_.text[30];
+							errorText = _self_.tS_.text[30];
 						}
 					}
 				}
-				if (ig.selectedObjectScript_.isUBahn)
+				if (_self_.selectedObjectScript_.isUBahn)
 				{
-					if (ig.mousePos.y != 2)
+					if (_self_.mousePos.y != 2)
 					{
-						hv = false;
-						if (hu.Length <= 0)
+						canBuild = false;
+						if (errorText.Length <= 0)
 						{
-							hu = ig.tS_.text[381];
+							errorText = _self_.tS_.text[381];
 						}
 					}
-					hw = 0;
-					hx = (int)ig.mousePos.x;
-					while (hx < ig.mapScript_.mapX)
+					steps = 0;
+					x = (int)_self_.mousePos.x;
+					while (x < _self_.mapScript_.mapX)
 					{
-						hw++;
-						if (hw > 38)
-						{
-							break;
-						}
-						if (ig.mapScript_.mapTyp[hx, (int)ig.mousePos.y] == menuScript.UBAHN)
-						{
-							hv = false;
-							if (hu.Length <= 0)
-							{
-								hu = ig.tS_.text[383];
-							}
-							break;
-						}
-						hx++;
-					}
-					hw = 0;
-					hx = (int)ig.mousePos.x;
-					while (hx > 0)
-					{
-						hw++;
-						if (hw > 30)
+						steps++;
+						if (steps > 38)
 						{
 							break;
 						}
-						if (ig.mapScript_.mapTyp[hx, (int)ig.mousePos.y] == menuScript.UBAHN)
+						if (_self_.mapScript_.mapTyp[x, (int)_self_.mousePos.y] == menuScript.UBAHN)
 						{
-							hv = false;
-							if (hu.Length <= 0)
+							canBuild = false;
+							if (errorText.Length <= 0)
 							{
-								hu = ig.tS_.text[383];
+								errorText = _self_.tS_.text[383];
 							}
 							break;
 						}
-						hx--;
+						x++;
 					}
-				}
-				if (ig.selectedObjectScript_.isBruecke)
-				{
-					if (!ig.CheckBridgeBau((int)ig.mousePos.x, (int)ig.mousePos.y))
+					steps = 0;
+					x = (int)_self_.mousePos.x;
+					while (x > 0)
 					{
-						hv = false;
-						if (hu.Length <= 0)
+						steps++;
+						if (steps > 30)
 						{
-							hu = ig.tS_.text[338];
+							break;
 						}
-					}
-					if (ig.mapScript_.mapTyp[(int)(ig.mousePos.x - 1), (int)ig.mousePos.y] == menuScript.LEER && ig.mapScript_.mapTyp[(int)(ig.mousePos.x + 1), (int)ig.mousePos.y] == menuScript.LEER)
-					{
-						hv = false;
-						if (hu.Length <= 0)
+						if (_self_.mapScript_.mapTyp[x, (int)_self_.mousePos.y] == menuScript.UBAHN)
 						{
-							hu = ig.tS_.text[333];
-						}
-					}
-					if (ig.mapScript_.mapTyp[(int)ig.mousePos.x, (int)ig.mousePos.y] != menuScript.LEER || ig.mapScript_.mapTyp[(int)ig.mousePos.x, (int)(ig.mousePos.y + 1)] != menuScript.LEER || ig.mapScript_.mapTyp[(int)ig.mousePos.x, (int)(ig.mousePos.y - 1)] != menuScript.LEER)
-					{
-						hv = false;
-						if (hu.Length <= 0)
-						{
-							hu = ig.tS_.text[26];
-						}
-					}
-				}
-				if (!ig.selectedObjectScript_.IsTransport() && !ig.selectedObjectScript_.isSkyLobby && !ig.selectedObjectScript_.isLobby && ig.IsLobbyEtage((int)ig.mousePos.y))
-				{
-					hv = false;
-					if (hu.Length <= 0)
-					{
-						hu = ig.tS_.text[25];
-					}
-				}
-				if (ig.mousePos.y == 110 && ig.selectedObjectScript_.isTreppe)
-				{
-					hv = false;
-					if (hu.Length <= 0)
-					{
-						hu = ig.tS_.text[328];
-					}
-				}
-				for (hy = 0; hy < ig.selectedObjectScript_.mySize; hy++)
-				{
-					for (hz = 0; hz < ig.selectedObjectScript_.myHeight; hz++)
-					{
-						if (!ig.selectedObjectScript_.IsTransport())
-						{
-							if (ig.mapScript_.mapTyp[(int)(ig.mousePos.x + hy), (int)(ig.mousePos.y + hz)] != menuScript.LEER && ig.mapScript_.mapTyp[(int)(ig.mousePos.x + hy), (int)(ig.mousePos.y + hz)] != menuScript.FLOOR && ig.mapScript_.mapTyp[(int)(ig.mousePos.x + hy), (int)(ig.mousePos.y + hz)] != menuScript.SAND)
+							canBuild = false;
+							if (errorText.Length <= 0)
 							{
-								hv = false;
-								if (hu.Length <= 0)
+								errorText = _self_.tS_.text[383];
+							}
+							break;
+						}
+						x--;
+					}
+				}
+				if (_self_.selectedObjectScript_.isBruecke)
+				{
+					if (!_self_.CheckBridgeBau((int)_self_.mousePos.x, (int)_self_.mousePos.y))
+					{
+						canBuild = false;
+						if (errorText.Length <= 0)
+						{
+							errorText = _self_.tS_.text[338];
+						}
+					}
+					if (_self_.mapScript_.mapTyp[(int)(_self_.mousePos.x - 1), (int)_self_.mousePos.y] == menuScript.LEER && _self_.mapScript_.mapTyp[(int)(_self_.mousePos.x + 1), (int)_self_.mousePos.y] == menuScript.LEER)
+					{
+						canBuild = false;
+						if (errorText.Length <= 0)
+						{
+							errorText = _self_.tS_.text[333];
+						}
+					}
+					if (_self_.mapScript_.mapTyp[(int)_self_.mousePos.x, (int)_self_.mousePos.y] != menuScript.LEER || _self_.mapScript_.mapTyp[(int)_self_.mousePos.x, (int)(_self_.mousePos.y + 1)] != menuScript.LEER || _self_.mapScript_.mapTyp[(int)_self_.mousePos.x, (int)(_self_.mousePos.y - 1)] != menuScript.LEER)
+					{
+						canBuild = false;
+						if (errorText.Length <= 0)
+						{
+							errorText = _self_.tS_.text[26];
+						}
+					}
+				}
+				if (!_self_.selectedObjectScript_.IsTransport() && !_self_.selectedObjectScript_.isSkyLobby && !_self_.selectedObjectScript_.isLobby && _self_.IsLobbyEtage((int)_self_.mousePos.y))
+				{
+					canBuild = false;
+					if (errorText.Length <= 0)
+					{
+						errorText = _self_.tS_.text[25];
+					}
+				}
+				if (_self_.mousePos.y == 110 && _self_.selectedObjectScript_.isTreppe)
+				{
+					canBuild = false;
+					if (errorText.Length <= 0)
+					{
+						errorText = _self_.tS_.text[328];
+					}
+				}
+				for (dx = 0; dx < _self_.selectedObjectScript_.mySize; dx++)
+				{
+					for (dy = 0; dy < _self_.selectedObjectScript_.myHeight; dy++)
+					{
+						if (!_self_.selectedObjectScript_.IsTransport())
+						{
+							if (_self_.mapScript_.mapTyp[(int)(_self_.mousePos.x + dx), (int)(_self_.mousePos.y + dy)] != menuScript.LEER && _self_.mapScript_.mapTyp[(int)(_self_.mousePos.x + dx), (int)(_self_.mousePos.y + dy)] != menuScript.FLOOR && _self_.mapScript_.mapTyp[(int)(_self_.mousePos.x + dx), (int)(_self_.mousePos.y + dy)] != menuScript.SAND)
+							{
+								canBuild = false;
+								if (errorText.Length <= 0)
 								{
-									hu = ig.tS_.text[26];
+									errorText = _self_.tS_.text[26];
 								}
 							}
 						}
-						else if (ig.mapScript_.mapTypTransport[(int)(ig.mousePos.x + hy), (int)(ig.mousePos.y + hz)] != menuScript.LEER)
+						else if (_self_.mapScript_.mapTypTransport[(int)(_self_.mousePos.x + dx), (int)(_self_.mousePos.y + dy)] != menuScript.LEER)
 						{
-							hv = false;
-							if (hu.Length <= 0)
+							canBuild = false;
+							if (errorText.Length <= 0)
 							{
-								hu = ig.tS_.text[26];
+								errorText = _self_.tS_.text[26];
 							}
 						}
 					}
 				}
-				if (ig.selectedObjectScript_.IsTransport())
+				if (_self_.selectedObjectScript_.IsTransport())
 				{
-					for (hy = 0; hy < ig.selectedObjectScript_.mySize; hy++)
+					for (dx = 0; dx < _self_.selectedObjectScript_.mySize; dx++)
 					{
-						for (hz = 0; hz < ig.selectedObjectScript_.myHeight; hz++)
+						for (dy = 0; dy < _self_.selectedObjectScript_.myHeight; dy++)
 						{
-							if (ig.mapScript_.mapTyp[(int)(ig.mousePos.x + hy), (int)(ig.mousePos.y + hz)] == menuScript.LEER || ig.mapScript_.mapTyp[(int)(ig.mousePos.x + hy), (int)(ig.mousePos.y + hz)] == menuScript.SAND)
+							if (_self_.mapScript_.mapTyp[(int)(_self_.mousePos.x + dx), (int)(_self_.mousePos.y + dy)] == menuScript.LEER || _self_.mapScript_.mapTyp[(int)(_self_.mousePos.x + dx), (int)(_self_.mousePos.y + dy)] == menuScript.SAND)
 							{
-								hv = false;
-								if (hu.Length <= 0)
+								canBuild = false;
+								if (errorText.Length <= 0)
 								{
-									hu = ig.tS_.text[27];
+									errorText = _self_.tS_.text[27];
 								}
 							}
-							if (ig.mapScript_.mapTyp[(int)(ig.mousePos.x + hy), (int)(ig.mousePos.y + hz)] == menuScript.BRUECKE)
+							if (_self_.mapScript_.mapTyp[(int)(_self_.mousePos.x + dx), (int)(_self_.mousePos.y + dy)] == menuScript.BRUECKE)
 							{
-								hv = false;
-								if (hu.Length <= 0)
+								canBuild = false;
+								if (errorText.Length <= 0)
 								{
-									hu = ig.tS_.text[335];
+									errorText = _self_.tS_.text[335];
 								}
 							}
-							if (ig.mapScript_.mapTyp[(int)(ig.mousePos.x + hy), (int)(ig.mousePos.y + hz + 1)] == menuScript.BRUECKE)
+							if (_self_.mapScript_.mapTyp[(int)(_self_.mousePos.x + dx), (int)(_self_.mousePos.y + dy + 1)] == menuScript.BRUECKE)
 							{
-								hv = false;
-								if (hu.Length <= 0)
+								canBuild = false;
+								if (errorText.Length <= 0)
 								{
-									hu = ig.tS_.text[335];
+									errorText = _self_.tS_.text[335];
 								}
 							}
 						}
 					}
 				}
-				if (ig.selectedObjectScript_.IsTransport())
+				if (_self_.selectedObjectScript_.IsTransport())
 				{
-					if (!ig.TransportIstEtageTieferFrei())
+					if (!_self_.TransportIstEtageTieferFrei())
 					{
-						for (hy = 0; hy < ig.selectedObjectScript_.mySize; hy++)
+						for (dx = 0; dx < _self_.selectedObjectScript_.mySize; dx++)
 						{
-							if (ig.mapScript_.mapTypTransport[(int)(ig.mousePos.x + hy), (int)(ig.mousePos.y - 1)] != ig.buildTyp)
+							if (_self_.mapScript_.mapTypTransport[(int)(_self_.mousePos.x + dx), (int)(_self_.mousePos.y - 1)] != _self_.buildTyp)
 							{
-								if (ig.selectedObjectScript_.isTreppe && ig.mapScript_.IsIDTreppe(ig.mapScript_.mapTypTransport[(int)(ig.mousePos.x + hy), (int)(ig.mousePos.y - 1)]))
+								if (_self_.selectedObjectScript_.isTreppe && _self_.mapScript_.IsIDTreppe(_self_.mapScript_.mapTypTransport[(int)(_self_.mousePos.x + dx), (int)(_self_.mousePos.y - 1)]))
 								{
 									continue;
 								}
-								hv = false;
-								if (hu.Length <= 0)
+								canBuild = false;
+								if (errorText.Length <= 0)
 								{
-									hu = ig.tS_.text[26];
+									errorText = _self_.tS_.text[26];
 								}
 							}
 						}
 					}
-					if (!ig.TransportIstEtageHoeherFrei())
+					if (!_self_.TransportIstEtageHoeherFrei())
 					{
-						for (hy = 0; hy < ig.selectedObjectScript_.mySize; hy++)
+						for (dx = 0; dx < _self_.selectedObjectScript_.mySize; dx++)
 						{
-							if (ig.mapScript_.mapTypTransport[(int)(ig.mousePos.x + hy), (int)(ig.mousePos.y + 1)] != ig.buildTyp)
+							if (_self_.mapScript_.mapTypTransport[(int)(_self_.mousePos.x + dx), (int)(_self_.mousePos.y + 1)] != _self_.buildTyp)
 							{
-								if (ig.selectedObjectScript_.isTreppe && ig.mapScript_.IsIDTreppe(ig.mapScript_.mapTypTransport[(int)(ig.mousePos.x + hy), (int)(ig.mousePos.y + 1)]))
+								if (_self_.selectedObjectScript_.isTreppe && _self_.mapScript_.IsIDTreppe(_self_.mapScript_.mapTypTransport[(int)(_self_.mousePos.x + dx), (int)(_self_.mousePos.y + 1)]))
 								{
 									continue;
 								}
-								hv = false;
-								if (hu.Length <= 0)
+								canBuild = false;
+								if (errorText.Length <= 0)
 								{
-									hu = ig.tS_.text[26];
+									errorText = _self_.tS_.text[26];
 								}
 							}
 						}
 					}
 				}
-				if (!ig.selectedObjectScript_.IsTransport())
+				if (!_self_.selectedObjectScript_.IsTransport())
 				{
-					if (ig.mapScript_.mapTyp[(int)ig.mousePos.x, (int)ig.mousePos.y] == ig.buildTyp)
+					if (_self_.mapScript_.mapTyp[(int)_self_.mousePos.x, (int)_self_.mousePos.y] == _self_.buildTyp)
 					{
-						hv = false;
-						if (hu.Length <= 0)
+						canBuild = false;
+						if (errorText.Length <= 0)
 						{
-							hu = ig.tS_.text[26];
+							errorText = _self_.tS_.text[26];
 						}
 					}
 				}
-				else if (ig.mapScript_.mapTypTransport[(int)ig.mousePos.x, (int)ig.mousePos.y] == ig.buildTyp)
+				else if (_self_.mapScript_.mapTypTransport[(int)_self_.mousePos.x, (int)_self_.mousePos.y] == _self_.buildTyp)
 				{
-					hv = false;
-					if (hu.Length <= 0)
+					canBuild = false;
+					if (errorText.Length <= 0)
 					{
-						hu = ig.tS_.text[26];
+						errorText = _self_.tS_.text[26];
 					}
 				}
-				if (!ig.selectedObjectScript_.IsTransport())
+				if (!_self_.selectedObjectScript_.IsTransport())
 				{
-					for (hy = 0; hy < ig.selectedObjectScript_.mySize; hy++)
+					for (dx = 0; dx < _self_.selectedObjectScript_.mySize; dx++)
 					{
-						for (hz = 0; hz < ig.selectedObjectScript_.myHeight; hz++)
+						for (dy = 0; dy < _self_.selectedObjectScript_.myHeight; dy++)
 						{
-							if (ig.mapScript_.mapTyp[(int)(ig.mousePos.x + hy), (int)(ig.mousePos.y + 1)] == menuScript.BRUECKE)
+							if (_self_.mapScript_.mapTyp[(int)(_self_.mousePos.x + dx), (int)(_self_.mousePos.y + 1)] == menuScript.BRUECKE)
 							{
-								hv = false;
-								if (hu.Length <= 0)
+								canBuild = false;
+								if (errorText.Length <= 0)
 								{
-									hu = ig.tS_.text[336];
+									errorText = _self_.tS_.text[336];
 								}
 							}
-							if (ig.mapScript_.mapTyp[(int)(ig.mousePos.x + hy), (int)(ig.mousePos.y - 1)] == menuScript.BRUECKE)
+							if (_self_.mapScript_.mapTyp[(int)(_self_.mousePos.x + dx), (int)(_self_.mousePos.y - 1)] == menuScript.BRUECKE)
 							{
-								hv = false;
-								if (hu.Length <= 0)
+								canBuild = false;
+								if (errorText.Length <= 0)
 								{
-									hu = ig.tS_.text[337];
+									errorText = _self_.tS_.text[337];
 								}
 							}
 						}
 					}
 				}
-				if (!ig.selectedObjectScript_.isBruecke && !ig.selectedObjectScript_.IsTransport() && !(ig.mousePos.y <= 1) && !ig.IstUnterObjektEtwasGebaut())
+				if (!_self_.selectedObjectScript_.isBruecke && !_self_.selectedObjectScript_.IsTransport() && !(_self_.mousePos.y <= 1) && !_self_.IstUnterObjektEtwasGebaut())
 				{
-					hv = false;
-					if (hu.Length <= 0)
+					canBuild = false;
+					if (errorText.Length <= 0)
 					{
-						hu = ig.tS_.text[27];
+						errorText = _self_.tS_.text[27];
 					}
 				}
-				ig.SetCameraSelectColor(ig.colors[1]);
-				if (ig.selectedObjectScript_.isLift && hv)
+				_self_.SetCameraSelectColor(_self_.colors[1]);
+				if (_self_.selectedObjectScript_.isLift && canBuild)
 				{
-					for (ia = -4; ia <= 4 + ig.selectedObjectScript_.mySize - 1; ia++)
+					for (liftDx = -4; liftDx <= 4 + _self_.selectedObjectScript_.mySize - 1; liftDx++)
 					{
-						for (ib = -2; ib <= 2; ib++)
+						for (liftDy = -2; liftDy <= 2; liftDy++)
 						{
-							if (ig.mapScript_.IsIDLift(ig.mapScript_.mapTypTransport[(int)(ig.mousePos.x + ia), (int)(ig.mousePos.y + ib)]))
+							if (_self_.mapScript_.IsIDLift(_self_.mapScript_.mapTypTransport[(int)(_self_.mousePos.x + liftDx), (int)(_self_.mousePos.y + liftDy)]))
 							{
-								hv = false;
-								if (hu.Length <= 0)
+								canBuild = false;
+								if (errorText.Length <= 0)
 								{
-									hu = ig.tS_.text[28];
+									errorText = _self_.tS_.text[28];
 								}
 							}
 						}
 					}
-					if (ig.mapScript_.mapTypTransport[(int)ig.mousePos.x, (int)(ig.mousePos.y - 1)] != menuScript.LEER && ig.mapScript_.mapTypTransport[(int)ig.mousePos.x, (int)(ig.mousePos.y + 1)] == menuScript.LEER && ig.mapScript_.mapTypTransport[(int)ig.mousePos.x, (int)(ig.mousePos.y + 2)] == menuScript.LEER)
+					if (_self_.mapScript_.mapTypTransport[(int)_self_.mousePos.x, (int)(_self_.mousePos.y - 1)] != menuScript.LEER && _self_.mapScript_.mapTypTransport[(int)_self_.mousePos.x, (int)(_self_.mousePos.y + 1)] == menuScript.LEER && _self_.mapScript_.mapTypTransport[(int)_self_.mousePos.x, (int)(_self_.mousePos.y + 2)] == menuScript.LEER)
 					{
-						hv = true;
-						ig.MarkiereLift((int)ig.mousePos.x, (int)(ig.mousePos.y - 1), ig.colors[3]);
-						for (ia = -4; ia <= 4 + ig.selectedObjectScript_.mySize - 1; ia++)
+						canBuild = true;
+						_self_.MarkiereLift((int)_self_.mousePos.x, (int)(_self_.mousePos.y - 1), _self_.colors[3]);
+						for (liftDx = -4; liftDx <= 4 + _self_.selectedObjectScript_.mySize - 1; liftDx++)
 						{
-							if (ig.mapScript_.IsIDLift(ig.mapScript_.mapTypTransport[(int)(ig.mousePos.x + ia), (int)ig.mousePos.y]))
+							if (_self_.mapScript_.IsIDLift(_self_.mapScript_.mapTypTransport[(int)(_self_.mousePos.x + liftDx), (int)_self_.mousePos.y]))
 							{
-								hv = false;
-								if (hu.Length <= 0)
+								canBuild = false;
+								if (errorText.Length <= 0)
 								{
-									hu = ig.tS_.text[28];
+									errorText = _self_.tS_.text[28];
 								}
 							}
 						}
 					}
-					if (ig.mapScript_.mapTypTransport[(int)ig.mousePos.x, (int)(ig.mousePos.y + 1)] != menuScript.LEER && ig.mapScript_.mapTypTransport[(int)ig.mousePos.x, (int)(ig.mousePos.y - 1)] == menuScript.LEER && ig.mapScript_.mapTypTransport[(int)ig.mousePos.x, (int)(ig.mousePos.y - 2)] == menuScript.LEER)
+					if (_self_.mapScript_.mapTypTransport[(int)_self_.mousePos.x, (int)(_self_.mousePos.y + 1)] != menuScript.LEER && _self_.mapScript_.mapTypTransport[(int)_self_.mousePos.x, (int)(_self_.mousePos.y - 1)] == menuScript.LEER && _self_.mapScript_.mapTypTransport[(int)_self_.mousePos.x, (int)(_self_.mousePos.y - 2)] == menuScript.LEER)
 					{
-						hv = true;
-						ig.MarkiereLift((int)ig.mousePos.x, (int)(ig.mousePos.y + 1), ig.colors[3]);
-						for (ia = -4; ia <= 4 + ig.selectedObjectScript_.mySize - 1; ia++)
+						canBuild = true;
+						_self_.MarkiereLift((int)_self_.mousePos.x, (int)(_self_.mousePos.y + 1), _self_.colors[3]);
+						for (liftDx = -4; liftDx <= 4 + _self_.selectedObjectScript_.mySize - 1; liftDx++)
 						{
-							if (ig.mapScript_.IsIDLift(ig.mapScript_.mapTypTransport[(int)(ig.mousePos.x + ia), (int)ig.mousePos.y]))
+							if (_self_.mapScript_.IsIDLift(_self_.mapScript_.mapTypTransport[(int)(_self_.mousePos.x + liftDx), (int)_self_.mousePos.y]))
 							{
-								hv = false;
-								if (hu.Length <= 0)
+								canBuild = false;
+								if (errorText.Length <= 0)
 								{
-									hu = ig.tS_.text[28];
+									errorText = _self_.tS_.text[28];
 								}
 							}
 						}
 					}
 				}
-				if (!hv)
+				if (!canBuild)
 				{
-					ig.SetCameraSelectColor(ig.colors[0]);
+					_self_.SetCameraSelectColor(_self_.colors[0]);
 				}
-				ig.cameraSelect_.clearFlags = UnityEngine.CameraClearFlags.Depth;
-				if (UnityEngine.Input.GetMouseButton(0) && !ig.selectedObjectScript_.onClick || UnityEngine.Input.GetMouseButtonUp(0) && ig.selectedObjectScript_.onClick)
+				_self_.cameraSelect_.clearFlags = UnityEngine.CameraClearFlags.Depth;
+				if (UnityEngine.Input.GetMouseButton(0) && !_self_.selectedObjectScript_.onClick || UnityEngine.Input.GetMouseButtonUp(0) && _self_.selectedObjectScript_.onClick)
 				{
-					if (hv)
+					if (canBuild)
 					{
-						if (ig.buildTyp == 1 || ig.buildTyp == 2)
+						if (_self_.buildTyp == 1 || _self_.buildTyp == 2)
 						{
-							ig.PlaySound(1, false);
+							_self_.PlaySound(1, false);
 						}
 						else
 						{
-							ig.PlaySound(0, true);
+							_self_.PlaySound(0, true);
 						}
-						if (ig.mapScript_.maxObjects[ig.buildTyp] > 0)
+						if (_self_.mapScript_.maxObjects[_self_.buildTyp] > 0)
 						{
-							ig.mapScript_.maxObjects[ig.buildTyp] = ig.mapScript_.maxObjects[ig.buildTyp] - 1;
+							_self_.mapScript_.maxObjects[_self_.buildTyp] = _self_.mapScript_.maxObjects[_self_.buildTyp] - 1;
 						}
-						ig.flyingMoneyPos = new UnityEngine.Vector2(ig.mousePos.x, ig.mousePos.y);
-						ig.auftragsS_.AuftragBuild(ig.buildTyp);
-						ig.mapScript_.CreateObject(ig.buildTyp, (int)ig.mousePos.x, (int)ig.mousePos.y, true);
-						ig.mapScript_.Update_1Sekunde(true);
+						_self_.flyingMoneyPos = new UnityEngine.Vector2(_self_.mousePos.x, _self_.mousePos.y);
+						_self_.auftragsS_.AuftragBuild(_self_.buildTyp);
+						_self_.mapScript_.CreateObject(_self_.buildTyp, (int)_self_.mousePos.x, (int)_self_.mousePos.y, true);
+						_self_.mapScript_.Update_1Sekunde(true);
 					}
 					else
 					{
-						if (ig.selectedObjectScript_.onClick)
+						if (_self_.selectedObjectScript_.onClick)
 						{
-							ig.PlaySound(2, false);
+							_self_.PlaySound(2, false);
 						}
-						ig.StartCoroutine(ig.ShowBuildErrorText(hu));
+						_self_.StartCoroutine(_self_.ShowBuildErrorText(errorText));
 					}
 				}
 				if (!UnityEngine.Input.GetMouseButtonUp(0))
