@@ -42,7 +42,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 				case 1:
 					return false;
 				case 2:
-					_self_.CreateFlyingMoney((long)_self_.addierteSumme, _self_.flyingMoneyPos.x, _self_.flyingMoneyPos.y, UnityEngine.Color.red);
+					_self_.CreateFlyingMoney(_self_.addierteSumme, _self_.flyingMoneyPos.x, _self_.flyingMoneyPos.y, UnityEngine.Color.red);
 					_self_.addierteSumme = 0;
 					_self_.flyingMoneyPos = new UnityEngine.Vector2(0f, 0f);
 					YieldDefault(1);
@@ -100,32 +100,32 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 					canBuild = false;
 					errorText = _self_.tS_.text[31];
 				}
-				if ((bool)_self_.mS_.grundstuecke[1] && !(_self_.mousePos.x < 41) && !(_self_.mousePos.x > 80))
+				if (_self_.mS_.grundstuecke[1] && !(_self_.mousePos.x < 41) && !(_self_.mousePos.x > 80))
 				{
 					canBuild = false;
 					errorText = _self_.tS_.text[257];
 				}
-				if ((bool)_self_.mS_.grundstuecke[2] && !(_self_.mousePos.x < 81) && !(_self_.mousePos.x > 120))
+				if (_self_.mS_.grundstuecke[2] && !(_self_.mousePos.x < 81) && !(_self_.mousePos.x > 120))
 				{
 					canBuild = false;
 					errorText = _self_.tS_.text[257];
 				}
-				if ((bool)_self_.mS_.grundstuecke[3] && !(_self_.mousePos.x < 121) && !(_self_.mousePos.x > 160))
+				if (_self_.mS_.grundstuecke[3] && !(_self_.mousePos.x < 121) && !(_self_.mousePos.x > 160))
 				{
 					canBuild = false;
 					errorText = _self_.tS_.text[257];
 				}
-				if ((bool)_self_.mS_.grundstuecke[4] && !(_self_.mousePos.x < 161) && !(_self_.mousePos.x > 200))
+				if (_self_.mS_.grundstuecke[4] && !(_self_.mousePos.x < 161) && !(_self_.mousePos.x > 200))
 				{
 					canBuild = false;
 					errorText = _self_.tS_.text[257];
 				}
-				if ((bool)_self_.mS_.grundstuecke[5] && !(_self_.mousePos.x < 201) && !(_self_.mousePos.x > 240))
+				if (_self_.mS_.grundstuecke[5] && !(_self_.mousePos.x < 201) && !(_self_.mousePos.x > 240))
 				{
 					canBuild = false;
 					errorText = _self_.tS_.text[257];
 				}
-				if ((bool)_self_.mS_.grundstuecke[6] && !(_self_.mousePos.x < 241) && !(_self_.mousePos.x > 280))
+				if (_self_.mS_.grundstuecke[6] && !(_self_.mousePos.x < 241) && !(_self_.mousePos.x > 280))
 				{
 					canBuild = false;
 					errorText = _self_.tS_.text[257];
@@ -569,7 +569,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 						_self_.guiObjects[95].SetActive(true);
 						_self_.guiObjects[94].SetActive(false);
 						_self_.guiObjects[350].SetActive(true);
-						((UnityEngine.UI.Text)_self_.guiObjects[349].GetComponent(typeof(UnityEngine.UI.Text))).text = "+ $" + _self_.mS_.GetMoney((long)_self_.mS_.levelUpMoney);
+						((UnityEngine.UI.Text)_self_.guiObjects[349].GetComponent(typeof(UnityEngine.UI.Text))).text = "+ $" + _self_.mS_.GetMoney(_self_.mS_.levelUpMoney);
 					}
 					else
 					{
@@ -634,37 +634,37 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 	[System.Serializable]
 	internal sealed class ShowAuftragReadyMessageGenerator : Boo.Lang.GenericGenerator<object>
 	{
-		internal string _c_1;
-		internal int _moneyMit_2;
-		internal int _moneyOhne_3;
+		internal string text;
+		internal int xp;
+		internal int money;
 		internal menuScript _self_;
 		
 		public ShowAuftragReadyMessageGenerator(string c, int xp, int m, menuScript self_)
 		{
-			_c_1 = c;
-			_moneyMit_2 = xp;
-			_moneyOhne_3 = m;
+			text = c;
+			this.xp = xp;
+			money = m;
 			_self_ = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
 		{
-			return new ShowAuftragReadyMessageEnumerator(_c_1, _moneyMit_2, _moneyOhne_3, _self_);
+			return new ShowAuftragReadyMessageEnumerator(text, xp, money, _self_);
 		}
 		
 		[System.Serializable]
 		internal sealed class ShowAuftragReadyMessageEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
-			internal string _c_4;
-			internal int _moneyMit_5;
-			internal int _moneyOhne_6;
+			internal string text;
+			internal int xp;
+			internal int money;
 			internal menuScript _self_;
 			
 			public ShowAuftragReadyMessageEnumerator(string c, int xp, int m, menuScript self_)
 			{
-				_c_4 = c;
-				_moneyMit_5 = xp;
-				_moneyOhne_6 = m;
+				text = c;
+				this.xp = xp;
+				money = m;
 				_self_ = self_;
 			}
 			
@@ -677,9 +677,9 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 				case 2:
 				{
 					_self_.guiObjects[193].SetActive(true);
-					((UnityEngine.UI.Text)_self_.guiObjects[194].GetComponent(typeof(UnityEngine.UI.Text))).text = _c_4;
-					((UnityEngine.UI.Text)_self_.guiObjects[195].GetComponent(typeof(UnityEngine.UI.Text))).text = _self_.mS_.GetMoney(_moneyMit_5);
-					((UnityEngine.UI.Text)_self_.guiObjects[354].GetComponent(typeof(UnityEngine.UI.Text))).text = _self_.mS_.GetMoney(_moneyOhne_6);
+					((UnityEngine.UI.Text)_self_.guiObjects[194].GetComponent(typeof(UnityEngine.UI.Text))).text = text;
+					((UnityEngine.UI.Text)_self_.guiObjects[195].GetComponent(typeof(UnityEngine.UI.Text))).text = _self_.mS_.GetMoney(xp);
+					((UnityEngine.UI.Text)_self_.guiObjects[354].GetComponent(typeof(UnityEngine.UI.Text))).text = _self_.mS_.GetMoney(money);
 					YieldDefault(1);
 					return false;
 				}
@@ -693,31 +693,31 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 	[System.Serializable]
 	internal sealed class ShowMieteMessageGenerator : Boo.Lang.GenericGenerator<object>
 	{
-		internal int _i_1;
+		internal int miete;
 		internal menuScript _self_;
 		
 		public ShowMieteMessageGenerator(int i, menuScript self_)
 		{
-			_i_1 = i;
+			miete = i;
 			_self_ = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
 		{
-			return new ShowMieteMessageEnumerator(_i_1, _self_);
+			return new ShowMieteMessageEnumerator(miete, _self_);
 		}
 		
 		[System.Serializable]
 		internal sealed class ShowMieteMessageEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
-			internal float _percent_2;
-			internal string _t_3;
-			internal int _i_4;
+			internal float bonus;
+			internal string bonusText;
+			internal int miete;
 			internal menuScript _self_;
 			
 			public ShowMieteMessageEnumerator(int i, menuScript self_)
 			{
-				_i_4 = i;
+				miete = i;
 				_self_ = self_;
 			}
 			
@@ -730,12 +730,12 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 				case 2:
 				{
 					_self_.guiObjects[43].SetActive(true);
-					((UnityEngine.UI.Text)_self_.guiObjects[43].transform.Find("Text_MieteMessage").GetComponent(typeof(UnityEngine.UI.Text))).text = "$" + _self_.mS_.GetMoney(_i_4);
-					_percent_2 = _i_4 * (_self_.mS_.SKILL_GetBonusMietePercent() * 0.01f);
-					_t_3 = _self_.tS_.text[190];
-					_t_3 = _t_3.Replace("<NUM>", UnityEngine.Mathf.RoundToInt(_self_.mS_.SKILL_GetBonusMietePercent()).ToString() + "%");
-					((UnityEngine.UI.Text)_self_.guiObjects[43].transform.Find("Text_MieteBonus").GetComponent(typeof(UnityEngine.UI.Text))).text = _t_3 + " $" + _self_.mS_.GetMoney(UnityEngine.Mathf.RoundToInt(_percent_2));
-					_self_.mS_.money = _self_.mS_.money + UnityEngine.Mathf.RoundToInt(_percent_2);
+					((UnityEngine.UI.Text)_self_.guiObjects[43].transform.Find("Text_MieteMessage").GetComponent(typeof(UnityEngine.UI.Text))).text = "$" + _self_.mS_.GetMoney(miete);
+					bonus = miete * (_self_.mS_.SKILL_GetBonusMietePercent() * 0.01f);
+					bonusText = _self_.tS_.text[190];
+					bonusText = bonusText.Replace("<NUM>", UnityEngine.Mathf.RoundToInt(_self_.mS_.SKILL_GetBonusMietePercent()).ToString() + "%");
+					((UnityEngine.UI.Text)_self_.guiObjects[43].transform.Find("Text_MieteBonus").GetComponent(typeof(UnityEngine.UI.Text))).text = bonusText + " $" + _self_.mS_.GetMoney(UnityEngine.Mathf.RoundToInt(bonus));
+					_self_.mS_.money = _self_.mS_.money + UnityEngine.Mathf.RoundToInt(bonus);
 					YieldDefault(1);
 					return false;
 				}
@@ -748,29 +748,29 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 	[System.Serializable]
 	internal sealed class ShowKundenUmsatzGenerator : Boo.Lang.GenericGenerator<object>
 	{
-		internal int _u_1;
+		internal int umsatz;
 		internal menuScript _self_;
 		
 		public ShowKundenUmsatzGenerator(int i, menuScript self_)
 		{
-			_u_1 = i;
+			umsatz = i;
 			_self_ = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
 		{
-			return new ShowKundenUmsatzEnumerator(_u_1, _self_);
+			return new ShowKundenUmsatzEnumerator(umsatz, _self_);
 		}
 		
 		[System.Serializable]
 		internal sealed class ShowKundenUmsatzEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
-			internal int _u_2;
+			internal int umsatz;
 			internal menuScript _self_;
 			
 			public ShowKundenUmsatzEnumerator(int i, menuScript self_)
 			{
-				_u_2 = i;
+				umsatz = i;
 				_self_ = self_;
 			}
 			
@@ -783,7 +783,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 				case 2:
 				{
 					_self_.guiObjects[81].SetActive(true);
-					((UnityEngine.UI.Text)_self_.guiObjects[81].transform.Find("Text_KundenUmsatzMessage").GetComponent(typeof(UnityEngine.UI.Text))).text = "$" + _self_.mS_.GetMoney(_u_2);
+					((UnityEngine.UI.Text)_self_.guiObjects[81].transform.Find("Text_KundenUmsatzMessage").GetComponent(typeof(UnityEngine.UI.Text))).text = "$" + _self_.mS_.GetMoney(umsatz);
 					YieldDefault(1);
 					return false;
 				}
@@ -797,29 +797,29 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 	[System.Serializable]
 	internal sealed class ShowUnterhaltungskostenMessageGenerator : Boo.Lang.GenericGenerator<object>
 	{
-		internal int _u_1;
+		internal int kosten;
 		internal menuScript _self_;
 		
 		public ShowUnterhaltungskostenMessageGenerator(int i, menuScript self_)
 		{
-			_u_1 = i;
+			kosten = i;
 			_self_ = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
 		{
-			return new ShowUnterhaltungskostenMessageEnumerator(_u_1, _self_);
+			return new ShowUnterhaltungskostenMessageEnumerator(kosten, _self_);
 		}
 		
 		[System.Serializable]
 		internal sealed class ShowUnterhaltungskostenMessageEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
-			internal int _u_2;
+			internal int kosten;
 			internal menuScript _self_;
 			
 			public ShowUnterhaltungskostenMessageEnumerator(int i, menuScript self_)
 			{
-				_u_2 = i;
+				kosten = i;
 				_self_ = self_;
 			}
 			
@@ -832,7 +832,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 				case 2:
 				{
 					_self_.guiObjects[44].SetActive(true);
-					((UnityEngine.UI.Text)_self_.guiObjects[44].transform.Find("Text_UntKostenMessage").GetComponent(typeof(UnityEngine.UI.Text))).text = "$" + _self_.mS_.GetMoney(_u_2);
+					((UnityEngine.UI.Text)_self_.guiObjects[44].transform.Find("Text_UntKostenMessage").GetComponent(typeof(UnityEngine.UI.Text))).text = "$" + _self_.mS_.GetMoney(kosten);
 					YieldDefault(1);
 					return false;
 				}
@@ -846,29 +846,29 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 	[System.Serializable]
 	internal sealed class ShowHotelMessageGenerator : Boo.Lang.GenericGenerator<object>
 	{
-		internal int _u_1;
+		internal int umsatz;
 		internal menuScript _self_;
 		
 		public ShowHotelMessageGenerator(int i, menuScript self_)
 		{
-			_u_1 = i;
+			umsatz = i;
 			_self_ = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
 		{
-			return new ShowHotelMessageEnumerator(_u_1, _self_);
+			return new ShowHotelMessageEnumerator(umsatz, _self_);
 		}
 		
 		[System.Serializable]
 		internal sealed class ShowHotelMessageEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
 		{
-			internal int _u_2;
+			internal int umsatz;
 			internal menuScript _self_;
 			
 			public ShowHotelMessageEnumerator(int i, menuScript self_)
 			{
-				_u_2 = i;
+				umsatz = i;
 				_self_ = self_;
 			}
 			
@@ -881,7 +881,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 				case 2:
 				{
 					_self_.guiObjects[299].SetActive(true);
-					((UnityEngine.UI.Text)_self_.guiObjects[299].transform.Find("Text_Num").GetComponent(typeof(UnityEngine.UI.Text))).text = "$" + _self_.mS_.GetMoney(_u_2);
+					((UnityEngine.UI.Text)_self_.guiObjects[299].transform.Find("Text_Num").GetComponent(typeof(UnityEngine.UI.Text))).text = "$" + _self_.mS_.GetMoney(umsatz);
 					YieldDefault(1);
 					return false;
 				}
