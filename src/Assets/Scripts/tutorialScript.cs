@@ -7,16 +7,9 @@ using Boo.Lang;
 
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.Networking;
 using UnityEngine.UI;
-using DateTime = System.DateTime;
-using N = System.Int32;
 using I = System.Int32;
-using S = System.String;
 using B = System.Boolean;
-using C = System.Char;
-using intArray = System.Int32[];
-using intjaggedArray = System.Int32[][];
 using GameObject = UnityEngine.GameObject;
 
 [System.Serializable]
