@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class tooltipMainScript : MonoBehaviour
@@ -44,14 +42,13 @@ public class tooltipMainScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (tooltipOn == flag)
+		if (tooltipOn)
 		{
 			tooltipOn = false;
 			return;
 		}
 		tooltipTimer = 0;
-		if (picKey.activeSelf == flag)
+		if (picKey.activeSelf)
 		{
 			picKey.SetActive(false);
 		}
@@ -70,8 +67,7 @@ public class tooltipMainScript : MonoBehaviour
 
 	public virtual void Shortcut(string c)
 	{
-		bool flag = true;
-		if (Extensions.get_length(c) > 0)
+		if (c.Length > 0)
 		{
 			if (!picKey.activeSelf)
 			{
@@ -79,7 +75,7 @@ public class tooltipMainScript : MonoBehaviour
 			}
 			((Text)txtKey.GetComponent(typeof(Text))).text = c;
 		}
-		else if (picKey.activeSelf == flag)
+		else if (picKey.activeSelf)
 		{
 			picKey.SetActive(false);
 		}
@@ -88,34 +84,34 @@ public class tooltipMainScript : MonoBehaviour
 	public virtual void UpdateTooltip(string tooltipString)
 	{
 		tooltipMain.SetActive(true);
-		((Text)tooltipText.GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("\n ", tooltipString), " \n");
-		float num = Input.mousePosition.x;
-		float num2 = Input.mousePosition.y;
-		int num3 = (int)((RectTransform)tooltipPanel.GetComponent(typeof(RectTransform))).rect.width;
-		int num4 = (int)((RectTransform)tooltipPanel.GetComponent(typeof(RectTransform))).rect.height;
-		num3 = (int)(num3 * settings_.guiScale);
-		num4 = (int)(num4 * settings_.guiScale);
-		num = Input.mousePosition.x + num3 * 0.5f;
+		((Text)tooltipText.GetComponent(typeof(Text))).text = "\n " + tooltipString + " \n";
+		float posX = Input.mousePosition.x;
+		float posY = Input.mousePosition.y;
+		int width = (int)((RectTransform)tooltipPanel.GetComponent(typeof(RectTransform))).rect.width;
+		int height = (int)((RectTransform)tooltipPanel.GetComponent(typeof(RectTransform))).rect.height;
+		width = (int)(width * settings_.guiScale);
+		height = (int)(height * settings_.guiScale);
+		posX = Input.mousePosition.x + width * 0.5f;
 		if (!(Input.mousePosition.x <= Screen.width * 0.5f))
 		{
-			num -= num3;
+			posX -= width;
 		}
 		else
 		{
-			num += num3 * 0.2f;
+			posX += width * 0.2f;
 		}
-		num /= settings_.guiScale;
-		num2 = Input.mousePosition.y + num4 * 0.5f;
+		posX /= settings_.guiScale;
+		posY = Input.mousePosition.y + height * 0.5f;
 		if (!(Input.mousePosition.y <= Screen.height * 0.5f))
 		{
-			num2 -= num4;
+			posY -= height;
 		}
 		else
 		{
-			num2 += num4 * 0.2f;
+			posY += height * 0.2f;
 		}
-		num2 /= settings_.guiScale;
-		((RectTransform)tooltipMain.GetComponent(typeof(RectTransform))).anchoredPosition = new UnityEngine.Vector2(num, num2);
+		posY /= settings_.guiScale;
+		((RectTransform)tooltipMain.GetComponent(typeof(RectTransform))).anchoredPosition = new UnityEngine.Vector2(posX, posY);
 	}
 
 	public virtual void Main()
