@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class statisticBalkenScript : MonoBehaviour
@@ -63,19 +61,19 @@ public class statisticBalkenScript : MonoBehaviour
 	public virtual void SetBalken(float i, float highest, float size, float width, string t, int col)
 	{
 		FindScripts();
-		float num = size / highest;
-		num *= i;
-		if (!(num >= 3))
+		float height = size / highest;
+		height *= i;
+		if (!(height >= 3))
 		{
-			num = 3;
+			height = 3;
 		}
 		value = i;
 		myText.SetActive(false);
 		if (t != "null")
 		{
-			if (Extensions.get_length(t) <= 1)
+			if (t.Length <= 1)
 			{
-				((Text)myText.GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(t, mS_.GetMoney((long)i));
+				((Text)myText.GetComponent(typeof(Text))).text = t + mS_.GetMoney((long)i);
 			}
 			else
 			{
@@ -87,20 +85,10 @@ public class statisticBalkenScript : MonoBehaviour
 			((Text)myText.GetComponent(typeof(Text))).text = string.Empty;
 		}
 		myImage.fillAmount = (float)0;
-		float num2 = width;
 		UnityEngine.Vector2 sizeDelta = ((RectTransform)((Component)this).gameObject.GetComponent(typeof(RectTransform))).sizeDelta;
-		float num3;
-		UnityEngine.Vector2 vector;
-		float num4;
-		sizeDelta.x = num4 = num2;
-		UnityEngine.Vector2 vector2;
-		((RectTransform)((Component)this).gameObject.GetComponent(typeof(RectTransform))).sizeDelta = vector2 = sizeDelta;
-		num3 = num;
-		vector = ((RectTransform)((Component)this).gameObject.GetComponent(typeof(RectTransform))).sizeDelta;
-		float num5;
-		vector.y = num5 = num3;
-		UnityEngine.Vector2 vector3;
-		((RectTransform)((Component)this).gameObject.GetComponent(typeof(RectTransform))).sizeDelta = vector3 = vector;
+		sizeDelta.x = width;
+		sizeDelta.y = height;
+		((RectTransform)((Component)this).gameObject.GetComponent(typeof(RectTransform))).sizeDelta = sizeDelta;
 		if (col == -1)
 		{
 			if (i == highest && !(i <= 0))
