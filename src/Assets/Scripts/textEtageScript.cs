@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class textEtageScript : MonoBehaviour
@@ -16,20 +15,20 @@ public class textEtageScript : MonoBehaviour
 		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
 		if ((bool)(UnityEngine.Object)textMesh)
 		{
-			int num = Mathf.RoundToInt(((Component)this).transform.position.y / 2);
-			if (num == 10)
+			int etage = Mathf.RoundToInt(((Component)this).transform.position.y / 2);
+			if (etage == 10)
 			{
 				textMesh.text = textScript.text[123];
 			}
-			if (num < 10)
+			if (etage < 10)
 			{
-				textMesh.text = RuntimeServices.op_Addition(textScript.text[122], Mathf.Abs(num - 10).ToString());
+				textMesh.text = textScript.text[122] + Mathf.Abs(etage - 10).ToString();
 			}
-			if (num > 10)
+			if (etage > 10)
 			{
-				textMesh.text = (num - 10).ToString();
+				textMesh.text = (etage - 10).ToString();
 			}
-			if (num == 110)
+			if (etage == 110)
 			{
 				textMesh.text = textScript.text[124];
 			}
