@@ -64,24 +64,23 @@ public class setTextScript : MonoBehaviour
 		}
 		RemoveText();
 		string text = string.Empty;
-		string text2 = textArray;
-		if (text2 == "text")
+		if (textArray == "text")
 		{
 			text = tS_.text[textID];
 		}
-		else if (text2 == "rooms")
+		else if (textArray == "rooms")
 		{
 			text = tS_.rooms[textID];
 		}
-		else if (text2 == "skills")
+		else if (textArray == "skills")
 		{
 			text = tS_.skills[textID];
 		}
-		else if (text2 == "credits")
+		else if (textArray == "credits")
 		{
 			text = tS_.credits[textID];
 		}
-		else if (text2 == "tutorial")
+		else if (textArray == "tutorial")
 		{
 			text = tS_.tutorial[textID];
 		}
