@@ -36,8 +36,7 @@ public class tooltipScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (tp.on == flag)
+		if (tp.on)
 		{
 			tmS_.Shortcut(SetShortcut());
 			if (textArray.Length <= 0)
@@ -60,12 +59,11 @@ public class tooltipScript : MonoBehaviour
 
 	public virtual void SetText()
 	{
-		string text = textArray;
-		if (text == "text")
+		if (textArray == "text")
 		{
 			c = tmS_.tS_.text[textID];
 		}
-		else if (text == "rooms")
+		else if (textArray == "rooms")
 		{
 			c = tmS_.tS_.rooms[textID];
 		}
