@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityScript.Lang;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public partial class skillButtonScript : MonoBehaviour
@@ -69,19 +68,16 @@ public partial class skillButtonScript : MonoBehaviour
 		{
 			return;
 		}
-		string text = string.Empty;
-		text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.skills[skillID], tS_.text[193]), " "), neededPoints.ToString());
-		myTooltipS_.c = text;
+		myTooltipS_.c = tS_.skills[skillID] + tS_.text[193] + " " + neededPoints.ToString();
 	}
 
 	public virtual void UpdateArrows()
 	{
-		bool flag = true;
 		for (int i = 0; i < Extensions.get_length(arrowsUnlock); i++)
 		{
 			if ((bool)(UnityEngine.Object)arrowsUnlock[i])
 			{
-				if (mS_.skills[skillID] == flag)
+				if (mS_.skills[skillID])
 				{
 					((Graphic)(Image)arrowsUnlock[i].GetComponent(typeof(Image))).color = menuS_.colors[9];
 				}
@@ -95,7 +91,6 @@ public partial class skillButtonScript : MonoBehaviour
 
 	public virtual void UpdateSchloss()
 	{
-		bool flag = true;
 		if (Extensions.get_length(skillAbhaenging) <= 0)
 		{
 			mySchloss.SetActive(false);
@@ -107,7 +102,7 @@ public partial class skillButtonScript : MonoBehaviour
 			for (int i = 0; i < Extensions.get_length(skillAbhaenging); i++)
 			{
 				int skillID = ((skillButtonScript)skillAbhaenging[i].GetComponent(typeof(skillButtonScript))).skillID;
-				if (mS_.skills[skillID] == flag)
+				if (mS_.skills[skillID])
 				{
 					mySchloss.SetActive(false);
 					myInactive.SetActive(false);
@@ -148,20 +143,19 @@ public partial class skillButtonScript : MonoBehaviour
 
 	public virtual void BUTTON_Click()
 	{
-		bool flag = true;
-		menuS_.PlaySound(11, flag);
-		if (mS_.skills[skillID] == flag)
+		menuS_.PlaySound(11, true);
+		if (mS_.skills[skillID])
 		{
 			return;
 		}
 		if (mS_.skillpoints < neededPoints)
 		{
-			menuS_.guiObjects[101].SetActive(flag);
+			menuS_.guiObjects[101].SetActive(true);
 		}
 		else
 		{
-			mS_.skills[skillID] = flag;
-			menuS_.PlaySound(17, flag);
+			mS_.skills[skillID] = true;
+			menuS_.PlaySound(17, true);
 			mS_.skillpoints -= neededPoints;
 		}
 	}
