@@ -100,9 +100,8 @@ public class settingsScript : MonoBehaviour
 				this.reader = ES2Reader.Create(filename);
 				try
 				{
-					string[] sons = new string[100];
-					sons = reader.ReadArray<string>("global_S");
-					this.saveNames[i] = sons[0];
+					string[] globalStrings = reader.ReadArray<string>("global_S");
+					this.saveNames[i] = globalStrings[0];
 				}
 				finally { reader.Dispose(); }
 			}
@@ -113,7 +112,7 @@ public class settingsScript : MonoBehaviour
 	public virtual void LoadSettings()
 	{
 		this.mS_.settingsWurdenGesetzt = false;
-		this.scenario = new int[1 + (20 - 1)];
+		this.scenario = new int[20];
 		this.scenario[0] = 1;
 		System.String filename = "settings.txt";
 
@@ -286,9 +285,7 @@ public class settingsScript : MonoBehaviour
 	public virtual void SetLanguage()
 	{
 		UnityEngine.Debug.Log("Language: " + language);
-		int selectedLanguage = this.language;
-
-		switch (selectedLanguage)
+		switch (this.language)
 		{
 			case 0:
 				tS_.LoadTextEnglisch();
@@ -327,9 +324,7 @@ public class settingsScript : MonoBehaviour
 		if (mapS_.arrCharsScriptsVisible.Length > 300 && cpu > 1) cpu = 1;
 		if (mapS_.arrCharsScriptsVisible.Length > 200 && cpu > 2) cpu = 2;
 		if (mapS_.arrCharsScriptsVisible.Length > 100 && cpu > 3) cpu = 3;
-		int selectedSpeed = cpu;
-
-		switch (selectedSpeed)
+		switch (cpu)
 		{
 			// Sehr schnell
 			case 0:
