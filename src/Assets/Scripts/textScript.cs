@@ -148,9 +148,8 @@ public class textScript : MonoBehaviour
 
 	public virtual System.String GetCharName(bool male)
 	{
-		bool gender_male = true;
 		string charName = string.Empty;
-		if (male == gender_male) charName = ltS_.GetRandomMaleName();
+		if (male) charName = ltS_.GetRandomMaleName();
 		else charName = ltS_.GetRandomFemaleName();
 		charName = charName + (" " + ltS_.GetRandomMaleName());
 		return charName;
