@@ -116,38 +116,36 @@ public class mainMenuScript : MonoBehaviour
 
 	public virtual void BackgroundMenu()
 	{
-		var activated = true;
-		for (int i = 1; i < menus.Length; i++) if (menus[i].activeSelf == activated && i != 13)
+		for (int i = 1; i < menus.Length; i++) if (menus[i].activeSelf && i != 13)
 		{
 			menus[0].SetActive(true);
 			return;
 		}
-		for (int i = 1; i < menus.Length; i++) if (menus[i].activeSelf == activated && i != 13) return;
+		for (int i = 1; i < menus.Length; i++) if (menus[i].activeSelf && i != 13) return;
 		menus[0].SetActive(false);
 	}
 
 	public virtual void UpdateKeyInput()
 	{
-	    var activated = true;
 		if (menuS_.modus != 0) return;
-		if (menuS_.guiObjects[96].activeSelf == activated) return;
-		if (menuS_.guiObjects[104].activeSelf == activated) return;
-		if (menuS_.guiObjects[106].activeSelf == activated) return;
-		if (menuS_.guiObjects[110].activeSelf == activated) return;
-		if (menuS_.guiObjects[112].activeSelf == activated) return;
-		if (menuS_.guiObjects[114].activeSelf == activated) return;
-		if (menuS_.guiObjects[123].activeSelf == activated) return;
-		if (menuS_.guiObjects[124].activeSelf == activated) return;
-		if (menuS_.guiObjects[128].activeSelf == activated) return;
-		if (menuS_.guiObjects[171].activeSelf == activated) return;
-		if (menuS_.guiObjects[212].activeSelf == activated) return;
-		if (menuS_.guiObjects[225].activeSelf == activated) return;
-		if (menuS_.guiObjects[257].activeSelf == activated) return;
-		if (menuS_.guiObjects[282].activeSelf == activated) return;
-		if (menuS_.guiObjects[283].activeSelf == activated) return;
-		if (menuS_.guiObjects[315].activeSelf == activated) return;
+		if (menuS_.guiObjects[96].activeSelf) return;
+		if (menuS_.guiObjects[104].activeSelf) return;
+		if (menuS_.guiObjects[106].activeSelf) return;
+		if (menuS_.guiObjects[110].activeSelf) return;
+		if (menuS_.guiObjects[112].activeSelf) return;
+		if (menuS_.guiObjects[114].activeSelf) return;
+		if (menuS_.guiObjects[123].activeSelf) return;
+		if (menuS_.guiObjects[124].activeSelf) return;
+		if (menuS_.guiObjects[128].activeSelf) return;
+		if (menuS_.guiObjects[171].activeSelf) return;
+		if (menuS_.guiObjects[212].activeSelf) return;
+		if (menuS_.guiObjects[225].activeSelf) return;
+		if (menuS_.guiObjects[257].activeSelf) return;
+		if (menuS_.guiObjects[282].activeSelf) return;
+		if (menuS_.guiObjects[283].activeSelf) return;
+		if (menuS_.guiObjects[315].activeSelf) return;
 
-		if (Input.GetKeyDown(KeyCode.Escape)) { if (!menus[6].activeSelf && !IsMainMenuActiv()) BUTTON_InGame_Optionen(); else if (menus[6].activeSelf == activated) BUTTON_InGame_Abbrechen();}
+		if (Input.GetKeyDown(KeyCode.Escape)) { if (!menus[6].activeSelf && !IsMainMenuActiv()) BUTTON_InGame_Optionen(); else if (menus[6].activeSelf) BUTTON_InGame_Abbrechen();}
 	}
 
 
@@ -159,8 +157,7 @@ public class mainMenuScript : MonoBehaviour
 	
 	public virtual bool IsMainMenuActiv()
 	{
-		var activated = true;
-		for (int i = 0; i < menus.Length; i++) if (menus[i] && menus[i].activeSelf == activated) return true;
+		for (int i = 0; i < menus.Length; i++) if (menus[i] && menus[i].activeSelf) return true;
 		return false;
 	}
 
@@ -295,8 +292,7 @@ public class mainMenuScript : MonoBehaviour
 
 	public virtual void BUTTON_LeaveGame_Yes()
 	{
-		var activated = true;
-		if (mS_.DEMOMODE == activated)
+		if (mS_.DEMOMODE)
 		{
 			Application.Quit();
 			Debug.Log("Exit to Windows!");
@@ -307,9 +303,8 @@ public class mainMenuScript : MonoBehaviour
 
 	public virtual void BUTTON_LeaveGame_No()
 	{
-		var activated = true;
 		DisableAllMenues();
-		if (mS_.DEMOMODE == activated) menus[1].SetActive(true);
+		if (mS_.DEMOMODE) menus[1].SetActive(true);
 		else menus[6].SetActive(true);
 	}
 
@@ -356,10 +351,9 @@ public class mainMenuScript : MonoBehaviour
 
 	public virtual void BUTTON_Options_No()
 	{
-		var activated = true;
 		Enable_Submenu(0);
 		DisableAllMenues();
-        if (mS_.DEMOMODE == activated) menus[1].SetActive(true);
+        if (mS_.DEMOMODE) menus[1].SetActive(true);
 		else menus[6].SetActive(true);
         settings_.LoadSettings();
         InitSettings();
@@ -367,10 +361,9 @@ public class mainMenuScript : MonoBehaviour
 
 	public virtual void BUTTON_Options_Yes()
 	{
-        var activated = true;
 		Enable_Submenu(0);
 		DisableAllMenues();
-		if (mS_.DEMOMODE == activated) menus[1].SetActive(true);
+		if (mS_.DEMOMODE) menus[1].SetActive(true);
 		else menus[6].SetActive(true);
 		settings_.language = ((Dropdown)elementsOptions[26].GetComponent<Dropdown>()).value;
 		StartCoroutine(settings_.SaveSettings());
@@ -395,7 +388,6 @@ public class mainMenuScript : MonoBehaviour
 
 	public virtual void BUTTON_NewGame_Start()
 	{
-		var activated = true;
 		mS_.InitPixelated();
 		DisableAllMenues();
 		mS_.DEMOMODE = false;
@@ -462,9 +454,9 @@ public class mainMenuScript : MonoBehaviour
 		mS_.starUnlockAmountPrestige[4] = 1500 * (schwierigkeit+1);
 
 		//freischaltung spieleinstellungen
-		if(spieleinstellungen[0]==activated) for (int i = 0; i<mS_.unlock.Length; i++) mS_.unlock[i] = true; //all
-		if(spieleinstellungen[2]==activated) mS_.stars = 5; //sterncheat
-		if(spieleinstellungen[3]==activated) mS_.money = 1000000; //moneycheat
+		if(spieleinstellungen[0]) for (int i = 0; i<mS_.unlock.Length; i++) mS_.unlock[i] = true; //all
+		if(spieleinstellungen[2]) mS_.stars = 5; //sterncheat
+		if(spieleinstellungen[3]) mS_.money = 1000000; //moneycheat
 
 		mapS_.CleanMap();
 		menuS_.noSound = true;
@@ -480,7 +472,7 @@ public class mainMenuScript : MonoBehaviour
 		else if (grundstaerke == 3) {StartCoroutine(mS_.KaufeGrundstueck(1, true));StartCoroutine(mS_.KaufeGrundstueck(2, true));StartCoroutine(mS_.KaufeGrundstueck(3, true));StartCoroutine(mS_.KaufeGrundstueck(4, true));StartCoroutine(mS_.KaufeGrundstueck(5, true));StartCoroutine(mS_.KaufeGrundstueck(6, true));}
 
 		// SIMPLE UBAHN - CreateSimpleBuilding
-		if(((Toggle)elementsOptions[50].GetComponent<Toggle>()).isOn == activated) StartCoroutine(mapS_.CreateSimpleBuilding());
+		if(((Toggle)elementsOptions[50].GetComponent<Toggle>()).isOn) StartCoroutine(mapS_.CreateSimpleBuilding());
 	}
 
 	//Buttons InGame
@@ -562,9 +554,8 @@ public class mainMenuScript : MonoBehaviour
 	
 	public virtual void BUTTON_Load_Abbrechen()
 	{
-		var activated = true;
 		DisableAllMenues();
-		if (mS_.DEMOMODE == activated) menus[1].SetActive(true);
+		if (mS_.DEMOMODE) menus[1].SetActive(true);
 		else menus[6].SetActive(true);
 	}
 	
