@@ -7,16 +7,9 @@ using Boo.Lang;
 
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.Networking;
 using UnityEngine.UI;
-using DateTime = System.DateTime;
-using N = System.Int32;
 using I = System.Int32;
-using S = System.String;
 using B = System.Boolean;
-using C = System.Char;
-using intArray = System.Int32[];
-using intjaggedArray = System.Int32[][];
 using GameObject = UnityEngine.GameObject;
 
 [System.Serializable]
@@ -107,9 +100,8 @@ public class settingsScript : MonoBehaviour
 				this.reader = ES2Reader.Create(filename);
 				try
 				{
-					string[] sons = new string[100];
-					sons = reader.ReadArray<string>("global_S");
-					this.saveNames[i] = sons[0];
+					string[] globalStrings = reader.ReadArray<string>("global_S");
+					this.saveNames[i] = globalStrings[0];
 				}
 				finally { reader.Dispose(); }
 			}
@@ -120,7 +112,7 @@ public class settingsScript : MonoBehaviour
 	public virtual void LoadSettings()
 	{
 		this.mS_.settingsWurdenGesetzt = false;
-		this.scenario = new int[1 + (20 - 1)];
+		this.scenario = new int[20];
 		this.scenario[0] = 1;
 		System.String filename = "settings.txt";
 
@@ -293,9 +285,7 @@ public class settingsScript : MonoBehaviour
 	public virtual void SetLanguage()
 	{
 		UnityEngine.Debug.Log("Language: " + language);
-		int selectedLanguage = this.language;
-
-		switch (selectedLanguage)
+		switch (this.language)
 		{
 			case 0:
 				tS_.LoadTextEnglisch();
@@ -334,9 +324,7 @@ public class settingsScript : MonoBehaviour
 		if (mapS_.arrCharsScriptsVisible.Length > 300 && cpu > 1) cpu = 1;
 		if (mapS_.arrCharsScriptsVisible.Length > 200 && cpu > 2) cpu = 2;
 		if (mapS_.arrCharsScriptsVisible.Length > 100 && cpu > 3) cpu = 3;
-		int selectedSpeed = cpu;
-
-		switch (selectedSpeed)
+		switch (cpu)
 		{
 			// Sehr schnell
 			case 0:

@@ -5,17 +5,7 @@ using Boo.Lang;
 
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.Networking;
 using UnityEngine.UI;
-using DateTime = System.DateTime;
-using N = System.Int32;
-using I = System.Int32;
-using S = System.String;
-using B = System.Boolean;
-using C = System.Char;
-using intArray = System.Int32[];
-using intjaggedArray = System.Int32[][];
-using GameObject = UnityEngine.GameObject;
 
 [System.Serializable]
 public class textScript : MonoBehaviour
@@ -158,9 +148,8 @@ public class textScript : MonoBehaviour
 
 	public virtual System.String GetCharName(bool male)
 	{
-		bool gender_male = true;
 		string charName = string.Empty;
-		if (male == gender_male) charName = ltS_.GetRandomMaleName();
+		if (male) charName = ltS_.GetRandomMaleName();
 		else charName = ltS_.GetRandomFemaleName();
 		charName = charName + (" " + ltS_.GetRandomMaleName());
 		return charName;
