@@ -3609,17 +3609,17 @@ public class charScript : MonoBehaviour
 	
 	public virtual object FindTransportAufEtage(int etage_, bool onlyLift)
 	{
-		Array array = new Array();
-		Array array2 = new Array();
-		Array array3 = new Array();
-		Array array4 = new Array();
-		Array array5 = new Array();
+		Array treppen = new Array();
+		Array lifte = new Array();
+		Array lifteGeschlossen = new Array();
+		Array mitarbeiterLifte = new Array();
+		Array bauarbeiterLifte = new Array();
 		
 		findLiftAufEtage_LiftIsClosed = false;
 		
 		for(int i=0; i<mapScript_.mapX; i++)
 		{
-			if(mapScript_.mapTypTransport[i, etage_] != -1)
+			if(mapScript_.mapTypTransport[i, etage_] != menuScript.LEER)
 			{
 				if(ID==113764)
 					Debug.Log("Found");
@@ -3635,21 +3635,21 @@ public class charScript : MonoBehaviour
 						if(mapScript_.mapLiftClose[i, etage_] == true)
 						{
 							if(IsIgnoreTransport(mapScript_.mapObjectTransport[i, etage_]) == false)
-								array3.Push(mapScript_.mapObjectTransport[i, etage_]);
+								lifteGeschlossen.Push(mapScript_.mapObjectTransport[i, etage_]);
 						
 						}else if(mapScript_.mapTypTransport[i, etage_] == 68)
 						{
 							if(IsIgnoreTransport(mapScript_.mapObjectTransport[i, etage_]) == false)
-								array4.Push(mapScript_.mapObjectTransport[i, etage_]);
+								mitarbeiterLifte.Push(mapScript_.mapObjectTransport[i, etage_]);
 						
 						}else if(mapScript_.mapTypTransport[i, etage_] == 69)
 						{
 							if(IsIgnoreTransport(mapScript_.mapObjectTransport[i, etage_]) == false)
-								array5.Push(mapScript_.mapObjectTransport[i, etage_]);
+								bauarbeiterLifte.Push(mapScript_.mapObjectTransport[i, etage_]);
 						
 						}else{
 							if(IsIgnoreTransport(mapScript_.mapObjectTransport[i, etage_]) == false)
-								array2.Push(mapScript_.mapObjectTransport[i, etage_]);
+								lifte.Push(mapScript_.mapObjectTransport[i, etage_]);
 						}
 						
 					}else{
@@ -3662,7 +3662,7 @@ public class charScript : MonoBehaviour
 							if(ID==113764)
 								Debug.Log("Add Treppe");
 							
-							array.Push(mapScript_.mapObjectTransport[i, etage_]);
+							treppen.Push(mapScript_.mapObjectTransport[i, etage_]);
 						}
 					}
 				}
@@ -3673,57 +3673,57 @@ public class charScript : MonoBehaviour
 		if(IsMitarbeiter() == true && bauarbeiter==false)
 		{
 			// Hausmeister mag Treppen
-			if(array.length > 0 && UnityEngine.Random.Range(0,100) > 70)
-				return array[UnityEngine.Random.Range(0,array.length)];
+			if(treppen.length > 0 && UnityEngine.Random.Range(0,100) > 70)
+				return treppen[UnityEngine.Random.Range(0,treppen.length)];
 			
-			if(array4.length > 0)
-				return array4[UnityEngine.Random.Range(0,array4.length)];
+			if(mitarbeiterLifte.length > 0)
+				return mitarbeiterLifte[UnityEngine.Random.Range(0,mitarbeiterLifte.length)];
 			
 		}
 		
 		if(bauarbeiter==true)
 		{
 			// Bauarbeiter mag Treppen
-			if(array.length > 0 && UnityEngine.Random.Range(0,100) > 70)
-				return array[UnityEngine.Random.Range(0,array.length)];
+			if(treppen.length > 0 && UnityEngine.Random.Range(0,100) > 70)
+				return treppen[UnityEngine.Random.Range(0,treppen.length)];
 
 			// Bauarbeiter mag Bauarbeiter Lift
-			if(array5.length > 0)
-				return array5[UnityEngine.Random.Range(0,array5.length)];
+			if(bauarbeiterLifte.length > 0)
+				return bauarbeiterLifte[UnityEngine.Random.Range(0,bauarbeiterLifte.length)];
 			
 		}
 		
 		// 30% auf andere Transport Typ wählen
 		if(UnityEngine.Random.Range(0,100) > 30 || onlyLift==true)
 		{
-			if(array2.length > 0)
-				return array2[UnityEngine.Random.Range(0,array2.length)];
+			if(lifte.length > 0)
+				return lifte[UnityEngine.Random.Range(0,lifte.length)];
 			
-			if(array.length > 0 && onlyLift==false)
-				return array[FindNahsteGameObject(array, this.gameObject)];
+			if(treppen.length > 0 && onlyLift==false)
+				return treppen[FindNahsteGameObject(treppen, this.gameObject)];
 			
 		}else{
 			
-			if(array.length > 0)
-				return array[FindNahsteGameObject(array, this.gameObject)];
+			if(treppen.length > 0)
+				return treppen[FindNahsteGameObject(treppen, this.gameObject)];
 			
-			if(array2.length > 0)
-				return array2[UnityEngine.Random.Range(0,array2.length)];
+			if(lifte.length > 0)
+				return lifte[UnityEngine.Random.Range(0,lifte.length)];
 			
 		}
 		
 		// Informiere FindWay über Lifte die zwar gefunden wurden, aber gerade abgeschaltet istn!
-		if(array3.length > 0)
+		if(lifteGeschlossen.length > 0)
 		{
 			findLiftAufEtage_LiftIsClosed = true;
-			return array3[UnityEngine.Random.Range(0,array3.length)];
+			return lifteGeschlossen[UnityEngine.Random.Range(0,lifteGeschlossen.length)];
 		}
 		
 		// Letzte Chance
-		if(array5.length > 0)
+		if(bauarbeiterLifte.length > 0)
 		{
 			findLiftAufEtage_LiftIsClosed = true;
-			return array5[UnityEngine.Random.Range(0,array5.length)];
+			return bauarbeiterLifte[UnityEngine.Random.Range(0,bauarbeiterLifte.length)];
 		}
 		
 		return null;
@@ -3731,19 +3731,19 @@ public class charScript : MonoBehaviour
 	
 	public virtual object FindTreppeAufEtage(int etage_)
 	{
-		Array array = new Array();
+		Array treppen = new Array();
 		
 		for(int i=0; i<mapScript_.mapX; i++)
 			if(mapScript_.IsIDTreppe(mapScript_.mapTypTransport[i, etage_]) == true)
 				if(IsTransportAufEtageErreichbar(i, etage_)==true)
 					if(IsIgnoreTransport(mapScript_.mapObjectTransport[i, etage_]) == false)
-						array.Push(mapScript_.mapObjectTransport[i, etage_]);
+						treppen.Push(mapScript_.mapObjectTransport[i, etage_]);
 
-		if(array.length <= 0)
+		if(treppen.length <= 0)
 		{
 			return null;
 		}else{
-			return array[FindNahsteGameObject(array, this.gameObject)];
+			return treppen[FindNahsteGameObject(treppen, this.gameObject)];
 		}
 	}
 	
