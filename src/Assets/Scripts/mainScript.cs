@@ -790,55 +790,54 @@ public class mainScript : MonoBehaviour {
 		}
 	}
 
-	public virtual void GetMieteUndKosten(int u){
+	public virtual void GetMieteUndKosten(int stunde){
 		int i = 0;
-		int i2 = 0;
-		int i3 = 0;
-		int i4 = 0;
-		int i5 = 0;
+		int kundenUmsatz = 0;
+		int miete = 0;
+		int unterhaltskosten = 0;
 
 		if (day <= 1)
 			return;
 
 		//:::::::::::::: KUNDEN & CO. ::::::::::::
-		if( u == 3 ) {
+		if( stunde == 3 ) {
 			menuScript_.PlaySound (4,false);
 			for( i=0;i<mapScript_.arrayObjectScripts.Length;i++){
 				if( mapScript_.arrayObjectScripts[i] )
-					i2 += mapScript_.arrayObjectScripts[i].ResetKundenUmsatz();
+					kundenUmsatz += mapScript_.arrayObjectScripts[i].ResetKundenUmsatz();
 
 			}
-			if( i2 > 0 )
-				StartCoroutine (menuScript_.ShowKundenUmsatz(i2) );
+			if( kundenUmsatz > 0 )
+				StartCoroutine (menuScript_.ShowKundenUmsatz(kundenUmsatz) );
 
-			Add_Stats_Attraktion_Tage (i2);
+			Add_Stats_Attraktion_Tage (kundenUmsatz);
 		}
 		//:::::::::::::: MIETE UND AUSZIEHEN ::::::::::::
-		else if( u == 6 ) {
+		else if( stunde == 6 ) {
 			menuScript_.PlaySound (4,false);
 			for( i=0;i<mapScript_.arrayObjectScripts.Length;i++){
 				if( mapScript_.arrayObjectScripts[i] )
-					i3 += mapScript_.arrayObjectScripts[i].MieterAusziehen(0);
+					miete += mapScript_.arrayObjectScripts[i].MieterAusziehen(0);
 			}
-			if( i3 > 0 )
-				StartCoroutine (menuScript_.ShowMieteMessage (i3));
+			if( miete > 0 )
+				StartCoroutine (menuScript_.ShowMieteMessage (miete));
 
-			Add_Stats_Miete (i3);
+			Add_Stats_Miete (miete);
 		//:::::::::::::: UNTERHALTUNGSKOSTEN ::::::::::::
 		}
-		else if( u == 7 ) {
+		else if( stunde == 7 ) {
 			menuScript_.PlaySound (4,false);
 			for( i=0;i<mapScript_.arrayObjectScripts.Length;i++){
 				if( mapScript_.arrayObjectScripts[i] )
-					i4 += mapScript_.arrayObjectScripts[i].GetUnterhaltskosten();
+					unterhaltskosten += mapScript_.arrayObjectScripts[i].GetUnterhaltskosten();
 			}
-			if( i4 > 0 )
-				StartCoroutine (menuScript_.ShowUnterhaltungskostenMessage (i4));
+			if( unterhaltskosten > 0 )
+				StartCoroutine (menuScript_.ShowUnterhaltungskostenMessage (unterhaltskosten));
 
-			Add_Stats_Unterhaltungskosten (i4);
+			Add_Stats_Unterhaltungskosten (unterhaltskosten);
 		//:::::::::::::: HOTEL AUSZIEHEN ::::::::::::
 		}
-		else if( u == 9 ) {
+		else if( stunde == 9 ) {
 			menuScript_.PlaySound (4,false);
 			for( i=0;i<mapScript_.arrayObjectScripts.Length;i++){
 				if( mapScript_.arrayObjectScripts[i] )
