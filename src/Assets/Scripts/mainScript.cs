@@ -1481,126 +1481,117 @@ public class mainScript : MonoBehaviour {
 	}
 	
 	public virtual float SKILL_GetBonusXpPercent(){
-		bool te = true;
 		float f = 0;
-		if (skills [41] == te)
+		if (skills [41] == true)
 			f += 1;
-		if (skills [42] == te)
+		if (skills [42] == true)
 			f += 1;
-		if (skills [43] == te)
+		if (skills [43] == true)
 			f += 1;
-		if (skills [44] == te)
+		if (skills [44] == true)
 			f += 1;
-		if (skills [45] == te)
+		if (skills [45] == true)
 			f += 1;
 		return f;		// bis 5% XP mehr
 	}
 
 	public virtual float SKILL_GetBonusMietePercent(){
-		bool te = true;
 		float f = 0;
-		if (skills [12] == te)
+		if (skills [12] == true)
 			f += 1;
-		if (skills [13] == te)
+		if (skills [13] == true)
 			f += 1;
-		if (skills [14] == te)
+		if (skills [14] == true)
 			f += 1;
-		if (skills [15] == te)
+		if (skills [15] == true)
 			f += 1;
 		return f;
 	}
 	
 	public virtual float SKILL_GetFindNewMieterTime(){
-		bool te = true;
 		float f = 0;
-		if (skills [31] == te)
+		if (skills [31] == true)
 			f += 5;
-		if (skills [32] == te)
+		if (skills [32] == true)
 			f += 5;
-		if (skills [33] == te)
+		if (skills [33] == true)
 			f += 5;
 		return f;
 	}
 
 
 	public virtual float SKILL_GetLuck(){
-		bool te = true;
 		float f = 0;
-		if (skills [8] == te)
+		if (skills [8] == true)
 			f += 2;
-		if (skills [9] == te)
+		if (skills [9] == true)
 			f += 2;
-		if (skills [10] == te)
+		if (skills [10] == true)
 			f += 2;
-		if (skills [11] == te)
+		if (skills [11] == true)
 			f += 2;
 		return f;
 	}
 
 	public virtual float SKILL_GetLiftSpeed(){
-		bool te = true;
 		float f = 0;
-		if (skills [34] == te)
+		if (skills [34] == true)
 			f += 5;
-		if (skills [35] == te)
+		if (skills [35] == true)
 			f += 10;
-		if (skills [36] == te)
+		if (skills [36] == true)
 			f += 15;
-		if (skills [37] == te)
+		if (skills [37] == true)
 			f += 20;
 		return f;
 	}
 
 	public virtual float SKILL_GetUnterhaltungskosten(){
-		bool te = true;
 		float f = 0;
-		if (skills [20] == te)
+		if (skills [20] == true)
 			f += 1;
-		if (skills [21] == te)
+		if (skills [21] == true)
 			f += 1;
-		if (skills [22] == te)
+		if (skills [22] == true)
 			f += 1;
-		if (skills [23] == te)
+		if (skills [23] == true)
 			f += 1;
 		return f;
 	}
 	
 	public virtual float SKILL_GetRenovierungskosten(){
-		bool te = true;
 		float f = 0;
-		if (skills [48] == te)
+		if (skills [48] == true)
 			f += 1;
-		if (skills [49] == te)
+		if (skills [49] == true)
 			f += 1;
-		if (skills [50] == te)
+		if (skills [50] == true)
 			f += 1;
-		if (skills [51] == te)
+		if (skills [51] == true)
 			f += 1;
 		return f;
 	}
 	
 	public virtual float SKILL_GetSympathie(){
-		bool te = true;
 		float f = 0;
-		if (skills [16] == te)
+		if (skills [16] == true)
 			f += 2;
-		if (skills [17] == te)
+		if (skills [17] == true)
 			f += 2;
-		if (skills [18] == te)
+		if (skills [18] == true)
 			f += 2;
-		if (skills [19] == te)
+		if (skills [19] == true)
 			f += 2;
 		return f;
 	}
 	
 	public virtual float SKILL_GetTransportHappy(){
-		bool te = true;
 		float f = 0;
-		if (skills [28] == te)
+		if (skills [28] == true)
 			f += 2;
-		if (skills [29] == te)
+		if (skills [29] == true)
 			f += 2;
-		if (skills [30] == te)
+		if (skills [30] == true)
 			f += 2;
 		return f;
 	}
@@ -1724,13 +1715,12 @@ public class mainScript : MonoBehaviour {
 	}	
 	
 	public virtual void Add_Stats_Zufriedenheit_Tage(){
-		bool d = true;
 		int i = 0;
 		float f = 0;
 
 		for (int i2 = 0; i2 < mapScript_.arrayObjectScripts.Length; i2++) {
-			if (mapScript_.arrayObjectScripts [i2] && mapScript_.arrayObjectScripts [i2].isRoom == d) {
-				if( mapScript_.arrayObjectScripts [i2].isOffice == d || mapScript_.arrayObjectScripts [i2].isShop == d || mapScript_.arrayObjectScripts [i2].isWohnung ) {
+			if (mapScript_.arrayObjectScripts [i2] && mapScript_.arrayObjectScripts [i2].isRoom == true) {
+				if( mapScript_.arrayObjectScripts [i2].isOffice == true || mapScript_.arrayObjectScripts [i2].isShop == true || mapScript_.arrayObjectScripts [i2].isWohnung ) {
 					i += 1;
 					f += 100f - (mapScript_.arrayObjectScripts [i2].GetUnzufriedenheitStatus () * 35);
 				}
@@ -1747,13 +1737,12 @@ public class mainScript : MonoBehaviour {
 	}
 
 	public virtual void Add_Stats_Zufriedenheit_Stunde(){
-		bool d = true;
 		int i = 0;
 		float f = 0;
 		
 		for (int i2 = 0; i2 < mapScript_.arrayObjectScripts.Length; i2++) {
-			if (mapScript_.arrayObjectScripts [i2] && mapScript_.arrayObjectScripts [i2].isRoom == d) {
-				if( mapScript_.arrayObjectScripts [i2].isOffice == d || mapScript_.arrayObjectScripts [i2].isShop == d || mapScript_.arrayObjectScripts [i2].isWohnung ) {
+			if (mapScript_.arrayObjectScripts [i2] && mapScript_.arrayObjectScripts [i2].isRoom == true) {
+				if( mapScript_.arrayObjectScripts [i2].isOffice == true || mapScript_.arrayObjectScripts [i2].isShop == true || mapScript_.arrayObjectScripts [i2].isWohnung ) {
 					i += 1;
 					f += 100f - (mapScript_.arrayObjectScripts [i2].GetUnzufriedenheitStatus () * 35);
 				}
@@ -1828,7 +1817,6 @@ public class mainScript : MonoBehaviour {
 	[HideInInspector]
 	public float timerCheckEvent = 0;
 	public virtual void CheckActivEvent(){
-		bool te = true;
 
 		timerCheckEvent += Time.deltaTime;
 		if (timerCheckEvent < 1f)
@@ -1857,13 +1845,13 @@ public class mainScript : MonoBehaviour {
 		for (int i = 0; i < mapScript_.arrayCharsScripts.Length; i++) {
 			if (mapScript_.arrayCharsScripts [i]) {
 
-				if (mapScript_.arrayCharsScripts [i].seuchenschutz == te) {
+				if (mapScript_.arrayCharsScripts [i].seuchenschutz == true) {
 					event_seuche = true;
 					break;
-				} else if (mapScript_.arrayCharsScripts [i].zombie == te) {
+				} else if (mapScript_.arrayCharsScripts [i].zombie == true) {
 					event_zombie = true;
 					break;
-				} else if (mapScript_.arrayCharsScripts [i].police == te) {
+				} else if (mapScript_.arrayCharsScripts [i].police == true) {
 					event_bombe = true;
 					break;
 				}
@@ -1894,7 +1882,6 @@ public class mainScript : MonoBehaviour {
 	}
 
 	public virtual void BUTTON_JumpToEvent(){
-		bool te = true;
 		GameObject g = null;
 
 		g = GameObject.Find ("Fire");
@@ -1915,7 +1902,7 @@ public class mainScript : MonoBehaviour {
 
 				for (int i = 0; i < mapScript_.arrayCharsScripts.Length; i++) {
 					if (mapScript_.arrayCharsScripts [i]) {
-						if (mapScript_.arrayCharsScripts [i].seuchenschutz == te || mapScript_.arrayCharsScripts [i].zombie == te || mapScript_.arrayCharsScripts [i].police == te) {
+						if (mapScript_.arrayCharsScripts [i].seuchenschutz == true || mapScript_.arrayCharsScripts [i].zombie == true || mapScript_.arrayCharsScripts [i].police == true) {
 							menuScript_.camera_.transform.position = new Vector3 (mapScript_.arrayCharsScripts [i].gameObject.transform.position.x, 
 								                                                   mapScript_.arrayCharsScripts [i].gameObject.transform.position.y, 
 								                                                   menuScript_.camera_.transform.position.z);
@@ -1994,10 +1981,9 @@ public class mainScript : MonoBehaviour {
 	#endregion
 
 	public virtual string RoomName(int i, bool dontCut){
-		bool te = true;
 
 		string str_ = tS_.rooms [i];
-		if (dontCut == te) {
+		if (dontCut == true) {
 			str_ = str_.Replace ("</>", "");
 			return str_;
 		} else {
