@@ -1314,12 +1314,11 @@ public class mapScript : MonoBehaviour
                             {
                                 int newVal = Mathf.RoundToInt(mapLaerm[x, y] * 5);
                                 if (newVal > 4) newVal = 4;
-                                int xxx = newVal;
-                                if (xxx == 2)
+                                if (newVal == 2)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 3)
+                                else if (newVal == 3)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 4)
+                                else if (newVal == 4)
                                     statsViewTexture.SetPixel(x, y, infoColors[4]);
                             }
                         }
@@ -1330,12 +1329,11 @@ public class mapScript : MonoBehaviour
                             {
                                 int newVal = Mathf.RoundToInt(mapPersonenaufkommen[x, y]);
                                 if (newVal > 4) newVal = 4;
-                                int xxx = newVal;
-                                if (xxx == 2)
+                                if (newVal == 2)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 3)
+                                else if (newVal == 3)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 4)
+                                else if (newVal == 4)
                                     statsViewTexture.SetPixel(x, y, infoColors[4]);
                             }
                         }
@@ -1358,12 +1356,11 @@ public class mapScript : MonoBehaviour
                             {
                                 int newVal = Mathf.RoundToInt(mapSchmutz[x, y] * 5);
                                 if (newVal > 4) newVal = 4;
-                                int xxx = newVal;
-                                if (xxx == 2)
+                                if (newVal == 2)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 3)
+                                else if (newVal == 3)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 4)
+                                else if (newVal == 4)
                                     statsViewTexture.SetPixel(x, y, infoColors[4]);
                             }
                         }
@@ -1374,12 +1371,11 @@ public class mapScript : MonoBehaviour
                             {
                                 int newVal = Mathf.RoundToInt(mapSicherheit[x, y] * 5);
                                 if (newVal > 4) newVal = 4;
-                                int xxx = newVal;
-                                if (xxx == 2)
+                                if (newVal == 2)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 3)
+                                else if (newVal == 3)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 4)
+                                else if (newVal == 4)
                                     statsViewTexture.SetPixel(x, y, infoColors[4]);
                             }
                         }
@@ -1390,12 +1386,11 @@ public class mapScript : MonoBehaviour
                             {
                                 int newVal = Mathf.RoundToInt(mapQuality[x, y] * 5);
                                 if (newVal > 4) newVal = 4;
-                                int xxx = newVal;
-                                if (xxx == 2)
+                                if (newVal == 2)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 3)
+                                else if (newVal == 3)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 4)
+                                else if (newVal == 4)
                                     statsViewTexture.SetPixel(x, y, infoColors[4]);
                             }
                         }
@@ -1452,17 +1447,16 @@ public class mapScript : MonoBehaviour
             for (i = 0; i < arrayObjectScripts.Length; i++)
                 if (arrayObjectScripts[i].miete > 0)
                 {
-                    int vel = arrayObjectScripts[i].GetMietPreis();
+                    int mietStufe = arrayObjectScripts[i].GetMietPreis();
                     for (int x = 0; x < arrayObjectScripts[i].mySize; x++)
                     {
                         for (int y = 0; y < arrayObjectScripts[i].myHeight; y++)
                         {
-                            int z = vel;
-                            if (z == 0)
+                            if (mietStufe == 0)
                                 statsViewTexture.SetPixel(arrayObjectScripts[i].GetX() + x, arrayObjectScripts[i].GetY() + y, infoColors[5]);
-                            else if (z == 1)
+                            else if (mietStufe == 1)
                                 statsViewTexture.SetPixel(arrayObjectScripts[i].GetX() + x, arrayObjectScripts[i].GetY() + y, infoColors[2]);
-                            else if (z == 2)
+                            else if (mietStufe == 2)
                                 statsViewTexture.SetPixel(arrayObjectScripts[i].GetX() + x, arrayObjectScripts[i].GetY() + y, infoColors[4]);
                         }
                     }
