@@ -731,8 +731,8 @@ public class mapScript : MonoBehaviour
         {
             for (y = 0; y < mapY; y++)
             {
-                mapTyp[x, y] = -1;
-                mapTypTransport[x, y] = -1;
+                mapTyp[x, y] = menuScript.LEER;
+                mapTypTransport[x, y] = menuScript.LEER;
                 mapObjectScript[x, y] = null;
                 mapID[x, y] = -1;
                 mapIDTransport[x, y] = -1;
@@ -747,7 +747,7 @@ public class mapScript : MonoBehaviour
             {
                 for (y = 1; y < 10; y++)
                 {
-                    CreateObject(0, x, y, false);
+                    CreateObject(menuScript.SAND, x, y, false);
                 }
             }
         }
@@ -938,14 +938,14 @@ public class mapScript : MonoBehaviour
                         for (i = x + 1; i < mapX; i++)
                             if (mapTyp[i, y] == menuScript.LOBBY)
                             {
-                                CreateObject(1, x + 1, y, false);
+                                CreateObject(menuScript.LOBBY, x + 1, y, false);
                                 break;
                             }
                     if (mapTyp[x - 1, y] != menuScript.LOBBY)
                         for (i = x - 1; i > 0; i--)
                             if (mapTyp[i, y] == menuScript.LOBBY)
                             {
-                                CreateObject(1, x - 1, y, false);
+                                CreateObject(menuScript.LOBBY, x - 1, y, false);
                                 break;
                             }
                 }
@@ -1198,7 +1198,7 @@ public class mapScript : MonoBehaviour
             {
                 pixelsGemalt = false;
 
-                if (mapTyp[x, y] == 0) // Sand
+                if (mapTyp[x, y] == menuScript.SAND) // Sand
                 {
                     minimapTexture.SetPixel(x, y, minimapColors[0]);
                     pixelsGemalt = true;
@@ -1219,7 +1219,7 @@ public class mapScript : MonoBehaviour
                     pixelsGemalt = true;
                 }
 
-                if (mapID[x,y]>0 && mapTyp[x,y] != 0 && mapErreichbarkeit[x,y]==false) // Nicht Erreichbar
+                if (mapID[x,y]>0 && mapTyp[x,y] != menuScript.SAND && mapErreichbarkeit[x,y]==false) // Nicht Erreichbar
                 {
                     minimapTexture.SetPixel(x, y, minimapColors[3]);
                     pixelsGemalt = true;
