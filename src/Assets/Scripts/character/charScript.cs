@@ -2271,10 +2271,8 @@ public class charScript : MonoBehaviour
 			lod_MyAnimator[aktLod].speed = i * GetMoveSpeed();
 	}
 	
-	public virtual void SetAnimationString(string c)
+	public virtual void SetAnimationString(string i)
 	{
-		string i = c;
-		
 		if(i == "Idle")
 			aktAnimation = mainScript.ANIM_IDLE;
 		else if(i == "Walk")
@@ -3022,7 +3020,7 @@ public class charScript : MonoBehaviour
 		Array arr = new Array();
 		
 		for(int i=0; i<mapScript_.mapX; i++)
-			if(mapScript_.mapTyp[i,y] != -1)
+			if(mapScript_.mapTyp[i,y] != menuScript.LEER)
 				if(IsTransportAufEtageErreichbar(i,y)==true)
 					arr.Push(mapScript_.mapID[i,y]);
 
