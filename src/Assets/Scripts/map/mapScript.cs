@@ -202,8 +202,6 @@ public class mapScript : MonoBehaviour
     public virtual void CreateSkyline()
     {
         float posX = 0;
-        int max = 0;
-        int newType = 0;
         for (int r = 0; r < 6; r++)
         {
             switch (r)
@@ -225,17 +223,14 @@ public class mapScript : MonoBehaviour
             }
 
             posX = 0;
-            max = 0;
             for (int i = 0; i < 43; i++)
             {
                 int typ = UnityEngine.Random.Range(0, backgroundTowers.Length);
                 GameObject newObject = Instantiate(backgroundTowers[typ]);
-                newType = typ;
 
                 newObject.transform.position = new Vector3(-60 + posX, 18.7f, 80 + r * 20);
                 newObject.transform.parent = backgroundSkyline.transform;
-                posX += 0;
-                switch (newType)
+                switch (typ)
                 {
                     case 0:
                         posX += 9;
