@@ -1153,21 +1153,21 @@ public class mainScript : MonoBehaviour {
 			if( mapScript_.arrayObjectScripts.Length <= 0 )
 				return;
 			
-			bool bb = false;
-			int t1 = 0;
-			while( bb == false ) {
+			bool gefunden = false;
+			int versuche = 0;
+			while( gefunden == false ) {
 				script_ = mapScript_.arrayObjectScripts[UnityEngine.Random.Range( 0, mapScript_.arrayObjectScripts.Length)];
 				
 				if (script_.isAbgebrannt == false && script_.isBrandschutz == false && script_.isSand == false && script_.isLobby == false && script_.isSkyLobby == false && script_.IsTransport() == false) {
 					t = script_.gameObject.transform.Find ("Fire");
 					if( !t ) {
-						bb = true;
+						gefunden = true;
 						break;
 					}
 				}
 				
-				t1 += 1;
-				if( t1 > 10000 ) {
+				versuche += 1;
+				if( versuche > 10000 ) {
 					break;
 				}
 			}
@@ -1250,7 +1250,7 @@ public class mainScript : MonoBehaviour {
 
 		menuScript_.SetSpeedToggle (1);
 		
-		int i = (int)mapScript_.arrayChars.Length/20;
+		int i = mapScript_.arrayChars.Length/20;
 		if (i < 1)
 			i = 1;
 		if (i > 5)
