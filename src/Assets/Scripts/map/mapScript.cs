@@ -202,8 +202,6 @@ public class mapScript : MonoBehaviour
     public virtual void CreateSkyline()
     {
         float posX = 0;
-        int max = 0;
-        int newType = 0;
         for (int r = 0; r < 6; r++)
         {
             switch (r)
@@ -225,17 +223,14 @@ public class mapScript : MonoBehaviour
             }
 
             posX = 0;
-            max = 0;
             for (int i = 0; i < 43; i++)
             {
                 int typ = UnityEngine.Random.Range(0, backgroundTowers.Length);
                 GameObject newObject = Instantiate(backgroundTowers[typ]);
-                newType = typ;
 
                 newObject.transform.position = new Vector3(-60 + posX, 18.7f, 80 + r * 20);
                 newObject.transform.parent = backgroundSkyline.transform;
-                posX += 0;
-                switch (newType)
+                switch (typ)
                 {
                     case 0:
                         posX += 9;
@@ -731,8 +726,8 @@ public class mapScript : MonoBehaviour
         {
             for (y = 0; y < mapY; y++)
             {
-                mapTyp[x, y] = -1;
-                mapTypTransport[x, y] = -1;
+                mapTyp[x, y] = menuScript.LEER;
+                mapTypTransport[x, y] = menuScript.LEER;
                 mapObjectScript[x, y] = null;
                 mapID[x, y] = -1;
                 mapIDTransport[x, y] = -1;
@@ -747,7 +742,7 @@ public class mapScript : MonoBehaviour
             {
                 for (y = 1; y < 10; y++)
                 {
-                    CreateObject(0, x, y, false);
+                    CreateObject(menuScript.SAND, x, y, false);
                 }
             }
         }
@@ -938,14 +933,14 @@ public class mapScript : MonoBehaviour
                         for (i = x + 1; i < mapX; i++)
                             if (mapTyp[i, y] == menuScript.LOBBY)
                             {
-                                CreateObject(1, x + 1, y, false);
+                                CreateObject(menuScript.LOBBY, x + 1, y, false);
                                 break;
                             }
                     if (mapTyp[x - 1, y] != menuScript.LOBBY)
                         for (i = x - 1; i > 0; i--)
                             if (mapTyp[i, y] == menuScript.LOBBY)
                             {
-                                CreateObject(1, x - 1, y, false);
+                                CreateObject(menuScript.LOBBY, x - 1, y, false);
                                 break;
                             }
                 }
@@ -1198,7 +1193,7 @@ public class mapScript : MonoBehaviour
             {
                 pixelsGemalt = false;
 
-                if (mapTyp[x, y] == 0) // Sand
+                if (mapTyp[x, y] == menuScript.SAND) // Sand
                 {
                     minimapTexture.SetPixel(x, y, minimapColors[0]);
                     pixelsGemalt = true;
@@ -1219,7 +1214,7 @@ public class mapScript : MonoBehaviour
                     pixelsGemalt = true;
                 }
 
-                if (mapID[x,y]>0 && mapTyp[x,y] != 0 && mapErreichbarkeit[x,y]==false) // Nicht Erreichbar
+                if (mapID[x,y]>0 && mapTyp[x,y] != menuScript.SAND && mapErreichbarkeit[x,y]==false) // Nicht Erreichbar
                 {
                     minimapTexture.SetPixel(x, y, minimapColors[3]);
                     pixelsGemalt = true;
@@ -1314,12 +1309,11 @@ public class mapScript : MonoBehaviour
                             {
                                 int newVal = Mathf.RoundToInt(mapLaerm[x, y] * 5);
                                 if (newVal > 4) newVal = 4;
-                                int xxx = newVal;
-                                if (xxx == 2)
+                                if (newVal == 2)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 3)
+                                else if (newVal == 3)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 4)
+                                else if (newVal == 4)
                                     statsViewTexture.SetPixel(x, y, infoColors[4]);
                             }
                         }
@@ -1330,12 +1324,11 @@ public class mapScript : MonoBehaviour
                             {
                                 int newVal = Mathf.RoundToInt(mapPersonenaufkommen[x, y]);
                                 if (newVal > 4) newVal = 4;
-                                int xxx = newVal;
-                                if (xxx == 2)
+                                if (newVal == 2)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 3)
+                                else if (newVal == 3)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 4)
+                                else if (newVal == 4)
                                     statsViewTexture.SetPixel(x, y, infoColors[4]);
                             }
                         }
@@ -1358,12 +1351,11 @@ public class mapScript : MonoBehaviour
                             {
                                 int newVal = Mathf.RoundToInt(mapSchmutz[x, y] * 5);
                                 if (newVal > 4) newVal = 4;
-                                int xxx = newVal;
-                                if (xxx == 2)
+                                if (newVal == 2)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 3)
+                                else if (newVal == 3)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 4)
+                                else if (newVal == 4)
                                     statsViewTexture.SetPixel(x, y, infoColors[4]);
                             }
                         }
@@ -1374,12 +1366,11 @@ public class mapScript : MonoBehaviour
                             {
                                 int newVal = Mathf.RoundToInt(mapSicherheit[x, y] * 5);
                                 if (newVal > 4) newVal = 4;
-                                int xxx = newVal;
-                                if (xxx == 2)
+                                if (newVal == 2)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 3)
+                                else if (newVal == 3)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 4)
+                                else if (newVal == 4)
                                     statsViewTexture.SetPixel(x, y, infoColors[4]);
                             }
                         }
@@ -1390,12 +1381,11 @@ public class mapScript : MonoBehaviour
                             {
                                 int newVal = Mathf.RoundToInt(mapQuality[x, y] * 5);
                                 if (newVal > 4) newVal = 4;
-                                int xxx = newVal;
-                                if (xxx == 2)
+                                if (newVal == 2)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 3)
+                                else if (newVal == 3)
                                     statsViewTexture.SetPixel(x, y, infoColors[2]);
-                                else if (xxx == 4)
+                                else if (newVal == 4)
                                     statsViewTexture.SetPixel(x, y, infoColors[4]);
                             }
                         }
@@ -1452,17 +1442,16 @@ public class mapScript : MonoBehaviour
             for (i = 0; i < arrayObjectScripts.Length; i++)
                 if (arrayObjectScripts[i].miete > 0)
                 {
-                    int vel = arrayObjectScripts[i].GetMietPreis();
+                    int mietStufe = arrayObjectScripts[i].GetMietPreis();
                     for (int x = 0; x < arrayObjectScripts[i].mySize; x++)
                     {
                         for (int y = 0; y < arrayObjectScripts[i].myHeight; y++)
                         {
-                            int z = vel;
-                            if (z == 0)
+                            if (mietStufe == 0)
                                 statsViewTexture.SetPixel(arrayObjectScripts[i].GetX() + x, arrayObjectScripts[i].GetY() + y, infoColors[5]);
-                            else if (z == 1)
+                            else if (mietStufe == 1)
                                 statsViewTexture.SetPixel(arrayObjectScripts[i].GetX() + x, arrayObjectScripts[i].GetY() + y, infoColors[2]);
-                            else if (z == 2)
+                            else if (mietStufe == 2)
                                 statsViewTexture.SetPixel(arrayObjectScripts[i].GetX() + x, arrayObjectScripts[i].GetY() + y, infoColors[4]);
                         }
                     }
