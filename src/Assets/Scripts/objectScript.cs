@@ -928,7 +928,7 @@ public class objectScript : MonoBehaviour
 		}
 	}
 
-	public virtual bool GetConstuctBoost()
+	public virtual bool GetConstructBoost()
 	{
 		bool b = true;
 		return (isLobby == b && mS_.skills[0] == b) || (isFloor == b && mS_.skills[0] == b) || (isOffice == b && mS_.skills[1] == b) || (isWohnung == b && mS_.skills[2] == b) || (isEigentumswohnung == b && mS_.skills[2] == b) || (isRestaurant == b && mS_.skills[3] == b) || (isShop == b && mS_.skills[4] == b) || (isHotel == b && mS_.skills[5] == b) || (IsAttraktion() == b && mS_.skills[6] == b) || IsService() == b && mS_.skills[7] == b;
@@ -1197,7 +1197,7 @@ public class objectScript : MonoBehaviour
 	{
 		if (!(constructTimer < (float)0))
 		{
-			if (!GetConstuctBoost())
+			if (!GetConstructBoost())
 			{
 				SetBuildAnimTime();
 				constructTimer -= t;
