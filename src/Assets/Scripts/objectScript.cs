@@ -2136,18 +2136,13 @@ public class objectScript : MonoBehaviour
 
 	public virtual void CreateNewMieterPartikel()
 	{
-		bool x = true;
-		if (IsVisible() == x)
+		if (IsVisible())
 		{
 			GameObject gameObject = (GameObject)Object.Instantiate(mS_.prefabsParticle[6], new Vector3((float)0, (float)0, (float)0), Quaternion.identity);
 			gameObject.transform.position = base.transform.position;
-			float num = mySize;
-			float num2 = gameObject.transform.position.x + (num * 0.5f - 0.5f);
 			Vector3 position = gameObject.transform.position;
-			float x2;
-			position.x = x2 = num2;
-			Vector3 position2;
-			gameObject.transform.position = position2 = position;
+			position.x += mySize * 0.5f - 0.5f;
+			gameObject.transform.position = position;
 			gameObject.transform.eulerAngles = new Vector3((float)(-90), (float)0, (float)0);
 			timerShowNewMieter = 0.5f;
 		}
@@ -2155,18 +2150,13 @@ public class objectScript : MonoBehaviour
 
 	public virtual void CreateKaufeEigentumswohnungPartikel()
 	{
-		bool x = true;
-		if (IsVisible() == x)
+		if (IsVisible())
 		{
 			GameObject gameObject = (GameObject)Object.Instantiate(mS_.prefabsParticle[18], new Vector3((float)0, (float)0, (float)0), Quaternion.identity);
 			gameObject.transform.position = base.transform.position;
-			float num = mySize;
-			float num2 = gameObject.transform.position.x + (num * 0.5f - 0.5f);
 			Vector3 position = gameObject.transform.position;
-			float x2;
-			position.x = x2 = num2;
-			Vector3 position2;
-			gameObject.transform.position = position2 = position;
+			position.x += mySize * 0.5f - 0.5f;
+			gameObject.transform.position = position;
 			gameObject.transform.eulerAngles = new Vector3((float)(-90), (float)0, (float)0);
 			timerShowNewMieter = 0.5f;
 		}
@@ -4056,7 +4046,6 @@ public class objectScript : MonoBehaviour
 
 	public virtual void Renoviere(bool automatic, bool kostenlos)
 	{
-		bool y = true;
 		if (!isOnRenovierung)
 		{
 			return;
@@ -4085,17 +4074,13 @@ public class objectScript : MonoBehaviour
 		hotelSchmutzig = false;
 		instandhaltungUnterwegs = false;
 		SetGFX();
-		if (IsVisible() == y)
+		if (IsVisible())
 		{
 			GameObject gameObject = (GameObject)Object.Instantiate(mS_.prefabsParticle[9], new Vector3((float)0, (float)0, (float)0), Quaternion.identity);
 			gameObject.transform.position = base.transform.position;
-			float num2 = mySize;
-			float num3 = gameObject.transform.position.x + (num2 * 0.5f - 0.5f);
 			Vector3 position = gameObject.transform.position;
-			float x;
-			position.x = x = num3;
-			Vector3 position2;
-			gameObject.transform.position = position2 = position;
+			position.x += mySize * 0.5f - 0.5f;
+			gameObject.transform.position = position;
 			gameObject.transform.eulerAngles = new Vector3((float)(-90), (float)0, (float)0);
 			timerShowNewMieter = 0.5f;
 		}
@@ -4104,7 +4089,6 @@ public class objectScript : MonoBehaviour
 
 	public virtual void HotelReinigung()
 	{
-		bool x = true;
 		if (!isHotel)
 		{
 			return;
@@ -4120,17 +4104,13 @@ public class objectScript : MonoBehaviour
 		hotelfrauUnterwegs = false;
 		hotelSchmutzig = false;
 		SetGFX();
-		if (IsVisible() == x)
+		if (IsVisible())
 		{
 			GameObject gameObject = (GameObject)Object.Instantiate(mS_.prefabsParticle[21], new Vector3((float)0, (float)0, (float)0), Quaternion.identity);
 			gameObject.transform.position = base.transform.position;
-			float num = mySize;
-			float num2 = gameObject.transform.position.x + (num * 0.5f - 0.5f);
 			Vector3 position = gameObject.transform.position;
-			float x2;
-			position.x = x2 = num2;
-			Vector3 position2;
-			gameObject.transform.position = position2 = position;
+			position.x += mySize * 0.5f - 0.5f;
+			gameObject.transform.position = position;
 			gameObject.transform.eulerAngles = new Vector3((float)(-90), (float)0, (float)0);
 			timerShowNewMieter = 0.5f;
 		}
