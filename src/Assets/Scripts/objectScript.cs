@@ -785,12 +785,9 @@ public class objectScript : MonoBehaviour
 		{
 			return;
 		}
-		float num = ventilator.transform.eulerAngles.y + tickTimer * 250f;
 		Vector3 eulerAngles = ventilator.transform.eulerAngles;
-		float y;
-		eulerAngles.y = y = num;
-		Vector3 localEulerAngles;
-		ventilator.transform.eulerAngles = localEulerAngles = eulerAngles;
+		eulerAngles.y += tickTimer * 250f;
+		ventilator.transform.eulerAngles = eulerAngles;
 	}
 
 	public virtual void UpdateAnimatedDoor()
