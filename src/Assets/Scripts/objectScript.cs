@@ -764,12 +764,7 @@ public class objectScript : MonoBehaviour
 				UpdateBauarbeiter();
 				break;
 			}
-			object obj = numBauarbeiter[i];
-			if (!(obj is charScript))
-			{
-				obj = Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(charScript));
-			}
-			charScript charScript = (charScript)obj;
+			charScript charScript = (charScript)numBauarbeiter[i];
 			if (charScript.targetObjectScript_ != this)
 			{
 				numBauarbeiter.RemoveAt(i);
@@ -1264,12 +1259,7 @@ public class objectScript : MonoBehaviour
 		}
 		for (int i = 0; i < arrLights.length; i = i + 1)
 		{
-			object obj = arrLights[i];
-			if (!(obj is lightScript))
-			{
-				obj = Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(lightScript));
-			}
-			lightScript lightScript = (lightScript)obj;
+			lightScript lightScript = (lightScript)arrLights[i];
 			lightScript.UpdateMe(time_);
 		}
 	}
