@@ -1312,11 +1312,10 @@ public class objectScript : MonoBehaviour
 
 	public virtual int SetGFX()
 	{
-		bool i = true;
 		int num = 0;
 		DisableAllTiles();
 		int result;
-		if (IsTransport() == i)
+		if (IsTransport())
 		{
 			if ((bool)tiles[0])
 			{
@@ -1327,14 +1326,14 @@ public class objectScript : MonoBehaviour
 		}
 		else
 		{
-			if (isLobby == i || isFloor == i || isSkyLobby == i)
+			if (isLobby || isFloor || isSkyLobby)
 			{
 				int x = GetX();
 				while (x >= 10)
 				{
 					x = x - 10;
 				}
-				if (isFloor == i && GetY() < 10)
+				if (isFloor && GetY() < 10)
 				{
 					switch (x)
 					{
@@ -1354,7 +1353,7 @@ public class objectScript : MonoBehaviour
 			}
 			else
 			{
-				if (isSand == i)
+				if (isSand)
 				{
 					if (GetY() == 9)
 					{
@@ -1472,9 +1471,9 @@ public class objectScript : MonoBehaviour
 					}
 					else
 					{
-						if (mieterID == -1 || keinMieter == i)
+						if (mieterID == -1 || keinMieter)
 						{
-							if (isHotel == i && hotelSchmutzig == i && (bool)tiles[2])
+							if (isHotel && hotelSchmutzig && (bool)tiles[2])
 							{
 								EnableTileForce(tiles[2]);
 								gfxIndex = 2;
@@ -1487,7 +1486,7 @@ public class objectScript : MonoBehaviour
 						}
 						else
 						{
-							if (isHotel == i)
+							if (isHotel)
 							{
 								if ((bool)tiles[1])
 								{
@@ -1870,7 +1869,6 @@ public class objectScript : MonoBehaviour
 
 	public virtual void SetMapArrays(int newTyp, int newID, GameObject go)
 	{
-		bool i = true;
 		if (!mapScript_)
 		{
 			FindScript();
@@ -1890,7 +1888,7 @@ public class objectScript : MonoBehaviour
 					{
 						Object.Destroy(mapScript_.mapMuell[x + j, y + k]);
 					}
-					if (isUBahn == i)
+					if (isUBahn)
 					{
 						mapScript_.mapTyp[x + j, y - 1] = newTyp;
 						mapScript_.mapID[x + j, y - 1] = newID;
@@ -3201,7 +3199,6 @@ public class objectScript : MonoBehaviour
 
 	public virtual void AddBeschwerdeRoom()
 	{
-		bool i = true;
 		if (!isRoom)
 		{
 			return;
@@ -3210,7 +3207,7 @@ public class objectScript : MonoBehaviour
 		{
 			return;
 		}
-		if (isOnRenovierung == i)
+		if (isOnRenovierung)
 		{
 			return;
 		}
@@ -3230,41 +3227,41 @@ public class objectScript : MonoBehaviour
 		{
 			for (num2 = y - 6; num2 < y + myHeight + 6; num2 = num2 + 1)
 			{
-				if (!mapScript_.OutOfMap(num, num2) && mapScript_.mapErreichbarkeit[num, num2] == i)
+				if (!mapScript_.OutOfMap(num, num2) && mapScript_.mapErreichbarkeit[num, num2])
 				{
-					if (isLagerraum == i)
+					if (isLagerraum)
 					{
 						mapScript_.mapLager[num, num2] = true;
 					}
-					if (isServer == i)
+					if (isServer)
 					{
 						mapScript_.mapServer[num, num2] = true;
 					}
-					if (isKlo == i)
+					if (isKlo)
 					{
 						mapScript_.mapWC[num, num2] = true;
 					}
-					if (isMedicalCenter == i)
+					if (isMedicalCenter)
 					{
 						mapScript_.mapMedic[num, num2] = true;
 					}
-					if (isWaschsalon == i)
+					if (isWaschsalon)
 					{
 						mapScript_.mapWaschsalon[num, num2] = true;
 					}
-					if (isKonferenzraum == i)
+					if (isKonferenzraum)
 					{
 						mapScript_.mapKonferenzraum[num, num2] = true;
 					}
-					if (isBank == i)
+					if (isBank)
 					{
 						mapScript_.mapBank[num, num2] = true;
 					}
-					if (isBunker == i)
+					if (isBunker)
 					{
 						mapScript_.mapBunker[num, num2] = true;
 					}
-					if (isRestaurant == i)
+					if (isRestaurant)
 					{
 						mapScript_.mapEssen[num, num2] = true;
 					}
@@ -3275,7 +3272,6 @@ public class objectScript : MonoBehaviour
 
 	public virtual void AddEssen()
 	{
-		bool i = true;
 		if (!isRestaurant)
 		{
 			return;
@@ -3284,7 +3280,7 @@ public class objectScript : MonoBehaviour
 		{
 			return;
 		}
-		if (isOnRenovierung == i)
+		if (isOnRenovierung)
 		{
 			return;
 		}
@@ -3300,7 +3296,7 @@ public class objectScript : MonoBehaviour
 		{
 			for (num2 = y - 5; num2 < y + myHeight + 5; num2 = num2 + 1)
 			{
-				if (!mapScript_.OutOfMap(num, num2) && mapScript_.mapErreichbarkeit[num, num2] == i)
+				if (!mapScript_.OutOfMap(num, num2) && mapScript_.mapErreichbarkeit[num, num2])
 				{
 					mapScript_.mapEssen[num, num2] = true;
 				}
