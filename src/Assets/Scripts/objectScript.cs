@@ -3836,15 +3836,15 @@ public class objectScript : MonoBehaviour
 
 	public virtual int ErmittleLiftMinEtage()
 	{
-		int num = 0;
+		int etage = 0;
 		int result = -1;
 		int x = GetX();
 		int y = GetY();
-		for (num = y; num > 0; num = num - 1)
+		for (etage = y; etage > 0; etage = etage - 1)
 		{
-			if (mapScript_.mapTypTransport[x, num] == -1)
+			if (mapScript_.mapTypTransport[x, etage] == -1)
 			{
-				result = num + 1;
+				result = etage + 1;
 				break;
 			}
 		}
@@ -3853,15 +3853,15 @@ public class objectScript : MonoBehaviour
 
 	public virtual int ErmittleLiftMaxEtage()
 	{
-		int num = 0;
+		int etage = 0;
 		int result = -1;
 		int x = GetX();
 		int y = GetY();
-		for (num = y; num < mapScript_.mapY; num = num + 1)
+		for (etage = y; etage < mapScript_.mapY; etage = etage + 1)
 		{
-			if (mapScript_.mapTypTransport[x, num] == -1)
+			if (mapScript_.mapTypTransport[x, etage] == -1)
 			{
-				result = num - 1;
+				result = etage - 1;
 				break;
 			}
 		}
@@ -3870,23 +3870,23 @@ public class objectScript : MonoBehaviour
 
 	public virtual void ClearWarteEtage()
 	{
-		int num = 0;
+		int etage = 0;
 		int x = GetX();
 		int y = GetY();
-		for (num = y; num > 0; num = num - 1)
+		for (etage = y; etage > 0; etage = etage - 1)
 		{
-			if (mapScript_.mapTypTransport[x, num] != -1)
+			if (mapScript_.mapTypTransport[x, etage] != -1)
 			{
-				mapScript_.mapLiftWarteetage[x, num] = false;
+				mapScript_.mapLiftWarteetage[x, etage] = false;
 				continue;
 			}
 			break;
 		}
-		for (num = y; num < mapScript_.mapY; num = num + 1)
+		for (etage = y; etage < mapScript_.mapY; etage = etage + 1)
 		{
-			if (mapScript_.mapTypTransport[x, num] != -1)
+			if (mapScript_.mapTypTransport[x, etage] != -1)
 			{
-				mapScript_.mapLiftWarteetage[x, num] = false;
+				mapScript_.mapLiftWarteetage[x, etage] = false;
 				continue;
 			}
 			break;
@@ -3896,21 +3896,21 @@ public class objectScript : MonoBehaviour
 	public virtual int GetWarteEtage()
 	{
 		bool l = true;
-		int num = 0;
+		int etage = 0;
 		int x = GetX();
 		int y = GetY();
-		for (num = y; num > 0; num = num - 1)
+		for (etage = y; etage > 0; etage = etage - 1)
 		{
-			if (mapScript_.mapLiftWarteetage[x, num] == l)
+			if (mapScript_.mapLiftWarteetage[x, etage] == l)
 			{
-				return num;
+				return etage;
 			}
 		}
-		for (num = y; num < mapScript_.mapY; num = num + 1)
+		for (etage = y; etage < mapScript_.mapY; etage = etage + 1)
 		{
-			if (mapScript_.mapLiftWarteetage[x, num] == l)
+			if (mapScript_.mapLiftWarteetage[x, etage] == l)
 			{
-				return num;
+				return etage;
 			}
 		}
 		return -1;
@@ -3925,19 +3925,19 @@ public class objectScript : MonoBehaviour
 		}
 		else
 		{
-			int num = 0;
+			int i = 0;
 			int x = GetX();
-			int num2 = ErmittleLiftMinEtage();
-			int num3 = ErmittleLiftMaxEtage();
-			for (num = 0; num < UnityScript.Lang.Extensions.get_length(mapScript_.arrayLifts); num = num + 1)
+			int minEtage = ErmittleLiftMinEtage();
+			int maxEtage = ErmittleLiftMaxEtage();
+			for (i = 0; i < UnityScript.Lang.Extensions.get_length(mapScript_.arrayLifts); i = i + 1)
 			{
-				if ((bool)mapScript_.arrayLifts[num] && mapScript_.GetX(mapScript_.arrayLifts[num]) == x)
+				if ((bool)mapScript_.arrayLifts[i] && mapScript_.GetX(mapScript_.arrayLifts[i]) == x)
 				{
-					liftScript liftScript = (liftScript)mapScript_.arrayLifts[num].GetComponent(typeof(liftScript));
-					if (num2 == liftScript.minY && num3 == liftScript.maxY)
+					liftScript liftScript = (liftScript)mapScript_.arrayLifts[i].GetComponent(typeof(liftScript));
+					if (minEtage == liftScript.minY && maxEtage == liftScript.maxY)
 					{
-						myLift = mapScript_.arrayLifts[num];
-						return mapScript_.arrayLifts[num];
+						myLift = mapScript_.arrayLifts[i];
+						return mapScript_.arrayLifts[i];
 					}
 				}
 			}
