@@ -450,10 +450,10 @@ public class objectScript : MonoBehaviour
 	public virtual void InitAfterBuy()
 	{
 		FindScript();
-		float num = 1.15f - (float)mS_.mainMenuScript_.schwierigkeit * 0.05f;
-		standardMiete = (int)((float)miete * num);
-		standardPreis = (int)((float)zahlung * num);
-		standardVerkaufspreis = (int)((float)verkauf * num);
+		float faktor = 1.15f - (float)mS_.mainMenuScript_.schwierigkeit * 0.05f;
+		standardMiete = (int)((float)miete * faktor);
+		standardPreis = (int)((float)zahlung * faktor);
+		standardVerkaufspreis = (int)((float)verkauf * faktor);
 		miete = standardMiete;
 		zahlung = standardPreis;
 		verkauf = standardVerkaufspreis;
@@ -2231,7 +2231,7 @@ public class objectScript : MonoBehaviour
 						else
 						{
 							bool a = false;
-							int num = 0;
+							int einnahme = 0;
 							int num2 = i;
 							if (num2 == 0)
 							{
@@ -2239,14 +2239,14 @@ public class objectScript : MonoBehaviour
 								{
 									if (!isOnRenovierung)
 									{
-										num = GetMiete();
+										einnahme = GetMiete();
 									}
 									else
 									{
-										num = 0;
+										einnahme = 0;
 									}
 									tageMieter++;
-									auftragsS_.AuftragMiete(num);
+									auftragsS_.AuftragMiete(einnahme);
 									if (!(Random.Range((float)0, (float)100) >= GetAuszugsChance()))
 									{
 										a = true;
@@ -2381,7 +2381,7 @@ public class objectScript : MonoBehaviour
 							{
 								RemoveMieter();
 							}
-							result = num;
+							result = einnahme;
 						}
 					}
 				}
@@ -3952,9 +3952,8 @@ public class objectScript : MonoBehaviour
 		{
 			FindScript();
 		}
-		float num = ((float)100 - mS_.SKILL_GetUnterhaltungskosten()) * 0.01f;
-		float num2 = (float)unterhaltskosten * num;
-		return Mathf.RoundToInt(num2);
+		float faktor = ((float)100 - mS_.SKILL_GetUnterhaltungskosten()) * 0.01f;
+		return Mathf.RoundToInt((float)unterhaltskosten * faktor);
 	}
 
 	public virtual int CalcRenovierungskosten()
@@ -3963,9 +3962,8 @@ public class objectScript : MonoBehaviour
 		{
 			FindScript();
 		}
-		float num = ((float)100 - mS_.SKILL_GetRenovierungskosten()) * 0.01f;
-		float num2 = (float)preis * 0.3f * num;
-		return Mathf.RoundToInt(num2);
+		float faktor = ((float)100 - mS_.SKILL_GetRenovierungskosten()) * 0.01f;
+		return Mathf.RoundToInt((float)preis * 0.3f * faktor);
 	}
 
 	public virtual bool IsAttraktion()
@@ -4033,14 +4031,14 @@ public class objectScript : MonoBehaviour
 		{
 			return;
 		}
-		int num = CalcRenovierungskosten();
+		int kosten = CalcRenovierungskosten();
 		if (!mS_.tS_)
 		{
 			return;
 		}
 		if (!kostenlos)
 		{
-			if (num > mS_.money)
+			if (kosten > mS_.money)
 			{
 				if (!automatic)
 				{
@@ -4049,8 +4047,8 @@ public class objectScript : MonoBehaviour
 				}
 				return;
 			}
-			mS_.AddMoney((long)(-num), 7);
-			StartCoroutine(CreateFlyingUnterhaltungskosten(num));
+			mS_.AddMoney((long)(-kosten), 7);
+			StartCoroutine(CreateFlyingUnterhaltungskosten(kosten));
 		}
 		zustand = 100f;
 		isOnRenovierung = false;
@@ -4279,8 +4277,6 @@ public class objectScript : MonoBehaviour
 
 	public virtual int GetReuckkaufPreis()
 	{
-		int num = verkauf;
-		num = (int)((float)num * 1.25f);
-		return num;
+		return (int)((float)verkauf * 1.25f);
 	}
 }
