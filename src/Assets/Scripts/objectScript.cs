@@ -2196,7 +2196,7 @@ public class objectScript : MonoBehaviour
 		return false;
 	}
 
-	public virtual int MieterAusziehen(int i)
+	public virtual int MieterAusziehen(int anlass)
 	{
 		bool l = true;
 		int result;
@@ -2232,8 +2232,7 @@ public class objectScript : MonoBehaviour
 						{
 							bool a = false;
 							int einnahme = 0;
-							int num2 = i;
-							if (num2 == 0)
+							if (anlass == 0)
 							{
 								if (isOffice == l || isShop == l || isWohnung == l)
 								{
@@ -2358,7 +2357,7 @@ public class objectScript : MonoBehaviour
 							}
 							else
 							{
-								if (num2 == 1)
+								if (anlass == 1)
 								{
 									if (isHotel == l)
 									{
@@ -2368,7 +2367,7 @@ public class objectScript : MonoBehaviour
 								}
 								else
 								{
-									if (num2 == 2)
+									if (anlass == 2)
 									{
 										if (isParking == l)
 										{
