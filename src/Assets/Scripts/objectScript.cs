@@ -3041,20 +3041,20 @@ public class objectScript : MonoBehaviour
 
 	public virtual void BuildNewLift()
 	{
-		bool a = true;
+		bool bauen = true;
 		int x = GetX();
 		int y = GetY();
 		if (mapScript_.mapTypTransport[x, y - 1] != menuScript.LEER && mapScript_.mapTypTransport[x, y + 1] == menuScript.LEER && mapScript_.mapTypTransport[x, y + 2] == menuScript.LEER)
 		{
-			a = false;
+			bauen = false;
 		}
 		if (mapScript_.mapTypTransport[x, y + 1] != menuScript.LEER && mapScript_.mapTypTransport[x, y - 1] == menuScript.LEER && mapScript_.mapTypTransport[x, y - 2] == menuScript.LEER)
 		{
-			a = false;
+			bauen = false;
 		}
-		if ((a ? 1 : 0) == 1)
+		if (bauen)
 		{
-			GameObject gameObject = (GameObject)Object.Instantiate(mapScript_.liftPrefabs[prefabLift], new Vector3((float)x, (float)y * init_.yOffset, (float)0), Quaternion.identity);
+			Object.Instantiate(mapScript_.liftPrefabs[prefabLift], new Vector3((float)x, (float)y * init_.yOffset, (float)0), Quaternion.identity);
 		}
 	}
 
