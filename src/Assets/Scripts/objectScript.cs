@@ -3326,16 +3326,16 @@ public class objectScript : MonoBehaviour
 		int num2 = 0;
 		int x = GetX();
 		int y = GetY();
-		int num3 = 0;
+		int reichweite = 0;
 		if (mS_.skills[25] == l)
 		{
-			num3 = 19;
+			reichweite = 19;
 		}
 		else
 		{
-			num3 = 15;
+			reichweite = 15;
 		}
-		for (num = x - num3; num < x + mySize + num3; num = num + 1)
+		for (num = x - reichweite; num < x + mySize + reichweite; num = num + 1)
 		{
 			for (num2 = y - 6; num2 < y + 7; num2 = num2 + 1)
 			{
@@ -3370,16 +3370,16 @@ public class objectScript : MonoBehaviour
 		int num2 = 0;
 		int x = GetX();
 		int y = GetY();
-		int num3 = 0;
+		int reichweite = 0;
 		if (mS_.skills[56] == l)
 		{
-			num3 = 19;
+			reichweite = 19;
 		}
 		else
 		{
-			num3 = 15;
+			reichweite = 15;
 		}
-		for (num = x - num3; num < x + mySize + num3; num = num + 1)
+		for (num = x - reichweite; num < x + mySize + reichweite; num = num + 1)
 		{
 			for (num2 = y - 6; num2 < y + 7; num2 = num2 + 1)
 			{
@@ -3414,16 +3414,16 @@ public class objectScript : MonoBehaviour
 		int num2 = 0;
 		int x = GetX();
 		int y = GetY();
-		int num3 = 0;
+		int reichweite = 0;
 		if (mS_.skills[27] == l)
 		{
-			num3 = 19;
+			reichweite = 19;
 		}
 		else
 		{
-			num3 = 15;
+			reichweite = 15;
 		}
-		for (num = x - num3; num < x + mySize + num3; num = num + 1)
+		for (num = x - reichweite; num < x + mySize + reichweite; num = num + 1)
 		{
 			for (num2 = y - 6; num2 < y + 7; num2 = num2 + 1)
 			{
@@ -3471,7 +3471,7 @@ public class objectScript : MonoBehaviour
 				}
 				num = num + 1;
 			}
-			int num3 = Mathf.RoundToInt(laerm * 6f);
+			int reichweite = Mathf.RoundToInt(laerm * 6f);
 			num2 = y - 1;
 			while (num2 < y + myHeight + 1)
 			{
@@ -3489,7 +3489,7 @@ public class objectScript : MonoBehaviour
 					num = num + 1;
 				}
 				num = x - 1;
-				while (num > x - num3)
+				while (num > x - reichweite)
 				{
 					if (!mapScript_.OutOfMap(num, num2))
 					{
@@ -3502,7 +3502,7 @@ public class objectScript : MonoBehaviour
 					num = num - 1;
 				}
 				num = x + mySize;
-				while (num < x + mySize + num3)
+				while (num < x + mySize + reichweite)
 				{
 					if (!mapScript_.OutOfMap(num, num2))
 					{
@@ -3551,9 +3551,9 @@ public class objectScript : MonoBehaviour
 					}
 				}
 			}
-			int num3 = Mathf.RoundToInt(schmutz * 9f);
-			num = x - num3;
-			while (num < x + mySize + num3)
+			int reichweite = Mathf.RoundToInt(schmutz * 9f);
+			num = x - reichweite;
+			while (num < x + mySize + reichweite)
 			{
 				if (!mapScript_.OutOfMap(num, y))
 				{
@@ -3567,18 +3567,18 @@ public class objectScript : MonoBehaviour
 		}
 		else
 		{
-			int num4 = 0;
+			int reichweite = 0;
 			if (isRecycling == m)
 			{
 				if (mS_.skills[26] == m)
 				{
-					num4 = 19;
+					reichweite = 19;
 				}
 				else
 				{
-					num4 = 15;
+					reichweite = 15;
 				}
-				for (num = x - num4; num < x + mySize + num4; num = num + 1)
+				for (num = x - reichweite; num < x + mySize + reichweite; num = num + 1)
 				{
 					for (num2 = y - 6; num2 < y + 7; num2 = num2 + 1)
 					{
@@ -3642,8 +3642,8 @@ public class objectScript : MonoBehaviour
 					}
 				}
 			}
-			int num3 = Mathf.RoundToInt(sicherheit * 9f);
-			for (num = x - num3; num < x + mySize + num3; num = num + 1)
+			int reichweite = Mathf.RoundToInt(sicherheit * 9f);
+			for (num = x - reichweite; num < x + mySize + reichweite; num = num + 1)
 			{
 				if (!mapScript_.OutOfMap(num, y))
 				{
@@ -3658,16 +3658,16 @@ public class objectScript : MonoBehaviour
 		{
 			if (isSecurity == m)
 			{
-				int num4;
+				int reichweite;
 				if (mS_.skills[24] == m)
 				{
-					num4 = 19;
+					reichweite = 19;
 				}
 				else
 				{
-					num4 = 15;
+					reichweite = 15;
 				}
-				for (num = x - num4; num < x + mySize + num4; num = num + 1)
+				for (num = x - reichweite; num < x + mySize + reichweite; num = num + 1)
 				{
 					for (num2 = y - 6; num2 < y + 7; num2 = num2 + 1)
 					{
@@ -3734,9 +3734,9 @@ public class objectScript : MonoBehaviour
 					}
 				}
 			}
-			int num3 = Mathf.RoundToInt(qualitaet * 6f);
-			num = x - num3;
-			while (num < x + mySize + num3)
+			int reichweite = Mathf.RoundToInt(qualitaet * 6f);
+			num = x - reichweite;
+			while (num < x + mySize + reichweite)
 			{
 				for (num2 = y - 1; num2 < y + myHeight + 1; num2 = num2 + 1)
 				{
@@ -3755,10 +3755,10 @@ public class objectScript : MonoBehaviour
 		{
 			if (!isMiscQuality)
 			{
-				int num4 = 10;
-				for (num = x - num4; num < x + mySize + num4; num = num + 1)
+				int reichweite = 10;
+				for (num = x - reichweite; num < x + mySize + reichweite; num = num + 1)
 				{
-					for (num2 = (int)((float)y - num4 * 0.5f); num2 < y + myHeight + num4 * 0.5f; num2 = num2 + 1)
+					for (num2 = (int)((float)y - reichweite * 0.5f); num2 < y + myHeight + reichweite * 0.5f; num2 = num2 + 1)
 					{
 						if (!mapScript_.OutOfMap(num, num2))
 						{
