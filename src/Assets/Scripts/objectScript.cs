@@ -1227,18 +1227,18 @@ public class objectScript : MonoBehaviour
 
 	public virtual void SetDachGFX(int i)
 	{
-		int num = GetX() + i;
+		int dachIndex = GetX() + i;
 		int y = GetY();
-		while (num >= 10)
+		while (dachIndex >= 10)
 		{
-			num -= 10;
+			dachIndex -= 10;
 		}
-		GameObject gameObject = (GameObject)Object.Instantiate(prefabDach[num], new Vector3((float)0, (float)0, (float)0), Quaternion.identity);
+		GameObject gameObject = (GameObject)Object.Instantiate(prefabDach[dachIndex], new Vector3((float)0, (float)0, (float)0), Quaternion.identity);
 		dach[i] = gameObject;
 		gameObject.transform.parent = base.transform;
 		gameObject.transform.localPosition = new Vector3((float)i, (float)((myHeight - 1) * 2), (float)0);
 		gameObject.transform.eulerAngles = new Vector3((float)(-90), (float)0, (float)0);
-		if (((Object)prefabDach[num]).name == "GFX_DACH_LEER")
+		if (((Object)prefabDach[dachIndex]).name == "GFX_DACH_LEER")
 		{
 			mapScript_.mapFreeDach[GetX() + i, y] = true;
 		}
@@ -2391,15 +2391,15 @@ public class objectScript : MonoBehaviour
 
 	public virtual float GetAuszugsChance()
 	{
-		float a = 1f;
-		a = a + (float)GetUnzufriedenheitStatus() * 25f;
-		a = a + (float)mS_.mainMenuScript_.schwierigkeit * 2f;
-		a = a - (float)mS_.SKILL_GetSympathie();
-		if (!(a >= (float)0))
+		float chance = 1f;
+		chance = chance + (float)GetUnzufriedenheitStatus() * 25f;
+		chance = chance + (float)mS_.mainMenuScript_.schwierigkeit * 2f;
+		chance = chance - (float)mS_.SKILL_GetSympathie();
+		if (!(chance >= (float)0))
 		{
-			a = 0;
+			chance = 0;
 		}
-		return a;
+		return chance;
 	}
 
 	public virtual int GetUnzufriedenheitStatus()
@@ -4201,20 +4201,20 @@ public class objectScript : MonoBehaviour
 			{
 				FindScript();
 			}
-			bool a = false;
+			bool skillBonus = false;
 			if (isRestaurant == c && mS_.skills[52] == c)
 			{
-				a = true;
+				skillBonus = true;
 			}
 			if (IsAttraktion() == c && mS_.skills[53] == c)
 			{
-				a = true;
+				skillBonus = true;
 			}
 			if (IsService() == c && mS_.skills[54] == c)
 			{
-				a = true;
+				skillBonus = true;
 			}
-			result = (a != c) ? schmutz : (schmutz * 0.8f);
+			result = (skillBonus != c) ? schmutz : (schmutz * 0.8f);
 		}
 		return result;
 	}
