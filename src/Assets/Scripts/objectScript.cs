@@ -450,10 +450,10 @@ public class objectScript : MonoBehaviour
 	public virtual void InitAfterBuy()
 	{
 		FindScript();
-		float num = 1.15f - (float)mS_.mainMenuScript_.schwierigkeit * 0.05f;
-		standardMiete = (int)((float)miete * num);
-		standardPreis = (int)((float)zahlung * num);
-		standardVerkaufspreis = (int)((float)verkauf * num);
+		float faktor = 1.15f - (float)mS_.mainMenuScript_.schwierigkeit * 0.05f;
+		standardMiete = (int)((float)miete * faktor);
+		standardPreis = (int)((float)zahlung * faktor);
+		standardVerkaufspreis = (int)((float)verkauf * faktor);
 		miete = standardMiete;
 		zahlung = standardPreis;
 		verkauf = standardVerkaufspreis;
@@ -764,12 +764,7 @@ public class objectScript : MonoBehaviour
 				UpdateBauarbeiter();
 				break;
 			}
-			object obj = numBauarbeiter[i];
-			if (!(obj is charScript))
-			{
-				obj = Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(charScript));
-			}
-			charScript charScript = (charScript)obj;
+			charScript charScript = (charScript)numBauarbeiter[i];
 			if (charScript.targetObjectScript_ != this)
 			{
 				numBauarbeiter.RemoveAt(i);
@@ -785,12 +780,9 @@ public class objectScript : MonoBehaviour
 		{
 			return;
 		}
-		float num = ventilator.transform.eulerAngles.y + tickTimer * 250f;
 		Vector3 eulerAngles = ventilator.transform.eulerAngles;
-		float y;
-		eulerAngles.y = y = num;
-		Vector3 localEulerAngles;
-		ventilator.transform.eulerAngles = localEulerAngles = eulerAngles;
+		eulerAngles.y += tickTimer * 250f;
+		ventilator.transform.eulerAngles = eulerAngles;
 	}
 
 	public virtual void UpdateAnimatedDoor()
@@ -928,7 +920,7 @@ public class objectScript : MonoBehaviour
 		}
 	}
 
-	public virtual bool GetConstuctBoost()
+	public virtual bool GetConstructBoost()
 	{
 		bool b = true;
 		return (isLobby == b && mS_.skills[0] == b) || (isFloor == b && mS_.skills[0] == b) || (isOffice == b && mS_.skills[1] == b) || (isWohnung == b && mS_.skills[2] == b) || (isEigentumswohnung == b && mS_.skills[2] == b) || (isRestaurant == b && mS_.skills[3] == b) || (isShop == b && mS_.skills[4] == b) || (isHotel == b && mS_.skills[5] == b) || (IsAttraktion() == b && mS_.skills[6] == b) || IsService() == b && mS_.skills[7] == b;
@@ -1197,7 +1189,7 @@ public class objectScript : MonoBehaviour
 	{
 		if (!(constructTimer < (float)0))
 		{
-			if (!GetConstuctBoost())
+			if (!GetConstructBoost())
 			{
 				SetBuildAnimTime();
 				constructTimer -= t;
@@ -1235,18 +1227,18 @@ public class objectScript : MonoBehaviour
 
 	public virtual void SetDachGFX(int i)
 	{
-		int num = GetX() + i;
+		int dachIndex = GetX() + i;
 		int y = GetY();
-		while (num >= 10)
+		while (dachIndex >= 10)
 		{
-			num -= 10;
+			dachIndex -= 10;
 		}
-		GameObject gameObject = (GameObject)Object.Instantiate(prefabDach[num], new Vector3((float)0, (float)0, (float)0), Quaternion.identity);
+		GameObject gameObject = (GameObject)Object.Instantiate(prefabDach[dachIndex], new Vector3((float)0, (float)0, (float)0), Quaternion.identity);
 		dach[i] = gameObject;
 		gameObject.transform.parent = base.transform;
 		gameObject.transform.localPosition = new Vector3((float)i, (float)((myHeight - 1) * 2), (float)0);
 		gameObject.transform.eulerAngles = new Vector3((float)(-90), (float)0, (float)0);
-		if (((Object)prefabDach[num]).name == "GFX_DACH_LEER")
+		if (((Object)prefabDach[dachIndex]).name == "GFX_DACH_LEER")
 		{
 			mapScript_.mapFreeDach[GetX() + i, y] = true;
 		}
@@ -1267,12 +1259,7 @@ public class objectScript : MonoBehaviour
 		}
 		for (int i = 0; i < arrLights.length; i = i + 1)
 		{
-			object obj = arrLights[i];
-			if (!(obj is lightScript))
-			{
-				obj = Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(lightScript));
-			}
-			lightScript lightScript = (lightScript)obj;
+			lightScript lightScript = (lightScript)arrLights[i];
 			lightScript.UpdateMe(time_);
 		}
 	}
@@ -1325,11 +1312,10 @@ public class objectScript : MonoBehaviour
 
 	public virtual int SetGFX()
 	{
-		bool i = true;
 		int num = 0;
 		DisableAllTiles();
 		int result;
-		if (IsTransport() == i)
+		if (IsTransport())
 		{
 			if ((bool)tiles[0])
 			{
@@ -1340,14 +1326,14 @@ public class objectScript : MonoBehaviour
 		}
 		else
 		{
-			if (isLobby == i || isFloor == i || isSkyLobby == i)
+			if (isLobby || isFloor || isSkyLobby)
 			{
 				int x = GetX();
 				while (x >= 10)
 				{
 					x = x - 10;
 				}
-				if (isFloor == i && GetY() < 10)
+				if (isFloor && GetY() < 10)
 				{
 					switch (x)
 					{
@@ -1367,7 +1353,7 @@ public class objectScript : MonoBehaviour
 			}
 			else
 			{
-				if (isSand == i)
+				if (isSand)
 				{
 					if (GetY() == 9)
 					{
@@ -1485,9 +1471,9 @@ public class objectScript : MonoBehaviour
 					}
 					else
 					{
-						if (mieterID == -1 || keinMieter == i)
+						if (mieterID == -1 || keinMieter)
 						{
-							if (isHotel == i && hotelSchmutzig == i && (bool)tiles[2])
+							if (isHotel && hotelSchmutzig && (bool)tiles[2])
 							{
 								EnableTileForce(tiles[2]);
 								gfxIndex = 2;
@@ -1500,7 +1486,7 @@ public class objectScript : MonoBehaviour
 						}
 						else
 						{
-							if (isHotel == i)
+							if (isHotel)
 							{
 								if ((bool)tiles[1])
 								{
@@ -1883,7 +1869,6 @@ public class objectScript : MonoBehaviour
 
 	public virtual void SetMapArrays(int newTyp, int newID, GameObject go)
 	{
-		bool i = true;
 		if (!mapScript_)
 		{
 			FindScript();
@@ -1903,7 +1888,7 @@ public class objectScript : MonoBehaviour
 					{
 						Object.Destroy(mapScript_.mapMuell[x + j, y + k]);
 					}
-					if (isUBahn == i)
+					if (isUBahn)
 					{
 						mapScript_.mapTyp[x + j, y - 1] = newTyp;
 						mapScript_.mapID[x + j, y - 1] = newID;
@@ -2136,18 +2121,13 @@ public class objectScript : MonoBehaviour
 
 	public virtual void CreateNewMieterPartikel()
 	{
-		bool x = true;
-		if (IsVisible() == x)
+		if (IsVisible())
 		{
 			GameObject gameObject = (GameObject)Object.Instantiate(mS_.prefabsParticle[6], new Vector3((float)0, (float)0, (float)0), Quaternion.identity);
 			gameObject.transform.position = base.transform.position;
-			float num = mySize;
-			float num2 = gameObject.transform.position.x + (num * 0.5f - 0.5f);
 			Vector3 position = gameObject.transform.position;
-			float x2;
-			position.x = x2 = num2;
-			Vector3 position2;
-			gameObject.transform.position = position2 = position;
+			position.x += mySize * 0.5f - 0.5f;
+			gameObject.transform.position = position;
 			gameObject.transform.eulerAngles = new Vector3((float)(-90), (float)0, (float)0);
 			timerShowNewMieter = 0.5f;
 		}
@@ -2155,18 +2135,13 @@ public class objectScript : MonoBehaviour
 
 	public virtual void CreateKaufeEigentumswohnungPartikel()
 	{
-		bool x = true;
-		if (IsVisible() == x)
+		if (IsVisible())
 		{
 			GameObject gameObject = (GameObject)Object.Instantiate(mS_.prefabsParticle[18], new Vector3((float)0, (float)0, (float)0), Quaternion.identity);
 			gameObject.transform.position = base.transform.position;
-			float num = mySize;
-			float num2 = gameObject.transform.position.x + (num * 0.5f - 0.5f);
 			Vector3 position = gameObject.transform.position;
-			float x2;
-			position.x = x2 = num2;
-			Vector3 position2;
-			gameObject.transform.position = position2 = position;
+			position.x += mySize * 0.5f - 0.5f;
+			gameObject.transform.position = position;
 			gameObject.transform.eulerAngles = new Vector3((float)(-90), (float)0, (float)0);
 			timerShowNewMieter = 0.5f;
 		}
@@ -2221,7 +2196,7 @@ public class objectScript : MonoBehaviour
 		return false;
 	}
 
-	public virtual int MieterAusziehen(int i)
+	public virtual int MieterAusziehen(int anlass)
 	{
 		bool l = true;
 		int result;
@@ -2256,22 +2231,21 @@ public class objectScript : MonoBehaviour
 						else
 						{
 							bool a = false;
-							int num = 0;
-							int num2 = i;
-							if (num2 == 0)
+							int einnahme = 0;
+							if (anlass == 0)
 							{
 								if (isOffice == l || isShop == l || isWohnung == l)
 								{
 									if (!isOnRenovierung)
 									{
-										num = GetMiete();
+										einnahme = GetMiete();
 									}
 									else
 									{
-										num = 0;
+										einnahme = 0;
 									}
 									tageMieter++;
-									auftragsS_.AuftragMiete(num);
+									auftragsS_.AuftragMiete(einnahme);
 									if (!(Random.Range((float)0, (float)100) >= GetAuszugsChance()))
 									{
 										a = true;
@@ -2383,7 +2357,7 @@ public class objectScript : MonoBehaviour
 							}
 							else
 							{
-								if (num2 == 1)
+								if (anlass == 1)
 								{
 									if (isHotel == l)
 									{
@@ -2393,7 +2367,7 @@ public class objectScript : MonoBehaviour
 								}
 								else
 								{
-									if (num2 == 2)
+									if (anlass == 2)
 									{
 										if (isParking == l)
 										{
@@ -2406,7 +2380,7 @@ public class objectScript : MonoBehaviour
 							{
 								RemoveMieter();
 							}
-							result = num;
+							result = einnahme;
 						}
 					}
 				}
@@ -2417,15 +2391,15 @@ public class objectScript : MonoBehaviour
 
 	public virtual float GetAuszugsChance()
 	{
-		float a = 1f;
-		a = a + (float)GetUnzufriedenheitStatus() * 25f;
-		a = a + (float)mS_.mainMenuScript_.schwierigkeit * 2f;
-		a = a - (float)mS_.SKILL_GetSympathie();
-		if (!(a >= (float)0))
+		float chance = 1f;
+		chance = chance + (float)GetUnzufriedenheitStatus() * 25f;
+		chance = chance + (float)mS_.mainMenuScript_.schwierigkeit * 2f;
+		chance = chance - (float)mS_.SKILL_GetSympathie();
+		if (!(chance >= (float)0))
 		{
-			a = 0;
+			chance = 0;
 		}
-		return a;
+		return chance;
 	}
 
 	public virtual int GetUnzufriedenheitStatus()
@@ -3067,20 +3041,20 @@ public class objectScript : MonoBehaviour
 
 	public virtual void BuildNewLift()
 	{
-		bool a = true;
+		bool bauen = true;
 		int x = GetX();
 		int y = GetY();
 		if (mapScript_.mapTypTransport[x, y - 1] != menuScript.LEER && mapScript_.mapTypTransport[x, y + 1] == menuScript.LEER && mapScript_.mapTypTransport[x, y + 2] == menuScript.LEER)
 		{
-			a = false;
+			bauen = false;
 		}
 		if (mapScript_.mapTypTransport[x, y + 1] != menuScript.LEER && mapScript_.mapTypTransport[x, y - 1] == menuScript.LEER && mapScript_.mapTypTransport[x, y - 2] == menuScript.LEER)
 		{
-			a = false;
+			bauen = false;
 		}
-		if ((a ? 1 : 0) == 1)
+		if (bauen)
 		{
-			GameObject gameObject = (GameObject)Object.Instantiate(mapScript_.liftPrefabs[prefabLift], new Vector3((float)x, (float)y * init_.yOffset, (float)0), Quaternion.identity);
+			Object.Instantiate(mapScript_.liftPrefabs[prefabLift], new Vector3((float)x, (float)y * init_.yOffset, (float)0), Quaternion.identity);
 		}
 	}
 
@@ -3224,7 +3198,6 @@ public class objectScript : MonoBehaviour
 
 	public virtual void AddBeschwerdeRoom()
 	{
-		bool i = true;
 		if (!isRoom)
 		{
 			return;
@@ -3233,7 +3206,7 @@ public class objectScript : MonoBehaviour
 		{
 			return;
 		}
-		if (isOnRenovierung == i)
+		if (isOnRenovierung)
 		{
 			return;
 		}
@@ -3253,41 +3226,41 @@ public class objectScript : MonoBehaviour
 		{
 			for (num2 = y - 6; num2 < y + myHeight + 6; num2 = num2 + 1)
 			{
-				if (!mapScript_.OutOfMap(num, num2) && mapScript_.mapErreichbarkeit[num, num2] == i)
+				if (!mapScript_.OutOfMap(num, num2) && mapScript_.mapErreichbarkeit[num, num2])
 				{
-					if (isLagerraum == i)
+					if (isLagerraum)
 					{
 						mapScript_.mapLager[num, num2] = true;
 					}
-					if (isServer == i)
+					if (isServer)
 					{
 						mapScript_.mapServer[num, num2] = true;
 					}
-					if (isKlo == i)
+					if (isKlo)
 					{
 						mapScript_.mapWC[num, num2] = true;
 					}
-					if (isMedicalCenter == i)
+					if (isMedicalCenter)
 					{
 						mapScript_.mapMedic[num, num2] = true;
 					}
-					if (isWaschsalon == i)
+					if (isWaschsalon)
 					{
 						mapScript_.mapWaschsalon[num, num2] = true;
 					}
-					if (isKonferenzraum == i)
+					if (isKonferenzraum)
 					{
 						mapScript_.mapKonferenzraum[num, num2] = true;
 					}
-					if (isBank == i)
+					if (isBank)
 					{
 						mapScript_.mapBank[num, num2] = true;
 					}
-					if (isBunker == i)
+					if (isBunker)
 					{
 						mapScript_.mapBunker[num, num2] = true;
 					}
-					if (isRestaurant == i)
+					if (isRestaurant)
 					{
 						mapScript_.mapEssen[num, num2] = true;
 					}
@@ -3298,7 +3271,6 @@ public class objectScript : MonoBehaviour
 
 	public virtual void AddEssen()
 	{
-		bool i = true;
 		if (!isRestaurant)
 		{
 			return;
@@ -3307,7 +3279,7 @@ public class objectScript : MonoBehaviour
 		{
 			return;
 		}
-		if (isOnRenovierung == i)
+		if (isOnRenovierung)
 		{
 			return;
 		}
@@ -3323,7 +3295,7 @@ public class objectScript : MonoBehaviour
 		{
 			for (num2 = y - 5; num2 < y + myHeight + 5; num2 = num2 + 1)
 			{
-				if (!mapScript_.OutOfMap(num, num2) && mapScript_.mapErreichbarkeit[num, num2] == i)
+				if (!mapScript_.OutOfMap(num, num2) && mapScript_.mapErreichbarkeit[num, num2])
 				{
 					mapScript_.mapEssen[num, num2] = true;
 				}
@@ -3354,16 +3326,16 @@ public class objectScript : MonoBehaviour
 		int num2 = 0;
 		int x = GetX();
 		int y = GetY();
-		int num3 = 0;
+		int reichweite = 0;
 		if (mS_.skills[25] == l)
 		{
-			num3 = 19;
+			reichweite = 19;
 		}
 		else
 		{
-			num3 = 15;
+			reichweite = 15;
 		}
-		for (num = x - num3; num < x + mySize + num3; num = num + 1)
+		for (num = x - reichweite; num < x + mySize + reichweite; num = num + 1)
 		{
 			for (num2 = y - 6; num2 < y + 7; num2 = num2 + 1)
 			{
@@ -3398,16 +3370,16 @@ public class objectScript : MonoBehaviour
 		int num2 = 0;
 		int x = GetX();
 		int y = GetY();
-		int num3 = 0;
+		int reichweite = 0;
 		if (mS_.skills[56] == l)
 		{
-			num3 = 19;
+			reichweite = 19;
 		}
 		else
 		{
-			num3 = 15;
+			reichweite = 15;
 		}
-		for (num = x - num3; num < x + mySize + num3; num = num + 1)
+		for (num = x - reichweite; num < x + mySize + reichweite; num = num + 1)
 		{
 			for (num2 = y - 6; num2 < y + 7; num2 = num2 + 1)
 			{
@@ -3442,16 +3414,16 @@ public class objectScript : MonoBehaviour
 		int num2 = 0;
 		int x = GetX();
 		int y = GetY();
-		int num3 = 0;
+		int reichweite = 0;
 		if (mS_.skills[27] == l)
 		{
-			num3 = 19;
+			reichweite = 19;
 		}
 		else
 		{
-			num3 = 15;
+			reichweite = 15;
 		}
-		for (num = x - num3; num < x + mySize + num3; num = num + 1)
+		for (num = x - reichweite; num < x + mySize + reichweite; num = num + 1)
 		{
 			for (num2 = y - 6; num2 < y + 7; num2 = num2 + 1)
 			{
@@ -3499,7 +3471,7 @@ public class objectScript : MonoBehaviour
 				}
 				num = num + 1;
 			}
-			int num3 = Mathf.RoundToInt(laerm * 6f);
+			int reichweite = Mathf.RoundToInt(laerm * 6f);
 			num2 = y - 1;
 			while (num2 < y + myHeight + 1)
 			{
@@ -3517,7 +3489,7 @@ public class objectScript : MonoBehaviour
 					num = num + 1;
 				}
 				num = x - 1;
-				while (num > x - num3)
+				while (num > x - reichweite)
 				{
 					if (!mapScript_.OutOfMap(num, num2))
 					{
@@ -3530,7 +3502,7 @@ public class objectScript : MonoBehaviour
 					num = num - 1;
 				}
 				num = x + mySize;
-				while (num < x + mySize + num3)
+				while (num < x + mySize + reichweite)
 				{
 					if (!mapScript_.OutOfMap(num, num2))
 					{
@@ -3579,9 +3551,9 @@ public class objectScript : MonoBehaviour
 					}
 				}
 			}
-			int num3 = Mathf.RoundToInt(schmutz * 9f);
-			num = x - num3;
-			while (num < x + mySize + num3)
+			int reichweite = Mathf.RoundToInt(schmutz * 9f);
+			num = x - reichweite;
+			while (num < x + mySize + reichweite)
 			{
 				if (!mapScript_.OutOfMap(num, y))
 				{
@@ -3595,18 +3567,18 @@ public class objectScript : MonoBehaviour
 		}
 		else
 		{
-			int num4 = 0;
+			int reichweite = 0;
 			if (isRecycling == m)
 			{
 				if (mS_.skills[26] == m)
 				{
-					num4 = 19;
+					reichweite = 19;
 				}
 				else
 				{
-					num4 = 15;
+					reichweite = 15;
 				}
-				for (num = x - num4; num < x + mySize + num4; num = num + 1)
+				for (num = x - reichweite; num < x + mySize + reichweite; num = num + 1)
 				{
 					for (num2 = y - 6; num2 < y + 7; num2 = num2 + 1)
 					{
@@ -3670,8 +3642,8 @@ public class objectScript : MonoBehaviour
 					}
 				}
 			}
-			int num3 = Mathf.RoundToInt(sicherheit * 9f);
-			for (num = x - num3; num < x + mySize + num3; num = num + 1)
+			int reichweite = Mathf.RoundToInt(sicherheit * 9f);
+			for (num = x - reichweite; num < x + mySize + reichweite; num = num + 1)
 			{
 				if (!mapScript_.OutOfMap(num, y))
 				{
@@ -3686,16 +3658,16 @@ public class objectScript : MonoBehaviour
 		{
 			if (isSecurity == m)
 			{
-				int num4;
+				int reichweite;
 				if (mS_.skills[24] == m)
 				{
-					num4 = 19;
+					reichweite = 19;
 				}
 				else
 				{
-					num4 = 15;
+					reichweite = 15;
 				}
-				for (num = x - num4; num < x + mySize + num4; num = num + 1)
+				for (num = x - reichweite; num < x + mySize + reichweite; num = num + 1)
 				{
 					for (num2 = y - 6; num2 < y + 7; num2 = num2 + 1)
 					{
@@ -3762,9 +3734,9 @@ public class objectScript : MonoBehaviour
 					}
 				}
 			}
-			int num3 = Mathf.RoundToInt(qualitaet * 6f);
-			num = x - num3;
-			while (num < x + mySize + num3)
+			int reichweite = Mathf.RoundToInt(qualitaet * 6f);
+			num = x - reichweite;
+			while (num < x + mySize + reichweite)
 			{
 				for (num2 = y - 1; num2 < y + myHeight + 1; num2 = num2 + 1)
 				{
@@ -3783,10 +3755,10 @@ public class objectScript : MonoBehaviour
 		{
 			if (!isMiscQuality)
 			{
-				int num4 = 10;
-				for (num = x - num4; num < x + mySize + num4; num = num + 1)
+				int reichweite = 10;
+				for (num = x - reichweite; num < x + mySize + reichweite; num = num + 1)
 				{
-					for (num2 = (int)((float)y - num4 * 0.5f); num2 < y + myHeight + num4 * 0.5f; num2 = num2 + 1)
+					for (num2 = (int)((float)y - reichweite * 0.5f); num2 < y + myHeight + reichweite * 0.5f; num2 = num2 + 1)
 					{
 						if (!mapScript_.OutOfMap(num, num2))
 						{
@@ -3863,15 +3835,15 @@ public class objectScript : MonoBehaviour
 
 	public virtual int ErmittleLiftMinEtage()
 	{
-		int num = 0;
+		int etage = 0;
 		int result = -1;
 		int x = GetX();
 		int y = GetY();
-		for (num = y; num > 0; num = num - 1)
+		for (etage = y; etage > 0; etage = etage - 1)
 		{
-			if (mapScript_.mapTypTransport[x, num] == -1)
+			if (mapScript_.mapTypTransport[x, etage] == -1)
 			{
-				result = num + 1;
+				result = etage + 1;
 				break;
 			}
 		}
@@ -3880,15 +3852,15 @@ public class objectScript : MonoBehaviour
 
 	public virtual int ErmittleLiftMaxEtage()
 	{
-		int num = 0;
+		int etage = 0;
 		int result = -1;
 		int x = GetX();
 		int y = GetY();
-		for (num = y; num < mapScript_.mapY; num = num + 1)
+		for (etage = y; etage < mapScript_.mapY; etage = etage + 1)
 		{
-			if (mapScript_.mapTypTransport[x, num] == -1)
+			if (mapScript_.mapTypTransport[x, etage] == -1)
 			{
-				result = num - 1;
+				result = etage - 1;
 				break;
 			}
 		}
@@ -3897,23 +3869,23 @@ public class objectScript : MonoBehaviour
 
 	public virtual void ClearWarteEtage()
 	{
-		int num = 0;
+		int etage = 0;
 		int x = GetX();
 		int y = GetY();
-		for (num = y; num > 0; num = num - 1)
+		for (etage = y; etage > 0; etage = etage - 1)
 		{
-			if (mapScript_.mapTypTransport[x, num] != -1)
+			if (mapScript_.mapTypTransport[x, etage] != -1)
 			{
-				mapScript_.mapLiftWarteetage[x, num] = false;
+				mapScript_.mapLiftWarteetage[x, etage] = false;
 				continue;
 			}
 			break;
 		}
-		for (num = y; num < mapScript_.mapY; num = num + 1)
+		for (etage = y; etage < mapScript_.mapY; etage = etage + 1)
 		{
-			if (mapScript_.mapTypTransport[x, num] != -1)
+			if (mapScript_.mapTypTransport[x, etage] != -1)
 			{
-				mapScript_.mapLiftWarteetage[x, num] = false;
+				mapScript_.mapLiftWarteetage[x, etage] = false;
 				continue;
 			}
 			break;
@@ -3923,21 +3895,21 @@ public class objectScript : MonoBehaviour
 	public virtual int GetWarteEtage()
 	{
 		bool l = true;
-		int num = 0;
+		int etage = 0;
 		int x = GetX();
 		int y = GetY();
-		for (num = y; num > 0; num = num - 1)
+		for (etage = y; etage > 0; etage = etage - 1)
 		{
-			if (mapScript_.mapLiftWarteetage[x, num] == l)
+			if (mapScript_.mapLiftWarteetage[x, etage] == l)
 			{
-				return num;
+				return etage;
 			}
 		}
-		for (num = y; num < mapScript_.mapY; num = num + 1)
+		for (etage = y; etage < mapScript_.mapY; etage = etage + 1)
 		{
-			if (mapScript_.mapLiftWarteetage[x, num] == l)
+			if (mapScript_.mapLiftWarteetage[x, etage] == l)
 			{
-				return num;
+				return etage;
 			}
 		}
 		return -1;
@@ -3952,19 +3924,19 @@ public class objectScript : MonoBehaviour
 		}
 		else
 		{
-			int num = 0;
+			int i = 0;
 			int x = GetX();
-			int num2 = ErmittleLiftMinEtage();
-			int num3 = ErmittleLiftMaxEtage();
-			for (num = 0; num < UnityScript.Lang.Extensions.get_length(mapScript_.arrayLifts); num = num + 1)
+			int minEtage = ErmittleLiftMinEtage();
+			int maxEtage = ErmittleLiftMaxEtage();
+			for (i = 0; i < UnityScript.Lang.Extensions.get_length(mapScript_.arrayLifts); i = i + 1)
 			{
-				if ((bool)mapScript_.arrayLifts[num] && mapScript_.GetX(mapScript_.arrayLifts[num]) == x)
+				if ((bool)mapScript_.arrayLifts[i] && mapScript_.GetX(mapScript_.arrayLifts[i]) == x)
 				{
-					liftScript liftScript = (liftScript)mapScript_.arrayLifts[num].GetComponent(typeof(liftScript));
-					if (num2 == liftScript.minY && num3 == liftScript.maxY)
+					liftScript liftScript = (liftScript)mapScript_.arrayLifts[i].GetComponent(typeof(liftScript));
+					if (minEtage == liftScript.minY && maxEtage == liftScript.maxY)
 					{
-						myLift = mapScript_.arrayLifts[num];
-						return mapScript_.arrayLifts[num];
+						myLift = mapScript_.arrayLifts[i];
+						return mapScript_.arrayLifts[i];
 					}
 				}
 			}
@@ -3979,9 +3951,8 @@ public class objectScript : MonoBehaviour
 		{
 			FindScript();
 		}
-		float num = ((float)100 - mS_.SKILL_GetUnterhaltungskosten()) * 0.01f;
-		float num2 = (float)unterhaltskosten * num;
-		return Mathf.RoundToInt(num2);
+		float faktor = ((float)100 - mS_.SKILL_GetUnterhaltungskosten()) * 0.01f;
+		return Mathf.RoundToInt((float)unterhaltskosten * faktor);
 	}
 
 	public virtual int CalcRenovierungskosten()
@@ -3990,9 +3961,8 @@ public class objectScript : MonoBehaviour
 		{
 			FindScript();
 		}
-		float num = ((float)100 - mS_.SKILL_GetRenovierungskosten()) * 0.01f;
-		float num2 = (float)preis * 0.3f * num;
-		return Mathf.RoundToInt(num2);
+		float faktor = ((float)100 - mS_.SKILL_GetRenovierungskosten()) * 0.01f;
+		return Mathf.RoundToInt((float)preis * 0.3f * faktor);
 	}
 
 	public virtual bool IsAttraktion()
@@ -4056,19 +4026,18 @@ public class objectScript : MonoBehaviour
 
 	public virtual void Renoviere(bool automatic, bool kostenlos)
 	{
-		bool y = true;
 		if (!isOnRenovierung)
 		{
 			return;
 		}
-		int num = CalcRenovierungskosten();
+		int kosten = CalcRenovierungskosten();
 		if (!mS_.tS_)
 		{
 			return;
 		}
 		if (!kostenlos)
 		{
-			if (num > mS_.money)
+			if (kosten > mS_.money)
 			{
 				if (!automatic)
 				{
@@ -4077,25 +4046,21 @@ public class objectScript : MonoBehaviour
 				}
 				return;
 			}
-			mS_.AddMoney((long)(-num), 7);
-			StartCoroutine(CreateFlyingUnterhaltungskosten(num));
+			mS_.AddMoney((long)(-kosten), 7);
+			StartCoroutine(CreateFlyingUnterhaltungskosten(kosten));
 		}
 		zustand = 100f;
 		isOnRenovierung = false;
 		hotelSchmutzig = false;
 		instandhaltungUnterwegs = false;
 		SetGFX();
-		if (IsVisible() == y)
+		if (IsVisible())
 		{
 			GameObject gameObject = (GameObject)Object.Instantiate(mS_.prefabsParticle[9], new Vector3((float)0, (float)0, (float)0), Quaternion.identity);
 			gameObject.transform.position = base.transform.position;
-			float num2 = mySize;
-			float num3 = gameObject.transform.position.x + (num2 * 0.5f - 0.5f);
 			Vector3 position = gameObject.transform.position;
-			float x;
-			position.x = x = num3;
-			Vector3 position2;
-			gameObject.transform.position = position2 = position;
+			position.x += mySize * 0.5f - 0.5f;
+			gameObject.transform.position = position;
 			gameObject.transform.eulerAngles = new Vector3((float)(-90), (float)0, (float)0);
 			timerShowNewMieter = 0.5f;
 		}
@@ -4104,7 +4069,6 @@ public class objectScript : MonoBehaviour
 
 	public virtual void HotelReinigung()
 	{
-		bool x = true;
 		if (!isHotel)
 		{
 			return;
@@ -4120,17 +4084,13 @@ public class objectScript : MonoBehaviour
 		hotelfrauUnterwegs = false;
 		hotelSchmutzig = false;
 		SetGFX();
-		if (IsVisible() == x)
+		if (IsVisible())
 		{
 			GameObject gameObject = (GameObject)Object.Instantiate(mS_.prefabsParticle[21], new Vector3((float)0, (float)0, (float)0), Quaternion.identity);
 			gameObject.transform.position = base.transform.position;
-			float num = mySize;
-			float num2 = gameObject.transform.position.x + (num * 0.5f - 0.5f);
 			Vector3 position = gameObject.transform.position;
-			float x2;
-			position.x = x2 = num2;
-			Vector3 position2;
-			gameObject.transform.position = position2 = position;
+			position.x += mySize * 0.5f - 0.5f;
+			gameObject.transform.position = position;
 			gameObject.transform.eulerAngles = new Vector3((float)(-90), (float)0, (float)0);
 			timerShowNewMieter = 0.5f;
 		}
@@ -4241,20 +4201,20 @@ public class objectScript : MonoBehaviour
 			{
 				FindScript();
 			}
-			bool a = false;
+			bool skillBonus = false;
 			if (isRestaurant == c && mS_.skills[52] == c)
 			{
-				a = true;
+				skillBonus = true;
 			}
 			if (IsAttraktion() == c && mS_.skills[53] == c)
 			{
-				a = true;
+				skillBonus = true;
 			}
 			if (IsService() == c && mS_.skills[54] == c)
 			{
-				a = true;
+				skillBonus = true;
 			}
-			result = (a != c) ? schmutz : (schmutz * 0.8f);
+			result = (skillBonus != c) ? schmutz : (schmutz * 0.8f);
 		}
 		return result;
 	}
@@ -4316,8 +4276,6 @@ public class objectScript : MonoBehaviour
 
 	public virtual int GetReuckkaufPreis()
 	{
-		int num = verkauf;
-		num = (int)((float)num * 1.25f);
-		return num;
+		return (int)((float)verkauf * 1.25f);
 	}
 }
