@@ -18,33 +18,22 @@ public class scrollTextureScript : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		myMaterial = ((UnityEngine.Component)this).gameObject.GetComponent<UnityEngine.Renderer>().material;
-		myRenderer = ((UnityEngine.Component)this).gameObject.GetComponent<UnityEngine.Renderer>();
+		myMaterial = gameObject.GetComponent<UnityEngine.Renderer>().material;
+		myRenderer = gameObject.GetComponent<UnityEngine.Renderer>();
 	}
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (myRenderer.isVisible == flag)
+		if (myRenderer.isVisible)
 		{
-			if (!((UnityEngine.Object)myMaterial))
+			if (!myMaterial)
 			{
-				myMaterial = ((UnityEngine.Component)this).gameObject.GetComponent<UnityEngine.Renderer>().material;
+				myMaterial = gameObject.GetComponent<UnityEngine.Renderer>().material;
 			}
-			float num = myMaterial.mainTextureOffset.x + UnityEngine.Time.deltaTime * speedX;
 			UnityEngine.Vector2 mainTextureOffset = myMaterial.mainTextureOffset;
-			float num2;
-			UnityEngine.Vector2 vector;
-			float num3;
-			mainTextureOffset.x = num3 = num;
-			UnityEngine.Vector2 vector2;
-			myMaterial.mainTextureOffset = vector2 = mainTextureOffset;
-			num2 = myMaterial.mainTextureOffset.y + UnityEngine.Time.deltaTime * speedY;
-			vector = myMaterial.mainTextureOffset;
-			float num4;
-			vector.y = num4 = num2;
-			UnityEngine.Vector2 vector3;
-			myMaterial.mainTextureOffset = vector3 = vector;
+			mainTextureOffset.x += UnityEngine.Time.deltaTime * speedX;
+			mainTextureOffset.y += UnityEngine.Time.deltaTime * speedY;
+			myMaterial.mainTextureOffset = mainTextureOffset;
 		}
 	}
 
