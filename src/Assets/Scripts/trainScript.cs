@@ -19,27 +19,21 @@ public class trainScript : MonoBehaviour
 	public virtual void Start()
 	{
 		mS_ = (mainScript)GameObject.Find("Main").GetComponent(typeof(mainScript));
-		audio_ = (AudioSource)((Component)this).GetComponent(typeof(AudioSource));
+		audio_ = (AudioSource)GetComponent(typeof(AudioSource));
 	}
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		((Component)this).transform.Translate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * speed * (float)mS_.speed);
-		int num;
-		UnityEngine.Vector3 position;
-		if (!(((Component)this).transform.position.x >= -145))
+		transform.Translate(Vector3.forward * Time.deltaTime * speed * mS_.speed);
+		if (!(transform.position.x >= -145))
 		{
-			num = 440;
-			position = ((Component)this).transform.position;
-			float num2;
-			position.x = num2 = num;
-			UnityEngine.Vector3 vector;
-			((Component)this).transform.position = vector = position;
+			Vector3 position = transform.position;
+			position.x = 440;
+			transform.position = position;
 		}
-		else if (mS_.DEMOMODE == flag)
+		else if (mS_.DEMOMODE == true)
 		{
-			if (audio_.enabled == flag)
+			if (audio_.enabled == true)
 			{
 				audio_.enabled = false;
 			}
