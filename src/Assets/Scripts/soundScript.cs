@@ -22,10 +22,10 @@ public class soundScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		GameObject gameObject = GameObject.Find("Main");
-		settings_ = (settingsScript)gameObject.GetComponent(typeof(settingsScript));
-		mS_ = (mainScript)gameObject.GetComponent(typeof(mainScript));
-		audio_source = (AudioSource)((Component)this).GetComponent(typeof(AudioSource));
+		GameObject main = GameObject.Find("Main");
+		settings_ = (settingsScript)main.GetComponent(typeof(settingsScript));
+		mS_ = (mainScript)main.GetComponent(typeof(mainScript));
+		audio_source = (AudioSource)GetComponent(typeof(AudioSource));
 		orgVolume = audio_source.volume;
 	}
 
@@ -36,22 +36,21 @@ public class soundScript : MonoBehaviour
 
 	public virtual void UpdateSound()
 	{
-		bool flag = true;
-		if (!(bool)(UnityEngine.Object)audio_source)
+		if (!audio_source)
 		{
-			audio_source = (AudioSource)((Component)this).GetComponent(typeof(AudioSource));
+			audio_source = (AudioSource)GetComponent(typeof(AudioSource));
 			return;
 		}
-		float num = 1f;
-		if ((bool)(UnityEngine.Object)settings_)
+		float volume = 1f;
+		if (settings_)
 		{
-			num = orgVolume * settings_.volumeSound;
-			if (mS_.speed <= 0 && muteOnPause == flag)
+			volume = orgVolume * settings_.volumeSound;
+			if (mS_.speed <= 0 && muteOnPause == true)
 			{
-				num = 0;
+				volume = 0;
 			}
 			audio_source.mute = settings_.soundDisabled;
-			audio_source.volume = num;
+			audio_source.volume = volume;
 		}
 	}
 
