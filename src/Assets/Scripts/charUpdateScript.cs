@@ -31,9 +31,7 @@ public class charUpdateScript : MonoBehaviour
 	// ++++++++++++++
 	public virtual void Update ()
 	{
-		bool debug = true;
-
-		if (mS_.loadSavegame == debug)
+		if (mS_.loadSavegame == true)
 			return;
 		tickTimerVisible += Time.deltaTime;
 		tickTimerInvisible += Time.deltaTime;
