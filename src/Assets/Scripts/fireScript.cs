@@ -92,30 +92,30 @@ public virtual void FeuerAusbreiten() {
 
     Debug.Log("FEUERAUSBREITEN!");
 
-    Int32 rndY = UnityEngine.Random.Range(0, 10);
-    GameObject oA = null;
+    Int32 rndSeite = UnityEngine.Random.Range(0, 10);
+    GameObject nachbar = null;
 
     int o_ID    =objectScript_.ID;
     int o_X     =objectScript_.GetX();
     int o_Y     =objectScript_.GetY();
     int o_Size  =objectScript_.mySize;
 
-    if(rndY<5)
+    if(rndSeite<5)
     {
       if(mapScript_.mapID[o_X-1,o_Y]!=o_ID)
       {
-        oA = GameObject.Find("O_"+mapScript_.mapID[o_X-1,o_Y].ToString());
-        if(oA)
-        mS_.EVENT_CreateFire((objectScript)oA.GetComponent(typeof(objectScript)), false);
+        nachbar = GameObject.Find("O_"+mapScript_.mapID[o_X-1,o_Y].ToString());
+        if(nachbar)
+        mS_.EVENT_CreateFire((objectScript)nachbar.GetComponent(typeof(objectScript)), false);
       }
     }
     else
     {
       if(mapScript_.mapID[o_X+o_Size,o_Y]!=o_ID)
       {
-        oA = GameObject.Find("O_"+mapScript_.mapID[o_X+o_Size,o_Y].ToString());
-        if(oA)
-        mS_.EVENT_CreateFire((objectScript)oA.GetComponent(typeof(objectScript)), false);     
+        nachbar = GameObject.Find("O_"+mapScript_.mapID[o_X+o_Size,o_Y].ToString());
+        if(nachbar)
+        mS_.EVENT_CreateFire((objectScript)nachbar.GetComponent(typeof(objectScript)), false);     
       }
     }
   }
