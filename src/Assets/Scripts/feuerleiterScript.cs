@@ -57,13 +57,13 @@ public virtual void Update () {
 
   if(right==false)
   {
-    if(myParentObjectS_.mapScript_.mapTyp[x-1,y-1]!=-1)
+    if(myParentObjectS_.mapScript_.mapTyp[x-1,y-1]!=menuScript.LEER)
     {
       Disable(myGFX);
       return;
     }
   }
-  else if(myParentObjectS_.mapScript_.mapTyp[x+myParentObjectS_.mySize,y-1]!=-1)
+  else if(myParentObjectS_.mapScript_.mapTyp[x+myParentObjectS_.mySize,y-1]!=menuScript.LEER)
   {
     Disable(myGFX);
     return;
@@ -74,14 +74,14 @@ public virtual void Update () {
   {
     if(right==false)
     {
-      if(myParentObjectS_.mapScript_.mapTyp[x,y+1]==-1 || myParentObjectS_.mapScript_.mapTyp[x-1,y+1]==67)
+      if(myParentObjectS_.mapScript_.mapTyp[x,y+1]==menuScript.LEER || myParentObjectS_.mapScript_.mapTyp[x-1,y+1]==menuScript.BRUECKE)
         Disable(myLeiterGFX);
       else
         Enable(myLeiterGFX);
     }
     else
     {
-      if(myParentObjectS_.mapScript_.mapTyp[x+myParentObjectS_.mySize-1,y+1]==-1 || myParentObjectS_.mapScript_.mapTyp[x+myParentObjectS_.mySize,y+1]==67)
+      if(myParentObjectS_.mapScript_.mapTyp[x+myParentObjectS_.mySize-1,y+1]==menuScript.LEER || myParentObjectS_.mapScript_.mapTyp[x+myParentObjectS_.mySize,y+1]==menuScript.BRUECKE)
         Disable(myLeiterGFX);
       else
         Enable(myLeiterGFX);

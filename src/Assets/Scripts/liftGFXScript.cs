@@ -43,14 +43,14 @@ public class liftGFXScript : MonoBehaviour
 		if (!mS_||!objectScript_) {
 		FindScript ();
 		} else {
-			if (mS_.mapScript_.mapTypTransport [objectScript_.GetX (), objectScript_.GetY () + 1] == -1) {
+			if (mS_.mapScript_.mapTypTransport [objectScript_.GetX (), objectScript_.GetY () + 1] == menuScript.LEER) {
 				top.SetActive(true);
 				top_trans.SetActive(true);
 			}else {
 				top.SetActive(false);
 				top_trans.SetActive(false);
 			}
-			if (mS_.mapScript_.mapTypTransport [objectScript_.GetX (), objectScript_.GetY () - 1] == -1) {
+			if (mS_.mapScript_.mapTypTransport [objectScript_.GetX (), objectScript_.GetY () - 1] == menuScript.LEER) {
 				down.SetActive(true);
 				down_trans.SetActive(true);
 			}else {

@@ -129,14 +129,14 @@ private void ErmittleEtagen (int x, int y) {
   int n;
   minY=-1;
   for(n=y;n>0;n--)
-    if(mapScript_.mapTypTransport[x,n]==-1)
+    if(mapScript_.mapTypTransport[x,n]==menuScript.LEER)
     {
       minY=n+1;
       break;
     }
   maxY=-1;
   for(n=y;n<mapScript_.mapY;n++)
-    if(mapScript_.mapTypTransport[x,n]==-1)
+    if(mapScript_.mapTypTransport[x,n]==menuScript.LEER)
     {
       maxY=n-1;
       break;
