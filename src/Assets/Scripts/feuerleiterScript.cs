@@ -22,13 +22,13 @@ public virtual void Start () {
   if(!this.transform.parent.transform.parent)
     return;
 
-  myParentObject  =(GameObject)this.transform.parent.transform.parent.gameObject;
+  myParentObject  =this.transform.parent.transform.parent.gameObject;
   if(myParentObject)
     myParentObjectS_=(objectScript)myParentObject.GetComponent(typeof(objectScript));
 
-  myGFX           =(GameObject)this.transform.Find("GFX").gameObject;
+  myGFX           =this.transform.Find("GFX").gameObject;
   if(myGFX)
-    myLeiterGFX     =(GameObject)myGFX.transform.Find("Leiter").gameObject;
+    myLeiterGFX     =myGFX.transform.Find("Leiter").gameObject;
   Disable(myGFX);
 }
 

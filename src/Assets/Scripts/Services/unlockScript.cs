@@ -23,7 +23,7 @@ public void  Update (){
 	myTimer+=Time.deltaTime;
 	if(myTimer<1) return;
 	myTimer=0;
-	if(!(Object)(mS_)) return;
+	if(!mS_) return;
 	if(mS_.DEMOMODE==yes) return;
 	int unlC=1;
 	if(

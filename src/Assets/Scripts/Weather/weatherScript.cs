@@ -23,10 +23,10 @@ public void  Start (){
 
 public void FindScript () {
     if (!main_) main_=GameObject.Find ("Main");
-    if (!(Object)(mS_)) mS_=(mainScript)main_.GetComponent (typeof(mainScript));
-    if (!(Object)(mapScript_)) mapScript_=(mapScript)main_.GetComponent (typeof(mapScript));
-    if (!(Object)(init_)) init_=(initScript)main_.GetComponent (typeof(initScript));
-    if (!(Object)(menuScript_)) menuScript_=(menuScript)main_.GetComponent (typeof(menuScript));
+    if (!mS_) mS_=(mainScript)main_.GetComponent (typeof(mainScript));
+    if (!mapScript_) mapScript_=(mapScript)main_.GetComponent (typeof(mapScript));
+    if (!init_) init_=(initScript)main_.GetComponent (typeof(initScript));
+    if (!menuScript_) menuScript_=(menuScript)main_.GetComponent (typeof(menuScript));
 }
 
 public void InitWeather (){
