@@ -140,22 +140,22 @@ public virtual IEnumerator LoadGame (int slot) {
   mS_.CreateGrundstuecke();
 
   // Objekte
-  int[][] o = reader.ReadArray<int[]>("objects");
+  int[][] objects = reader.ReadArray<int[]>("objects");
   float[] zustand = reader.ReadArray<float>("objects_zustand");
   string[] namen = reader.ReadArray<string>("objects_name");
   mapS_.disableCosts = true;
   mapS_.disableContructionTime = true;
-  for (int i = 0; i < o.Length; i++) {
-    GameObject go = mapS_.CreateObjectFromSavegame(o[i][0], o[i][1], o[i][2], o[i][3]);
+  for (int i = 0; i < objects.Length; i++) {
+    GameObject go = mapS_.CreateObjectFromSavegame(objects[i][0], objects[i][1], objects[i][2], objects[i][3]);
     if (!go) continue;
     objectScript oS_ = (objectScript)go.GetComponent(typeof(objectScript));
-    oS_.mieterID = o[i][4];
-    oS_.miete = o[i][5];
-    oS_.zahlung = o[i][6];
-    oS_.verkauf = o[i][7];
-    oS_.standardMiete = o[i][8];
-    oS_.standardPreis = o[i][9];
-    oS_.standardVerkaufspreis = o[i][10];
+    oS_.mieterID = objects[i][4];
+    oS_.miete = objects[i][5];
+    oS_.zahlung = objects[i][6];
+    oS_.verkauf = objects[i][7];
+    oS_.standardMiete = objects[i][8];
+    oS_.standardPreis = objects[i][9];
+    oS_.standardVerkaufspreis = objects[i][10];
     oS_.zustand = zustand[i];
     oS_.myName = namen[i];
   }
@@ -163,13 +163,13 @@ public virtual IEnumerator LoadGame (int slot) {
   mapS_.disableContructionTime = false;
 
   // Personen (Mieter, Mitarbeiter, Besucher); sie beginnen draussen
-  int[][] c = reader.ReadArray<int[]>("chars");
+  int[][] chars = reader.ReadArray<int[]>("chars");
   namen = reader.ReadArray<string>("chars_name");
-  for (int i = 0; i < c.Length; i++) {
-    charScript cS_ = (charScript)mS_.CreateChar(c[i][1], c[i][0]).GetComponent(typeof(charScript));
+  for (int i = 0; i < chars.Length; i++) {
+    charScript cS_ = (charScript)mS_.CreateChar(chars[i][1], chars[i][0]).GetComponent(typeof(charScript));
     cS_.loadedFromSavegame = true;
     cS_.myName = namen[i];
-    cS_.roomID = c[i][2];
+    cS_.roomID = chars[i][2];
     cS_.myRoom_ = GameObject.Find("O_" + cS_.roomID);
     if (cS_.myRoom_) cS_.myRoomScript_ = (objectScript)cS_.myRoom_.GetComponent(typeof(objectScript));
     cS_.SetOutside();
