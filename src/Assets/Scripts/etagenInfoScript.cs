@@ -56,8 +56,7 @@ public class etagenInfoScript : MonoBehaviour
       return;
 
     float distance = Math.Abs(camera_.transform.position.z);
-    Vector3 vec     = new Vector3();
-    vec     = ((Camera) camera_.GetComponent(typeof(Camera))).ScreenToWorldPoint(new Vector3(Screen.width-1, 0, distance));
+    Vector3 vec     = ((Camera) camera_.GetComponent(typeof(Camera))).ScreenToWorldPoint(new Vector3(Screen.width-1, 0, distance));
     this.transform.position= new Vector3(vec.x, this.transform.position.y , this.transform.position.z);
     if(timer<1)
     {
