@@ -25,12 +25,12 @@ public virtual void Start () {
   myAnimation.cullingType=AnimationCullingType.BasedOnRenderers;
 }
 
-public virtual void SetAnimationSpeed(float i)
+public virtual void SetAnimationSpeed(float speed)
 {
-  myAnimation["doorR"].speed=i;
-  myAnimation["doorRclose"].speed=i;
-  myAnimation["doorL"].speed=i;
-  myAnimation["doorLclose"].speed=i;
+  myAnimation["doorR"].speed=speed;
+  myAnimation["doorRclose"].speed=speed;
+  myAnimation["doorL"].speed=speed;
+  myAnimation["doorLclose"].speed=speed;
 }
 
 public virtual void UpdateMe () {
