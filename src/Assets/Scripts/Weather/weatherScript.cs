@@ -67,12 +67,12 @@ public void UpdateWeather (float speed){
 public void CreateRain (){
 	if(activeRain!=-1) prefabsRain[activeRain].SetActive (false);
 	if(activeRain!=-1) drops.SetActive (false);
-	int ch=Random.Range (0, prefabsRain.Length);
-	if(prefabsRain[ch]) {
-	activeRain=ch;
+	int rain=Random.Range (0, prefabsRain.Length);
+	if(prefabsRain[rain]) {
+	activeRain=rain;
 	rainTimer=Random.Range (30*timeMultiplikator,60*timeMultiplikator);
 
-		prefabsRain[ch].SetActive (true);
+		prefabsRain[rain].SetActive (true);
 		drops.SetActive (true);
 		
 		} else sunshineTimer=1;
