@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 
 [Serializable]
 public class scrollTextureScript : UnityEngine.MonoBehaviour
