@@ -61,6 +61,3 @@ namespace UnityEngine.SceneManagement
 		public static void LoadScene(string name) { Engine.LoadScene(name); }
 	}
 }
-
-// The game imports this namespace and uses nothing from it; a namespace needs a type to exist.
-namespace UnityEngine.Networking { internal static class NamespaceMarker { } }
