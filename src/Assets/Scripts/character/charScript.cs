@@ -2265,10 +2265,10 @@ public class charScript : MonoBehaviour
 		return lod_MyRenderer[aktLod].isVisible;
 	}
 	
-	public virtual void SetAnimationSpeed(float i)
+	public virtual void SetAnimationSpeed(float speed)
 	{
 		if(IsVisible()==true)
-			lod_MyAnimator[aktLod].speed = i * GetMoveSpeed();
+			lod_MyAnimator[aktLod].speed = speed * GetMoveSpeed();
 	}
 	
 	public virtual void SetAnimationString(string i)
