@@ -12,7 +12,7 @@ public class liftNumberScript : MonoBehaviour
 	private mapScript mapScript_;
 
 	//for invisible scripts
-	private Renderer visbileCheckRenderer;
+	private Renderer visibleCheckRenderer;
 
 
 public liftNumberScript()
@@ -23,20 +23,20 @@ public virtual void Start () {
   myRenderer = (Renderer)this.gameObject.GetComponent(typeof(Renderer));
   mapScript_ = (mapScript)GameObject.Find("Main").GetComponent(typeof(mapScript));
 
-	if(!visbileCheckRenderer)
+	if(!visibleCheckRenderer)
 	{
 		Transform vCheck = this.transform.root.transform.Find("VisibleCheck");
 		if(vCheck)
-			visbileCheckRenderer=(Renderer)vCheck.gameObject.GetComponent(typeof(Renderer));
+			visibleCheckRenderer=(Renderer)vCheck.gameObject.GetComponent(typeof(Renderer));
 	}
 }
 
 
 public virtual Boolean IsVisible() {
-	if(!visbileCheckRenderer)
+	if(!visibleCheckRenderer)
 		return true;
 
-	return visbileCheckRenderer.isVisible;
+	return visibleCheckRenderer.isVisible;
 }
 
 public virtual void Update () {

@@ -341,7 +341,7 @@ public class objectScript : MonoBehaviour
 
 	private GameObject ventilator;
 
-	private Renderer visbileCheckRenderer;
+	private Renderer visibleCheckRenderer;
 
 	private roomLightScript myLightScript;
 
@@ -519,12 +519,12 @@ public class objectScript : MonoBehaviour
 				colorQuad.SetActive(false);
 			}
 		}
-		if (!visbileCheckRenderer)
+		if (!visibleCheckRenderer)
 		{
 			transform = base.transform.Find("VisibleCheck");
 			if ((bool)transform)
 			{
-				visbileCheckRenderer = (Renderer)transform.gameObject.GetComponent(typeof(Renderer));
+				visibleCheckRenderer = (Renderer)transform.gameObject.GetComponent(typeof(Renderer));
 			}
 		}
 		if (!isSand && !myIcon)
@@ -3036,7 +3036,7 @@ public class objectScript : MonoBehaviour
 
 	public virtual bool IsVisible()
 	{
-		return !visbileCheckRenderer || visbileCheckRenderer.isVisible;
+		return !visibleCheckRenderer || visibleCheckRenderer.isVisible;
 	}
 
 	public virtual void BuildNewLift()
