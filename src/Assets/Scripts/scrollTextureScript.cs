@@ -35,8 +35,4 @@ public class scrollTextureScript : UnityEngine.MonoBehaviour
 			myMaterial.mainTextureOffset = mainTextureOffset;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -372,8 +372,4 @@ public class settingsScript : MonoBehaviour
 				break;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

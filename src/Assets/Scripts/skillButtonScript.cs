@@ -159,8 +159,4 @@ public partial class skillButtonScript : MonoBehaviour
 			mS_.skillpoints -= neededPoints;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -11,8 +11,4 @@ public class slotScript : MonoBehaviour
 	{
 		myAnimation = "Idle";
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -52,8 +52,4 @@ public class soundScript : MonoBehaviour
 			audio_source.volume = volume;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

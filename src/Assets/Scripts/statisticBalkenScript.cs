@@ -101,8 +101,4 @@ public class statisticBalkenScript : MonoBehaviour
 			((Graphic)myImage).color = mS_.menuScript_.colors[col];
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -35,8 +35,4 @@ public class textEtageScript : MonoBehaviour
 		}
 		UnityEngine.Object.Destroy(this);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -154,8 +154,4 @@ public class textScript : MonoBehaviour
 		charName = charName + (" " + ltS_.GetRandomMaleName());
 		return charName;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

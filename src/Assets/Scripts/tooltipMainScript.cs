@@ -113,8 +113,4 @@ public class tooltipMainScript : MonoBehaviour
 		posY /= settings_.guiScale;
 		((RectTransform)tooltipMain.GetComponent(typeof(RectTransform))).anchoredPosition = new UnityEngine.Vector2(posX, posY);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

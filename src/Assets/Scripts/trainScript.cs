@@ -42,8 +42,4 @@ public class trainScript : MonoBehaviour
 			audio_.enabled = true;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

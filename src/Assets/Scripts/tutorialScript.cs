@@ -69,8 +69,4 @@ public class tutorialScript : MonoBehaviour
 			BUTTON_Next();
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

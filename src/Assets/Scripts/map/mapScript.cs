@@ -985,10 +985,6 @@ public class mapScript : MonoBehaviour
         }
     }
 
-    public virtual void Main()
-    {
-    }
-
     public virtual void Update_1Sekunde(bool force)
     {
         if (!force)
