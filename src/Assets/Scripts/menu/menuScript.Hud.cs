@@ -77,18 +77,18 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             {
                 if (!mapScript_.arrayObjectScripts[i].IsTransport() && mapScript_.arrayObjectScripts[i].constructTimer >= 0)
                 {
-                    ((UnityEngine.UI.Image)(UnityEngine.UI.Image)guiObjects[291].GetComponent(typeof(UnityEngine.UI.Image))).color = colors[7];
-                    ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[291].GetComponent(typeof(UnityEngine.Animation))).Play("iconKeinMieter");
+                    ((UnityEngine.UI.Image)guiObjects[291].GetComponent(typeof(UnityEngine.UI.Image))).color = colors[7];
+                    ((UnityEngine.Animation)guiObjects[291].GetComponent(typeof(UnityEngine.Animation))).Play("iconKeinMieter");
                     found = true;
                     break;
                 }
             }
 
-            if (!found && ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[291].GetComponent(typeof(UnityEngine.Animation))).isPlaying == true_)
+            if (!found && ((UnityEngine.Animation)guiObjects[291].GetComponent(typeof(UnityEngine.Animation))).isPlaying == true_)
             {
-                ((UnityEngine.UI.Image)(UnityEngine.UI.Image)guiObjects[291].GetComponent(typeof(UnityEngine.UI.Image))).color = UnityEngine.Color.black;
-                ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[291].GetComponent(typeof(UnityEngine.Animation))).Stop();
-                ((UnityEngine.RectTransform)(UnityEngine.RectTransform)guiObjects[291].GetComponent(typeof(UnityEngine.RectTransform))).localScale = new UnityEngine.Vector3(1, 1, 1);
+                ((UnityEngine.UI.Image)guiObjects[291].GetComponent(typeof(UnityEngine.UI.Image))).color = UnityEngine.Color.black;
+                ((UnityEngine.Animation)guiObjects[291].GetComponent(typeof(UnityEngine.Animation))).Stop();
+                ((UnityEngine.RectTransform)guiObjects[291].GetComponent(typeof(UnityEngine.RectTransform))).localScale = new UnityEngine.Vector3(1, 1, 1);
             }
 
             found = false;
@@ -96,18 +96,18 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             {
                 if (mapScript_.arrayObjectScripts[i].miete > 0 && !mapScript_.arrayObjectScripts[i].isOnRenovierung && mapScript_.arrayObjectScripts[i].constructTimer < 0 && !(UnityEngine.Object)mapScript_.arrayObjectScripts[i].myMieter)
                 {
-                    ((UnityEngine.UI.Image)(UnityEngine.UI.Image)guiObjects[71].GetComponent(typeof(UnityEngine.UI.Image))).color = colors[7];
-                    ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[71].GetComponent(typeof(UnityEngine.Animation))).Play("iconKeinMieter");
+                    ((UnityEngine.UI.Image)guiObjects[71].GetComponent(typeof(UnityEngine.UI.Image))).color = colors[7];
+                    ((UnityEngine.Animation)guiObjects[71].GetComponent(typeof(UnityEngine.Animation))).Play("iconKeinMieter");
                     found = true;
                     break;
                 }
             }
 
-            if (!found && ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[71].GetComponent(typeof(UnityEngine.Animation))).isPlaying == true_)
+            if (!found && ((UnityEngine.Animation)guiObjects[71].GetComponent(typeof(UnityEngine.Animation))).isPlaying == true_)
             {
-                ((UnityEngine.UI.Image)(UnityEngine.UI.Image)guiObjects[71].GetComponent(typeof(UnityEngine.UI.Image))).color = UnityEngine.Color.black;
-                ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[71].GetComponent(typeof(UnityEngine.Animation))).Stop();
-                ((UnityEngine.RectTransform)(UnityEngine.RectTransform)guiObjects[71].GetComponent(typeof(UnityEngine.RectTransform))).localScale = new UnityEngine.Vector3(1, 1, 1);
+                ((UnityEngine.UI.Image)guiObjects[71].GetComponent(typeof(UnityEngine.UI.Image))).color = UnityEngine.Color.black;
+                ((UnityEngine.Animation)guiObjects[71].GetComponent(typeof(UnityEngine.Animation))).Stop();
+                ((UnityEngine.RectTransform)guiObjects[71].GetComponent(typeof(UnityEngine.RectTransform))).localScale = new UnityEngine.Vector3(1, 1, 1);
             }
 
             found = false;
@@ -115,8 +115,8 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             {
                 if (mapScript_.arrayObjectScripts[i].isOnRenovierung == true_ || mapScript_.arrayObjectScripts[i].isAbgebrannt == true_ || mapScript_.arrayObjectScripts[i].keinStrom == true_ || mapScript_.arrayObjectScripts[i].keinWasser == true_ || mapScript_.arrayObjectScripts[i].keinMultimedia == true_)
                 {
-                    ((UnityEngine.UI.Image)(UnityEngine.UI.Image)guiObjects[147].GetComponent(typeof(UnityEngine.UI.Image))).color = colors[7];
-                    ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[147].GetComponent(typeof(UnityEngine.Animation))).Play("iconKeinMieter");
+                    ((UnityEngine.UI.Image)guiObjects[147].GetComponent(typeof(UnityEngine.UI.Image))).color = colors[7];
+                    ((UnityEngine.Animation)guiObjects[147].GetComponent(typeof(UnityEngine.Animation))).Play("iconKeinMieter");
                     found = true;
                     if (mapScript_.arrayObjectScripts[i].isOnRenovierung == true_ && settings_.autoRenovierung == true_)
                     {
@@ -127,11 +127,11 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                 }
             }
 
-            if (!found && ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[147].GetComponent(typeof(UnityEngine.Animation))).isPlaying == true_)
+            if (!found && ((UnityEngine.Animation)guiObjects[147].GetComponent(typeof(UnityEngine.Animation))).isPlaying == true_)
             {
-                ((UnityEngine.UI.Image)(UnityEngine.UI.Image)guiObjects[147].GetComponent(typeof(UnityEngine.UI.Image))).color = UnityEngine.Color.black;
-                ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[147].GetComponent(typeof(UnityEngine.Animation))).Stop();
-                ((UnityEngine.RectTransform)(UnityEngine.RectTransform)guiObjects[147].GetComponent(typeof(UnityEngine.RectTransform))).localScale = new UnityEngine.Vector3(1, 1, 1);
+                ((UnityEngine.UI.Image)guiObjects[147].GetComponent(typeof(UnityEngine.UI.Image))).color = UnityEngine.Color.black;
+                ((UnityEngine.Animation)guiObjects[147].GetComponent(typeof(UnityEngine.Animation))).Stop();
+                ((UnityEngine.RectTransform)guiObjects[147].GetComponent(typeof(UnityEngine.RectTransform))).localScale = new UnityEngine.Vector3(1, 1, 1);
             }
         }
     }
@@ -253,7 +253,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             {
                 if (!guiObjects[181].activeSelf) { guiObjects[181].SetActive(true); }
 
-                object obj = ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[178].GetComponent(typeof(UnityEngine.UI.Text)));
+                object obj = ((UnityEngine.UI.Text)guiObjects[178].GetComponent(typeof(UnityEngine.UI.Text)));
                 object arg = auftragsS_.Auftrag(0, true, false, false);
                 if (!(arg is string))
                 {
@@ -261,8 +261,8 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                 }
 
                 Boo.Lang.Runtime.RuntimeServices.SetProperty(obj, "text", arg);
-                ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[184].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.auftragXP[0]);
-                ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[351].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.GetAuftragMoney(0));
+                ((UnityEngine.UI.Text)guiObjects[184].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.auftragXP[0]);
+                ((UnityEngine.UI.Text)guiObjects[351].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.GetAuftragMoney(0));
             }
             else
             {
@@ -276,7 +276,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             {
                 if (!guiObjects[182].activeSelf) { guiObjects[182].SetActive(true); }
 
-                object obj2 = ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[179].GetComponent(typeof(UnityEngine.UI.Text)));
+                object obj2 = ((UnityEngine.UI.Text)guiObjects[179].GetComponent(typeof(UnityEngine.UI.Text)));
                 object arg2 = auftragsS_.Auftrag(1, true, false, false);
                 if (!(arg2 is string))
                 {
@@ -284,8 +284,8 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                 }
 
                 Boo.Lang.Runtime.RuntimeServices.SetProperty(obj2, "text", arg2);
-                ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[185].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.auftragXP[1]);
-                ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[352].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.GetAuftragMoney(1));
+                ((UnityEngine.UI.Text)guiObjects[185].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.auftragXP[1]);
+                ((UnityEngine.UI.Text)guiObjects[352].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.GetAuftragMoney(1));
             }
             else
             {
@@ -299,7 +299,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             {
                 if (!guiObjects[183].activeSelf) { guiObjects[183].SetActive(true); }
 
-                object obj3 = ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[180].GetComponent(typeof(UnityEngine.UI.Text)));
+                object obj3 = ((UnityEngine.UI.Text)guiObjects[180].GetComponent(typeof(UnityEngine.UI.Text)));
                 object arg3 = auftragsS_.Auftrag(2, true, false, false);
                 if (!(arg3 is string))
                 {
@@ -307,8 +307,8 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                 }
 
                 Boo.Lang.Runtime.RuntimeServices.SetProperty(obj3, "text", arg3);
-                ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[186].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.auftragXP[2]);
-                ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[353].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.GetAuftragMoney(2));
+                ((UnityEngine.UI.Text)guiObjects[186].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.auftragXP[2]);
+                ((UnityEngine.UI.Text)guiObjects[353].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.GetAuftragMoney(2));
             }
             else
             {
@@ -325,22 +325,22 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                     float width = 334 * settings_.guiScale;
                     float height = 55 * settings_.guiScale;
                     mousep = default(UnityEngine.Vector2);
-                    mousep = (UnityEngine.Vector2)((UnityEngine.Vector2)UnityEngine.Input.mousePosition - (UnityEngine.Vector2)((UnityEngine.RectTransform)(UnityEngine.RectTransform)guiObjects[178 + i].GetComponent(typeof(UnityEngine.RectTransform))).position);
+                    mousep = (UnityEngine.Vector2)((UnityEngine.Vector2)UnityEngine.Input.mousePosition - (UnityEngine.Vector2)((UnityEngine.RectTransform)guiObjects[178 + i].GetComponent(typeof(UnityEngine.RectTransform))).position);
                     mousep.x = mousep.x + width * 0.5f;
                     mousep.y = mousep.y + height * 0.5f;
                     mousep.x = mousep.x / settings_.guiScale;
                     mousep.y = mousep.y / settings_.guiScale;
                     if (mousep.x >= 0 && mousep.x < width / settings_.guiScale && mousep.y >= 0 && mousep.y < height / settings_.guiScale)
                     {
-                        if (!((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).isPlaying && bufferAuftragHide[i] == true_)
+                        if (!((UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).isPlaying && bufferAuftragHide[i] == true_)
                         {
-                            ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).Play("auftrag");
+                            ((UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).Play("auftrag");
                             bufferAuftragHide[i] = false;
                         }
                     }
-                    else if (!((UnityEngine.UI.Toggle)(UnityEngine.UI.Toggle)guiObjects[187 + i].GetComponent(typeof(UnityEngine.UI.Toggle))).isOn && !((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).isPlaying && !bufferAuftragHide[i])
+                    else if (!((UnityEngine.UI.Toggle)guiObjects[187 + i].GetComponent(typeof(UnityEngine.UI.Toggle))).isOn && !((UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).isPlaying && !bufferAuftragHide[i])
                     {
-                        ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).Play("auftragHide");
+                        ((UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).Play("auftragHide");
                         bufferAuftragHide[i] = true;
                     }
                 }
