@@ -65,7 +65,6 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 
     public virtual void Update_Achtung_Buttons()
     {
-        bool true_ = true;
         timerUpdate_Achtung_Buttons = timerUpdate_Achtung_Buttons + UnityEngine.Time.deltaTime;
         if (timerUpdate_Achtung_Buttons >= 0.3f)
         {
@@ -84,7 +83,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                 }
             }
 
-            if (!found && ((UnityEngine.Animation)guiObjects[291].GetComponent(typeof(UnityEngine.Animation))).isPlaying == true_)
+            if (!found && ((UnityEngine.Animation)guiObjects[291].GetComponent(typeof(UnityEngine.Animation))).isPlaying)
             {
                 ((UnityEngine.UI.Image)guiObjects[291].GetComponent(typeof(UnityEngine.UI.Image))).color = UnityEngine.Color.black;
                 ((UnityEngine.Animation)guiObjects[291].GetComponent(typeof(UnityEngine.Animation))).Stop();
@@ -103,7 +102,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                 }
             }
 
-            if (!found && ((UnityEngine.Animation)guiObjects[71].GetComponent(typeof(UnityEngine.Animation))).isPlaying == true_)
+            if (!found && ((UnityEngine.Animation)guiObjects[71].GetComponent(typeof(UnityEngine.Animation))).isPlaying)
             {
                 ((UnityEngine.UI.Image)guiObjects[71].GetComponent(typeof(UnityEngine.UI.Image))).color = UnityEngine.Color.black;
                 ((UnityEngine.Animation)guiObjects[71].GetComponent(typeof(UnityEngine.Animation))).Stop();
@@ -113,12 +112,12 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             found = false;
             for (i = 0; i < mapScript_.arrayObjectScripts.Length; i++)
             {
-                if (mapScript_.arrayObjectScripts[i].isOnRenovierung == true_ || mapScript_.arrayObjectScripts[i].isAbgebrannt == true_ || mapScript_.arrayObjectScripts[i].keinStrom == true_ || mapScript_.arrayObjectScripts[i].keinWasser == true_ || mapScript_.arrayObjectScripts[i].keinMultimedia == true_)
+                if (mapScript_.arrayObjectScripts[i].isOnRenovierung || mapScript_.arrayObjectScripts[i].isAbgebrannt || mapScript_.arrayObjectScripts[i].keinStrom || mapScript_.arrayObjectScripts[i].keinWasser || mapScript_.arrayObjectScripts[i].keinMultimedia)
                 {
                     ((UnityEngine.UI.Image)guiObjects[147].GetComponent(typeof(UnityEngine.UI.Image))).color = colors[7];
                     ((UnityEngine.Animation)guiObjects[147].GetComponent(typeof(UnityEngine.Animation))).Play("iconKeinMieter");
                     found = true;
-                    if (mapScript_.arrayObjectScripts[i].isOnRenovierung == true_ && settings_.autoRenovierung == true_)
+                    if (mapScript_.arrayObjectScripts[i].isOnRenovierung && settings_.autoRenovierung)
                     {
                         mapScript_.arrayObjectScripts[i].Renoviere(true, false);
                     }
@@ -127,7 +126,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                 }
             }
 
-            if (!found && ((UnityEngine.Animation)guiObjects[147].GetComponent(typeof(UnityEngine.Animation))).isPlaying == true_)
+            if (!found && ((UnityEngine.Animation)guiObjects[147].GetComponent(typeof(UnityEngine.Animation))).isPlaying)
             {
                 ((UnityEngine.UI.Image)guiObjects[147].GetComponent(typeof(UnityEngine.UI.Image))).color = UnityEngine.Color.black;
                 ((UnityEngine.Animation)guiObjects[147].GetComponent(typeof(UnityEngine.Animation))).Stop();
@@ -138,7 +137,6 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 
     public virtual void BUTTON_KeinMieter(int m)
     {
-        bool true_ = true;
         PlaySound(11, true);
         UnityScript.Lang.Array kID = new UnityScript.Lang.Array();
         int i = 0;
@@ -151,7 +149,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 
             if (m == 1)
             {
-                if (mapScript_.arrayObjectScripts[i].isOnRenovierung == true_ || mapScript_.arrayObjectScripts[i].isAbgebrannt == true_ || mapScript_.arrayObjectScripts[i].keinStrom == true_ || mapScript_.arrayObjectScripts[i].keinWasser == true_ || mapScript_.arrayObjectScripts[i].keinMultimedia == true_)
+                if (mapScript_.arrayObjectScripts[i].isOnRenovierung || mapScript_.arrayObjectScripts[i].isAbgebrannt || mapScript_.arrayObjectScripts[i].keinStrom || mapScript_.arrayObjectScripts[i].keinWasser || mapScript_.arrayObjectScripts[i].keinMultimedia)
                 {
                     kID.Add(mapScript_.arrayObjectScripts[i].ID);
                 }
@@ -206,34 +204,33 @@ public partial class menuScript : UnityEngine.MonoBehaviour
     public virtual void PlaySoundForce(int i) { PlaySound(i, true); }
     public virtual void Update_WetterIcons()
     {
-        bool true_ = true;
         timerWetterIcon = timerWetterIcon + UnityEngine.Time.deltaTime;
         if (timerWetterIcon >= 1.0f)
         {
             timerWetterIcon = 0f;
-            if (mS_.IsNight() == true_)
+            if (mS_.IsNight())
             {
-                if (guiObjects[165].activeSelf == true_) { guiObjects[165].SetActive(false); }
+                if (guiObjects[165].activeSelf) { guiObjects[165].SetActive(false); }
 
-                if (guiObjects[166].activeSelf == true_) { guiObjects[166].SetActive(false); }
+                if (guiObjects[166].activeSelf) { guiObjects[166].SetActive(false); }
 
                 if (!guiObjects[167].activeSelf) { guiObjects[167].SetActive(true); }
             }
-            else if (mS_.weatherS_.IsRain() == true_)
+            else if (mS_.weatherS_.IsRain())
             {
-                if (guiObjects[165].activeSelf == true_) { guiObjects[165].SetActive(false); }
+                if (guiObjects[165].activeSelf) { guiObjects[165].SetActive(false); }
 
                 if (!guiObjects[166].activeSelf) { guiObjects[166].SetActive(true); }
 
-                if (guiObjects[167].activeSelf == true_) { guiObjects[167].SetActive(false); }
+                if (guiObjects[167].activeSelf) { guiObjects[167].SetActive(false); }
             }
             else
             {
                 if (!guiObjects[165].activeSelf) { guiObjects[165].SetActive(true); }
 
-                if (guiObjects[166].activeSelf == true_) { guiObjects[166].SetActive(false); }
+                if (guiObjects[166].activeSelf) { guiObjects[166].SetActive(false); }
 
-                if (guiObjects[167].activeSelf == true_) { guiObjects[167].SetActive(false); }
+                if (guiObjects[167].activeSelf) { guiObjects[167].SetActive(false); }
             }
         }
     }
@@ -243,7 +240,6 @@ public partial class menuScript : UnityEngine.MonoBehaviour
     public virtual void Update_AuftragsSlots()
     {
         int i = 0;
-        bool true_ = true;
         Update_AuftragsSlotsTimer = Update_AuftragsSlotsTimer + UnityEngine.Time.deltaTime;
         UnityEngine.Vector2 mousep;
         if (Update_AuftragsSlotsTimer >= 0.1f)
@@ -266,7 +262,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             }
             else
             {
-                if (guiObjects[181].activeSelf == true_)
+                if (guiObjects[181].activeSelf)
                 {
                     guiObjects[181].SetActive(false);
                 }
@@ -289,7 +285,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             }
             else
             {
-                if (guiObjects[182].activeSelf == true_)
+                if (guiObjects[182].activeSelf)
                 {
                     guiObjects[182].SetActive(false);
                 }
@@ -312,7 +308,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             }
             else
             {
-                if (guiObjects[183].activeSelf == true_)
+                if (guiObjects[183].activeSelf)
                 {
                     guiObjects[183].SetActive(false);
                 }
@@ -332,7 +328,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                     mousep.y = mousep.y / settings_.guiScale;
                     if (mousep.x >= 0 && mousep.x < width / settings_.guiScale && mousep.y >= 0 && mousep.y < height / settings_.guiScale)
                     {
-                        if (!((UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).isPlaying && bufferAuftragHide[i] == true_)
+                        if (!((UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).isPlaying && bufferAuftragHide[i])
                         {
                             ((UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).Play("auftrag");
                             bufferAuftragHide[i] = false;
