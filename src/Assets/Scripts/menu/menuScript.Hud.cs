@@ -249,14 +249,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             {
                 if (!guiObjects[181].activeSelf) { guiObjects[181].SetActive(true); }
 
-                object obj = ((UnityEngine.UI.Text)guiObjects[178].GetComponent(typeof(UnityEngine.UI.Text)));
-                object arg = auftragsS_.Auftrag(0, true, false, false);
-                if (!(arg is string))
-                {
-                    arg = Boo.Lang.Runtime.RuntimeServices.Coerce(arg, typeof(string));
-                }
-
-                Boo.Lang.Runtime.RuntimeServices.SetProperty(obj, "text", arg);
+                ((UnityEngine.UI.Text)guiObjects[178].GetComponent(typeof(UnityEngine.UI.Text))).text = auftragsS_.Auftrag(0, true, false, false);
                 ((UnityEngine.UI.Text)guiObjects[184].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.auftragXP[0]);
                 ((UnityEngine.UI.Text)guiObjects[351].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.GetAuftragMoney(0));
             }
@@ -272,14 +265,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             {
                 if (!guiObjects[182].activeSelf) { guiObjects[182].SetActive(true); }
 
-                object obj2 = ((UnityEngine.UI.Text)guiObjects[179].GetComponent(typeof(UnityEngine.UI.Text)));
-                object arg2 = auftragsS_.Auftrag(1, true, false, false);
-                if (!(arg2 is string))
-                {
-                    arg2 = Boo.Lang.Runtime.RuntimeServices.Coerce(arg2, typeof(string));
-                }
-
-                Boo.Lang.Runtime.RuntimeServices.SetProperty(obj2, "text", arg2);
+                ((UnityEngine.UI.Text)guiObjects[179].GetComponent(typeof(UnityEngine.UI.Text))).text = auftragsS_.Auftrag(1, true, false, false);
                 ((UnityEngine.UI.Text)guiObjects[185].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.auftragXP[1]);
                 ((UnityEngine.UI.Text)guiObjects[352].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.GetAuftragMoney(1));
             }
@@ -295,14 +281,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             {
                 if (!guiObjects[183].activeSelf) { guiObjects[183].SetActive(true); }
 
-                object obj3 = ((UnityEngine.UI.Text)guiObjects[180].GetComponent(typeof(UnityEngine.UI.Text)));
-                object arg3 = auftragsS_.Auftrag(2, true, false, false);
-                if (!(arg3 is string))
-                {
-                    arg3 = Boo.Lang.Runtime.RuntimeServices.Coerce(arg3, typeof(string));
-                }
-
-                Boo.Lang.Runtime.RuntimeServices.SetProperty(obj3, "text", arg3);
+                ((UnityEngine.UI.Text)guiObjects[180].GetComponent(typeof(UnityEngine.UI.Text))).text = auftragsS_.Auftrag(2, true, false, false);
                 ((UnityEngine.UI.Text)guiObjects[186].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.auftragXP[2]);
                 ((UnityEngine.UI.Text)guiObjects[353].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.GetAuftragMoney(2));
             }
