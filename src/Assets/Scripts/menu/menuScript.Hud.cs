@@ -250,8 +250,8 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                 if (!guiObjects[181].activeSelf) { guiObjects[181].SetActive(true); }
 
                 ((UnityEngine.UI.Text)guiObjects[178].GetComponent(typeof(UnityEngine.UI.Text))).text = auftragsS_.Auftrag(0, true, false, false);
-                ((UnityEngine.UI.Text)guiObjects[184].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.auftragXP[0]);
-                ((UnityEngine.UI.Text)guiObjects[351].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.GetAuftragMoney(0));
+                ((UnityEngine.UI.Text)guiObjects[184].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney(auftragsS_.auftragXP[0]);
+                ((UnityEngine.UI.Text)guiObjects[351].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney(auftragsS_.GetAuftragMoney(0));
             }
             else
             {
@@ -266,8 +266,8 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                 if (!guiObjects[182].activeSelf) { guiObjects[182].SetActive(true); }
 
                 ((UnityEngine.UI.Text)guiObjects[179].GetComponent(typeof(UnityEngine.UI.Text))).text = auftragsS_.Auftrag(1, true, false, false);
-                ((UnityEngine.UI.Text)guiObjects[185].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.auftragXP[1]);
-                ((UnityEngine.UI.Text)guiObjects[352].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.GetAuftragMoney(1));
+                ((UnityEngine.UI.Text)guiObjects[185].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney(auftragsS_.auftragXP[1]);
+                ((UnityEngine.UI.Text)guiObjects[352].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney(auftragsS_.GetAuftragMoney(1));
             }
             else
             {
@@ -282,8 +282,8 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                 if (!guiObjects[183].activeSelf) { guiObjects[183].SetActive(true); }
 
                 ((UnityEngine.UI.Text)guiObjects[180].GetComponent(typeof(UnityEngine.UI.Text))).text = auftragsS_.Auftrag(2, true, false, false);
-                ((UnityEngine.UI.Text)guiObjects[186].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.auftragXP[2]);
-                ((UnityEngine.UI.Text)guiObjects[353].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.GetAuftragMoney(2));
+                ((UnityEngine.UI.Text)guiObjects[186].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney(auftragsS_.auftragXP[2]);
+                ((UnityEngine.UI.Text)guiObjects[353].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney(auftragsS_.GetAuftragMoney(2));
             }
             else
             {
@@ -415,6 +415,6 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             return;
         }
         selectedTooltipScript_ = (objectScript)mapScript_.objectPrefabs[tooltipBuildInfos].GetComponent(typeof(objectScript));
-        tmS_.Tooltip(mS_.RoomName(tooltipBuildInfos, true) + "\n\n$" + mS_.GetMoney((long)selectedTooltipScript_.preis));
+        tmS_.Tooltip(mS_.RoomName(tooltipBuildInfos, true) + "\n\n$" + mS_.GetMoney(selectedTooltipScript_.preis));
     }
 }
