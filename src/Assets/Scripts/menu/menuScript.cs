@@ -453,7 +453,6 @@ public partial class menuScript : MonoBehaviour
 
 	public virtual void UpdateGUI_Daten()
 	{
-		bool rw = true;
 		if (!(bool)mS_)
 		{
 			return;
@@ -608,7 +607,7 @@ public partial class menuScript : MonoBehaviour
 		{
 			((Image)guiObjects[55].GetComponent(typeof(Image))).color = Color.black;
 		}
-		if (((Toggle)guiObjects[145].GetComponent(typeof(Toggle))).isOn == rw)
+		if (((Toggle)guiObjects[145].GetComponent(typeof(Toggle))).isOn)
 		{
 			guiObjects[144].SetActive(true);
 		}
@@ -616,7 +615,7 @@ public partial class menuScript : MonoBehaviour
 		{
 			guiObjects[144].SetActive(false);
 		}
-		if (settings_.showFPS == rw)
+		if (settings_.showFPS)
 		{
 			if (!guiObjects[221].activeSelf)
 			{
@@ -624,17 +623,17 @@ public partial class menuScript : MonoBehaviour
 			}
 			((Text)guiObjects[221].GetComponent(typeof(Text))).text = fpsS_.fpsString;
 		}
-		else if (guiObjects[221].activeSelf == rw)
+		else if (guiObjects[221].activeSelf)
 		{
 			guiObjects[221].SetActive(false);
 		}
-		if (buildMenus[10].activeSelf == rw)
+		if (buildMenus[10].activeSelf)
 		{
 			((Text)guiObjects[260].GetComponent(typeof(Text))).text = mapScript_.maxObjects[64].ToString();
 			((Text)guiObjects[261].GetComponent(typeof(Text))).text = mapScript_.maxObjects[65].ToString();
 			((Text)guiObjects[262].GetComponent(typeof(Text))).text = mapScript_.maxObjects[66].ToString();
 		}
-		if (buildMenus[6].activeSelf == rw)
+		if (buildMenus[6].activeSelf)
 		{
 			((Text)guiObjects[336].GetComponent(typeof(Text))).text = mapScript_.maxObjects[60].ToString();
 			((Text)guiObjects[337].GetComponent(typeof(Text))).text = mapScript_.maxObjects[57].ToString();
