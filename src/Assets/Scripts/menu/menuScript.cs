@@ -526,8 +526,7 @@ public partial class menuScript : MonoBehaviour
 		{
 			((Text)guiObjects[348].GetComponent(typeof(Text))).color = Color.black;
 		}
-		float val = mS_.GetTransportHappynessPercent();
-		((Text)guiObjects[84].GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(Mathf.RoundToInt(val).ToString(), "%");
+		((Text)guiObjects[84].GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(Mathf.RoundToInt(mS_.GetTransportHappynessPercent()).ToString(), "%");
 		((Text)guiObjects[198].GetComponent(typeof(Text))).text = prestigeGesamt.ToString();
 		if (mS_.level < mS_.maxLevel)
 		{
