@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -472,7 +471,7 @@ public partial class menuScript : MonoBehaviour
 		{
 			uhrzeitTooltip = (tooltipScript)guiObjects[169].GetComponent(typeof(tooltipScript));
 		}
-		uhrzeitTooltip.c = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[91], " "), mS_.day.ToString()), "\n\n"), tS_.text[256]), "\n"), uhrzeitText.text), "\n\n"), mS_.GetWochentag(false));
+		uhrzeitTooltip.c = tS_.text[91] + " " + mS_.day.ToString() + "\n\n" + tS_.text[256] + "\n" + uhrzeitText.text + "\n\n" + mS_.GetWochentag(false);
 		float minuteAngle = 0 - 6 * mS_.GetTimeMinuteFloat();
 		Vector3 minuteRotation = guiObjects[4].transform.eulerAngles;
 		minuteRotation.z = minuteAngle;
@@ -485,7 +484,7 @@ public partial class menuScript : MonoBehaviour
 		{
 			moneyText = (Text)guiObjects[14].GetComponent(typeof(Text));
 		}
-		moneyText.text = RuntimeServices.op_Addition("$", mS_.GetMoney(mS_.money));
+		moneyText.text = "$" + mS_.GetMoney(mS_.money);
 		if (mS_.money < 0L)
 		{
 			moneyText.color = Color.red;
@@ -498,7 +497,7 @@ public partial class menuScript : MonoBehaviour
 		{
 			moneyTooltip = (tooltipScript)guiObjects[14].GetComponent(typeof(tooltipScript));
 		}
-		moneyTooltip.c = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[1], "\n\n [ $"), mS_.money.ToString()), " ]");
+		moneyTooltip.c = tS_.text[1] + "\n\n [ $" + mS_.money.ToString() + " ]";
 		((Text)guiObjects[346].GetComponent(typeof(Text))).text = (mS_.strom - mS_.verbrauchStrom).ToString();
 		((Text)guiObjects[347].GetComponent(typeof(Text))).text = (mS_.wasser - mS_.verbrauchWasser).ToString();
 		((Text)guiObjects[348].GetComponent(typeof(Text))).text = (mS_.multimedia - mS_.verbrauchMultimedia).ToString();
@@ -526,11 +525,11 @@ public partial class menuScript : MonoBehaviour
 		{
 			((Text)guiObjects[348].GetComponent(typeof(Text))).color = Color.black;
 		}
-		((Text)guiObjects[84].GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(Mathf.RoundToInt(mS_.GetTransportHappynessPercent()).ToString(), "%");
+		((Text)guiObjects[84].GetComponent(typeof(Text))).text = Mathf.RoundToInt(mS_.GetTransportHappynessPercent()).ToString() + "%";
 		((Text)guiObjects[198].GetComponent(typeof(Text))).text = prestigeGesamt.ToString();
 		if (mS_.level < mS_.maxLevel)
 		{
-			((Text)guiObjects[85].GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[180], " "), mS_.level.ToString());
+			((Text)guiObjects[85].GetComponent(typeof(Text))).text = tS_.text[180] + " " + mS_.level.ToString();
 			xpShow = Mathf.Lerp(mS_.GetXpPercent(), xpShow, 0.8f);
 			((Image)guiObjects[86].GetComponent(typeof(Image))).fillAmount = xpShow * 0.01f;
 		}
@@ -541,7 +540,7 @@ public partial class menuScript : MonoBehaviour
 		}
 		if (mS_.level < mS_.maxLevel)
 		{
-			((tooltipScript)guiObjects[85].GetComponent(typeof(tooltipScript))).c = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[173], "\n\n"), tS_.text[181]), " "), mS_.xp.ToString()), " / "), mS_.NeedXP().ToString());
+			((tooltipScript)guiObjects[85].GetComponent(typeof(tooltipScript))).c = tS_.text[173] + "\n\n" + tS_.text[181] + " " + mS_.xp.ToString() + " / " + mS_.NeedXP().ToString();
 		}
 		else
 		{
