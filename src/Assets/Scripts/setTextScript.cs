@@ -35,12 +35,12 @@ public class setTextScript : MonoBehaviour
 
 	public virtual void FindScripts()
 	{
-		GameObject gameObject = GameObject.Find("Main");
-		if ((bool)(UnityEngine.Object)gameObject)
+		GameObject main = GameObject.Find("Main");
+		if ((bool)(UnityEngine.Object)main)
 		{
-			mS_ = (mainScript)gameObject.GetComponent(typeof(mainScript));
-			tS_ = (textScript)gameObject.GetComponent(typeof(textScript));
-			settingS_ = (settingsScript)gameObject.GetComponent(typeof(settingsScript));
+			mS_ = (mainScript)main.GetComponent(typeof(mainScript));
+			tS_ = (textScript)main.GetComponent(typeof(textScript));
+			settingS_ = (settingsScript)main.GetComponent(typeof(settingsScript));
 		}
 	}
 

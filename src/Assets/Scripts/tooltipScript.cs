@@ -25,10 +25,10 @@ public class tooltipScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		GameObject gameObject = GameObject.Find("Main");
-		if ((bool)(UnityEngine.Object)gameObject)
+		GameObject main = GameObject.Find("Main");
+		if ((bool)(UnityEngine.Object)main)
 		{
-			tmS_ = (tooltipMainScript)gameObject.GetComponent(typeof(tooltipMainScript));
+			tmS_ = (tooltipMainScript)main.GetComponent(typeof(tooltipMainScript));
 		}
 		((Component)this).gameObject.AddComponent(typeof(newTooltip));
 		tp = (newTooltip)((Component)this).GetComponent(typeof(newTooltip));
