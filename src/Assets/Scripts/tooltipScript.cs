@@ -7,7 +7,7 @@ public class tooltipScript : MonoBehaviour
 {
 	private tooltipMainScript tmS_;
 
-	private newTooltip tp;
+	private newTooltip mouseOver_;
 
 	public int textID;
 
@@ -31,12 +31,12 @@ public class tooltipScript : MonoBehaviour
 			tmS_ = (tooltipMainScript)main.GetComponent(typeof(tooltipMainScript));
 		}
 		((Component)this).gameObject.AddComponent(typeof(newTooltip));
-		tp = (newTooltip)((Component)this).GetComponent(typeof(newTooltip));
+		mouseOver_ = (newTooltip)((Component)this).GetComponent(typeof(newTooltip));
 	}
 
 	public virtual void Update()
 	{
-		if (tp.on)
+		if (mouseOver_.on)
 		{
 			tmS_.Shortcut(SetShortcut());
 			if (textArray.Length <= 0)
