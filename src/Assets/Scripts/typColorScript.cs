@@ -54,7 +54,6 @@ public class typColorScript : MonoBehaviour
 
 	public virtual void InitTypColor(objectScript objScript_)
 	{
-		bool flag = true;
 		FindScripts();
 		myObjectScript_ = objScript_;
 		float num;
@@ -159,31 +158,31 @@ public class typColorScript : MonoBehaviour
 			UnityEngine.Vector3 vector12;
 			((Component)this).transform.localScale = vector12 = localScale6;
 		}
-		if (myObjectScript_.isOffice == flag)
+		if (myObjectScript_.isOffice)
 		{
 			((Renderer)myMeshRenderer).material = col_materials[3];
 		}
-		else if (myObjectScript_.isShop == flag)
+		else if (myObjectScript_.isShop)
 		{
 			((Renderer)myMeshRenderer).material = col_materials[5];
 		}
-		else if (myObjectScript_.isHotel == flag)
+		else if (myObjectScript_.isHotel)
 		{
 			((Renderer)myMeshRenderer).material = col_materials[2];
 		}
-		else if (myObjectScript_.isRestaurant == flag)
+		else if (myObjectScript_.isRestaurant)
 		{
 			((Renderer)myMeshRenderer).material = col_materials[4];
 		}
-		else if (myObjectScript_.isWohnung == flag)
+		else if (myObjectScript_.isWohnung)
 		{
 			((Renderer)myMeshRenderer).material = col_materials[6];
 		}
-		else if (myObjectScript_.IsAttraktion() == flag)
+		else if (myObjectScript_.IsAttraktion())
 		{
 			((Renderer)myMeshRenderer).material = col_materials[1];
 		}
-		else if (myObjectScript_.IsService() == flag)
+		else if (myObjectScript_.IsService())
 		{
 			((Renderer)myMeshRenderer).material = col_materials[0];
 		}
@@ -195,15 +194,14 @@ public class typColorScript : MonoBehaviour
 
 	public virtual void UpdateMe()
 	{
-		bool flag = true;
-		if (typToggle.isOn == flag)
+		if (typToggle.isOn)
 		{
 			if (!((Renderer)myMeshRenderer).enabled)
 			{
 				((Renderer)myMeshRenderer).enabled = true;
 			}
 		}
-		else if (((Renderer)myMeshRenderer).enabled == flag)
+		else if (((Renderer)myMeshRenderer).enabled)
 		{
 			((Renderer)myMeshRenderer).enabled = false;
 		}
