@@ -70,8 +70,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
         {
             timerUpdate_Achtung_Buttons = 0f;
             int i = 0;
-            bool found = default(bool);
-            found = false;
+            bool found = false;
             for (i = 0; i < mapScript_.arrayObjectScripts.Length; i++)
             {
                 if (!mapScript_.arrayObjectScripts[i].IsTransport() && mapScript_.arrayObjectScripts[i].constructTimer >= 0)
@@ -299,7 +298,6 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                 {
                     float width = 334 * settings_.guiScale;
                     float height = 55 * settings_.guiScale;
-                    mousep = default(UnityEngine.Vector2);
                     mousep = (UnityEngine.Vector2)((UnityEngine.Vector2)UnityEngine.Input.mousePosition - (UnityEngine.Vector2)((UnityEngine.RectTransform)guiObjects[178 + i].GetComponent(typeof(UnityEngine.RectTransform))).position);
                     mousep.x = mousep.x + width * 0.5f;
                     mousep.y = mousep.y + height * 0.5f;
