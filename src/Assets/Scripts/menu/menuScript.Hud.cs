@@ -65,30 +65,28 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 
     public virtual void Update_Achtung_Buttons()
     {
-        bool true_ = true;
         timerUpdate_Achtung_Buttons = timerUpdate_Achtung_Buttons + UnityEngine.Time.deltaTime;
         if (timerUpdate_Achtung_Buttons >= 0.3f)
         {
             timerUpdate_Achtung_Buttons = 0f;
             int i = 0;
-            bool found = default(bool);
-            found = false;
+            bool found = false;
             for (i = 0; i < mapScript_.arrayObjectScripts.Length; i++)
             {
                 if (!mapScript_.arrayObjectScripts[i].IsTransport() && mapScript_.arrayObjectScripts[i].constructTimer >= 0)
                 {
-                    ((UnityEngine.UI.Image)(UnityEngine.UI.Image)guiObjects[291].GetComponent(typeof(UnityEngine.UI.Image))).color = colors[7];
-                    ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[291].GetComponent(typeof(UnityEngine.Animation))).Play("iconKeinMieter");
+                    ((UnityEngine.UI.Image)guiObjects[291].GetComponent(typeof(UnityEngine.UI.Image))).color = colors[7];
+                    ((UnityEngine.Animation)guiObjects[291].GetComponent(typeof(UnityEngine.Animation))).Play("iconKeinMieter");
                     found = true;
                     break;
                 }
             }
 
-            if (!found && ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[291].GetComponent(typeof(UnityEngine.Animation))).isPlaying == true_)
+            if (!found && ((UnityEngine.Animation)guiObjects[291].GetComponent(typeof(UnityEngine.Animation))).isPlaying)
             {
-                ((UnityEngine.UI.Image)(UnityEngine.UI.Image)guiObjects[291].GetComponent(typeof(UnityEngine.UI.Image))).color = UnityEngine.Color.black;
-                ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[291].GetComponent(typeof(UnityEngine.Animation))).Stop();
-                ((UnityEngine.RectTransform)(UnityEngine.RectTransform)guiObjects[291].GetComponent(typeof(UnityEngine.RectTransform))).localScale = new UnityEngine.Vector3(1, 1, 1);
+                ((UnityEngine.UI.Image)guiObjects[291].GetComponent(typeof(UnityEngine.UI.Image))).color = UnityEngine.Color.black;
+                ((UnityEngine.Animation)guiObjects[291].GetComponent(typeof(UnityEngine.Animation))).Stop();
+                ((UnityEngine.RectTransform)guiObjects[291].GetComponent(typeof(UnityEngine.RectTransform))).localScale = new UnityEngine.Vector3(1, 1, 1);
             }
 
             found = false;
@@ -96,29 +94,29 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             {
                 if (mapScript_.arrayObjectScripts[i].miete > 0 && !mapScript_.arrayObjectScripts[i].isOnRenovierung && mapScript_.arrayObjectScripts[i].constructTimer < 0 && !(UnityEngine.Object)mapScript_.arrayObjectScripts[i].myMieter)
                 {
-                    ((UnityEngine.UI.Image)(UnityEngine.UI.Image)guiObjects[71].GetComponent(typeof(UnityEngine.UI.Image))).color = colors[7];
-                    ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[71].GetComponent(typeof(UnityEngine.Animation))).Play("iconKeinMieter");
+                    ((UnityEngine.UI.Image)guiObjects[71].GetComponent(typeof(UnityEngine.UI.Image))).color = colors[7];
+                    ((UnityEngine.Animation)guiObjects[71].GetComponent(typeof(UnityEngine.Animation))).Play("iconKeinMieter");
                     found = true;
                     break;
                 }
             }
 
-            if (!found && ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[71].GetComponent(typeof(UnityEngine.Animation))).isPlaying == true_)
+            if (!found && ((UnityEngine.Animation)guiObjects[71].GetComponent(typeof(UnityEngine.Animation))).isPlaying)
             {
-                ((UnityEngine.UI.Image)(UnityEngine.UI.Image)guiObjects[71].GetComponent(typeof(UnityEngine.UI.Image))).color = UnityEngine.Color.black;
-                ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[71].GetComponent(typeof(UnityEngine.Animation))).Stop();
-                ((UnityEngine.RectTransform)(UnityEngine.RectTransform)guiObjects[71].GetComponent(typeof(UnityEngine.RectTransform))).localScale = new UnityEngine.Vector3(1, 1, 1);
+                ((UnityEngine.UI.Image)guiObjects[71].GetComponent(typeof(UnityEngine.UI.Image))).color = UnityEngine.Color.black;
+                ((UnityEngine.Animation)guiObjects[71].GetComponent(typeof(UnityEngine.Animation))).Stop();
+                ((UnityEngine.RectTransform)guiObjects[71].GetComponent(typeof(UnityEngine.RectTransform))).localScale = new UnityEngine.Vector3(1, 1, 1);
             }
 
             found = false;
             for (i = 0; i < mapScript_.arrayObjectScripts.Length; i++)
             {
-                if (mapScript_.arrayObjectScripts[i].isOnRenovierung == true_ || mapScript_.arrayObjectScripts[i].isAbgebrannt == true_ || mapScript_.arrayObjectScripts[i].keinStrom == true_ || mapScript_.arrayObjectScripts[i].keinWasser == true_ || mapScript_.arrayObjectScripts[i].keinMultimedia == true_)
+                if (mapScript_.arrayObjectScripts[i].isOnRenovierung || mapScript_.arrayObjectScripts[i].isAbgebrannt || mapScript_.arrayObjectScripts[i].keinStrom || mapScript_.arrayObjectScripts[i].keinWasser || mapScript_.arrayObjectScripts[i].keinMultimedia)
                 {
-                    ((UnityEngine.UI.Image)(UnityEngine.UI.Image)guiObjects[147].GetComponent(typeof(UnityEngine.UI.Image))).color = colors[7];
-                    ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[147].GetComponent(typeof(UnityEngine.Animation))).Play("iconKeinMieter");
+                    ((UnityEngine.UI.Image)guiObjects[147].GetComponent(typeof(UnityEngine.UI.Image))).color = colors[7];
+                    ((UnityEngine.Animation)guiObjects[147].GetComponent(typeof(UnityEngine.Animation))).Play("iconKeinMieter");
                     found = true;
-                    if (mapScript_.arrayObjectScripts[i].isOnRenovierung == true_ && settings_.autoRenovierung == true_)
+                    if (mapScript_.arrayObjectScripts[i].isOnRenovierung && settings_.autoRenovierung)
                     {
                         mapScript_.arrayObjectScripts[i].Renoviere(true, false);
                     }
@@ -127,18 +125,17 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                 }
             }
 
-            if (!found && ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[147].GetComponent(typeof(UnityEngine.Animation))).isPlaying == true_)
+            if (!found && ((UnityEngine.Animation)guiObjects[147].GetComponent(typeof(UnityEngine.Animation))).isPlaying)
             {
-                ((UnityEngine.UI.Image)(UnityEngine.UI.Image)guiObjects[147].GetComponent(typeof(UnityEngine.UI.Image))).color = UnityEngine.Color.black;
-                ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[147].GetComponent(typeof(UnityEngine.Animation))).Stop();
-                ((UnityEngine.RectTransform)(UnityEngine.RectTransform)guiObjects[147].GetComponent(typeof(UnityEngine.RectTransform))).localScale = new UnityEngine.Vector3(1, 1, 1);
+                ((UnityEngine.UI.Image)guiObjects[147].GetComponent(typeof(UnityEngine.UI.Image))).color = UnityEngine.Color.black;
+                ((UnityEngine.Animation)guiObjects[147].GetComponent(typeof(UnityEngine.Animation))).Stop();
+                ((UnityEngine.RectTransform)guiObjects[147].GetComponent(typeof(UnityEngine.RectTransform))).localScale = new UnityEngine.Vector3(1, 1, 1);
             }
         }
     }
 
     public virtual void BUTTON_KeinMieter(int m)
     {
-        bool true_ = true;
         PlaySound(11, true);
         UnityScript.Lang.Array kID = new UnityScript.Lang.Array();
         int i = 0;
@@ -151,7 +148,7 @@ public partial class menuScript : UnityEngine.MonoBehaviour
 
             if (m == 1)
             {
-                if (mapScript_.arrayObjectScripts[i].isOnRenovierung == true_ || mapScript_.arrayObjectScripts[i].isAbgebrannt == true_ || mapScript_.arrayObjectScripts[i].keinStrom == true_ || mapScript_.arrayObjectScripts[i].keinWasser == true_ || mapScript_.arrayObjectScripts[i].keinMultimedia == true_)
+                if (mapScript_.arrayObjectScripts[i].isOnRenovierung || mapScript_.arrayObjectScripts[i].isAbgebrannt || mapScript_.arrayObjectScripts[i].keinStrom || mapScript_.arrayObjectScripts[i].keinWasser || mapScript_.arrayObjectScripts[i].keinMultimedia)
                 {
                     kID.Add(mapScript_.arrayObjectScripts[i].ID);
                 }
@@ -206,34 +203,33 @@ public partial class menuScript : UnityEngine.MonoBehaviour
     public virtual void PlaySoundForce(int i) { PlaySound(i, true); }
     public virtual void Update_WetterIcons()
     {
-        bool true_ = true;
         timerWetterIcon = timerWetterIcon + UnityEngine.Time.deltaTime;
         if (timerWetterIcon >= 1.0f)
         {
             timerWetterIcon = 0f;
-            if (mS_.IsNight() == true_)
+            if (mS_.IsNight())
             {
-                if (guiObjects[165].activeSelf == true_) { guiObjects[165].SetActive(false); }
+                if (guiObjects[165].activeSelf) { guiObjects[165].SetActive(false); }
 
-                if (guiObjects[166].activeSelf == true_) { guiObjects[166].SetActive(false); }
+                if (guiObjects[166].activeSelf) { guiObjects[166].SetActive(false); }
 
                 if (!guiObjects[167].activeSelf) { guiObjects[167].SetActive(true); }
             }
-            else if (mS_.weatherS_.IsRain() == true_)
+            else if (mS_.weatherS_.IsRain())
             {
-                if (guiObjects[165].activeSelf == true_) { guiObjects[165].SetActive(false); }
+                if (guiObjects[165].activeSelf) { guiObjects[165].SetActive(false); }
 
                 if (!guiObjects[166].activeSelf) { guiObjects[166].SetActive(true); }
 
-                if (guiObjects[167].activeSelf == true_) { guiObjects[167].SetActive(false); }
+                if (guiObjects[167].activeSelf) { guiObjects[167].SetActive(false); }
             }
             else
             {
                 if (!guiObjects[165].activeSelf) { guiObjects[165].SetActive(true); }
 
-                if (guiObjects[166].activeSelf == true_) { guiObjects[166].SetActive(false); }
+                if (guiObjects[166].activeSelf) { guiObjects[166].SetActive(false); }
 
-                if (guiObjects[167].activeSelf == true_) { guiObjects[167].SetActive(false); }
+                if (guiObjects[167].activeSelf) { guiObjects[167].SetActive(false); }
             }
         }
     }
@@ -243,7 +239,6 @@ public partial class menuScript : UnityEngine.MonoBehaviour
     public virtual void Update_AuftragsSlots()
     {
         int i = 0;
-        bool true_ = true;
         Update_AuftragsSlotsTimer = Update_AuftragsSlotsTimer + UnityEngine.Time.deltaTime;
         UnityEngine.Vector2 mousep;
         if (Update_AuftragsSlotsTimer >= 0.1f)
@@ -253,20 +248,13 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             {
                 if (!guiObjects[181].activeSelf) { guiObjects[181].SetActive(true); }
 
-                object obj = ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[178].GetComponent(typeof(UnityEngine.UI.Text)));
-                object arg = auftragsS_.Auftrag(0, true, false, false);
-                if (!(arg is string))
-                {
-                    arg = Boo.Lang.Runtime.RuntimeServices.Coerce(arg, typeof(string));
-                }
-
-                Boo.Lang.Runtime.RuntimeServices.SetProperty(obj, "text", arg);
-                ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[184].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.auftragXP[0]);
-                ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[351].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.GetAuftragMoney(0));
+                ((UnityEngine.UI.Text)guiObjects[178].GetComponent(typeof(UnityEngine.UI.Text))).text = auftragsS_.Auftrag(0, true, false, false);
+                ((UnityEngine.UI.Text)guiObjects[184].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney(auftragsS_.auftragXP[0]);
+                ((UnityEngine.UI.Text)guiObjects[351].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney(auftragsS_.GetAuftragMoney(0));
             }
             else
             {
-                if (guiObjects[181].activeSelf == true_)
+                if (guiObjects[181].activeSelf)
                 {
                     guiObjects[181].SetActive(false);
                 }
@@ -276,20 +264,13 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             {
                 if (!guiObjects[182].activeSelf) { guiObjects[182].SetActive(true); }
 
-                object obj2 = ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[179].GetComponent(typeof(UnityEngine.UI.Text)));
-                object arg2 = auftragsS_.Auftrag(1, true, false, false);
-                if (!(arg2 is string))
-                {
-                    arg2 = Boo.Lang.Runtime.RuntimeServices.Coerce(arg2, typeof(string));
-                }
-
-                Boo.Lang.Runtime.RuntimeServices.SetProperty(obj2, "text", arg2);
-                ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[185].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.auftragXP[1]);
-                ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[352].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.GetAuftragMoney(1));
+                ((UnityEngine.UI.Text)guiObjects[179].GetComponent(typeof(UnityEngine.UI.Text))).text = auftragsS_.Auftrag(1, true, false, false);
+                ((UnityEngine.UI.Text)guiObjects[185].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney(auftragsS_.auftragXP[1]);
+                ((UnityEngine.UI.Text)guiObjects[352].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney(auftragsS_.GetAuftragMoney(1));
             }
             else
             {
-                if (guiObjects[182].activeSelf == true_)
+                if (guiObjects[182].activeSelf)
                 {
                     guiObjects[182].SetActive(false);
                 }
@@ -299,20 +280,13 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             {
                 if (!guiObjects[183].activeSelf) { guiObjects[183].SetActive(true); }
 
-                object obj3 = ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[180].GetComponent(typeof(UnityEngine.UI.Text)));
-                object arg3 = auftragsS_.Auftrag(2, true, false, false);
-                if (!(arg3 is string))
-                {
-                    arg3 = Boo.Lang.Runtime.RuntimeServices.Coerce(arg3, typeof(string));
-                }
-
-                Boo.Lang.Runtime.RuntimeServices.SetProperty(obj3, "text", arg3);
-                ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[186].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.auftragXP[2]);
-                ((UnityEngine.UI.Text)(UnityEngine.UI.Text)guiObjects[353].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney((long)auftragsS_.GetAuftragMoney(2));
+                ((UnityEngine.UI.Text)guiObjects[180].GetComponent(typeof(UnityEngine.UI.Text))).text = auftragsS_.Auftrag(2, true, false, false);
+                ((UnityEngine.UI.Text)guiObjects[186].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney(auftragsS_.auftragXP[2]);
+                ((UnityEngine.UI.Text)guiObjects[353].GetComponent(typeof(UnityEngine.UI.Text))).text = mS_.GetMoney(auftragsS_.GetAuftragMoney(2));
             }
             else
             {
-                if (guiObjects[183].activeSelf == true_)
+                if (guiObjects[183].activeSelf)
                 {
                     guiObjects[183].SetActive(false);
                 }
@@ -324,23 +298,22 @@ public partial class menuScript : UnityEngine.MonoBehaviour
                 {
                     float width = 334 * settings_.guiScale;
                     float height = 55 * settings_.guiScale;
-                    mousep = default(UnityEngine.Vector2);
-                    mousep = (UnityEngine.Vector2)((UnityEngine.Vector2)UnityEngine.Input.mousePosition - (UnityEngine.Vector2)((UnityEngine.RectTransform)(UnityEngine.RectTransform)guiObjects[178 + i].GetComponent(typeof(UnityEngine.RectTransform))).position);
+                    mousep = (UnityEngine.Vector2)((UnityEngine.Vector2)UnityEngine.Input.mousePosition - (UnityEngine.Vector2)((UnityEngine.RectTransform)guiObjects[178 + i].GetComponent(typeof(UnityEngine.RectTransform))).position);
                     mousep.x = mousep.x + width * 0.5f;
                     mousep.y = mousep.y + height * 0.5f;
                     mousep.x = mousep.x / settings_.guiScale;
                     mousep.y = mousep.y / settings_.guiScale;
                     if (mousep.x >= 0 && mousep.x < width / settings_.guiScale && mousep.y >= 0 && mousep.y < height / settings_.guiScale)
                     {
-                        if (!((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).isPlaying && bufferAuftragHide[i] == true_)
+                        if (!((UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).isPlaying && bufferAuftragHide[i])
                         {
-                            ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).Play("auftrag");
+                            ((UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).Play("auftrag");
                             bufferAuftragHide[i] = false;
                         }
                     }
-                    else if (!((UnityEngine.UI.Toggle)(UnityEngine.UI.Toggle)guiObjects[187 + i].GetComponent(typeof(UnityEngine.UI.Toggle))).isOn && !((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).isPlaying && !bufferAuftragHide[i])
+                    else if (!((UnityEngine.UI.Toggle)guiObjects[187 + i].GetComponent(typeof(UnityEngine.UI.Toggle))).isOn && !((UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).isPlaying && !bufferAuftragHide[i])
                     {
-                        ((UnityEngine.Animation)(UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).Play("auftragHide");
+                        ((UnityEngine.Animation)guiObjects[181 + i].GetComponent(typeof(UnityEngine.Animation))).Play("auftragHide");
                         bufferAuftragHide[i] = true;
                     }
                 }
@@ -440,6 +413,6 @@ public partial class menuScript : UnityEngine.MonoBehaviour
             return;
         }
         selectedTooltipScript_ = (objectScript)mapScript_.objectPrefabs[tooltipBuildInfos].GetComponent(typeof(objectScript));
-        tmS_.Tooltip(mS_.RoomName(tooltipBuildInfos, true) + "\n\n$" + mS_.GetMoney((long)selectedTooltipScript_.preis));
+        tmS_.Tooltip(mS_.RoomName(tooltipBuildInfos, true) + "\n\n$" + mS_.GetMoney(selectedTooltipScript_.preis));
     }
 }

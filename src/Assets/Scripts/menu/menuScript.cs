@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -453,7 +452,6 @@ public partial class menuScript : MonoBehaviour
 
 	public virtual void UpdateGUI_Daten()
 	{
-		bool rw = true;
 		if (!(bool)mS_)
 		{
 			return;
@@ -473,7 +471,7 @@ public partial class menuScript : MonoBehaviour
 		{
 			uhrzeitTooltip = (tooltipScript)guiObjects[169].GetComponent(typeof(tooltipScript));
 		}
-		uhrzeitTooltip.c = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[91], " "), mS_.day.ToString()), "\n\n"), tS_.text[256]), "\n"), uhrzeitText.text), "\n\n"), mS_.GetWochentag(false));
+		uhrzeitTooltip.c = tS_.text[91] + " " + mS_.day.ToString() + "\n\n" + tS_.text[256] + "\n" + uhrzeitText.text + "\n\n" + mS_.GetWochentag(false);
 		float minuteAngle = 0 - 6 * mS_.GetTimeMinuteFloat();
 		Vector3 minuteRotation = guiObjects[4].transform.eulerAngles;
 		minuteRotation.z = minuteAngle;
@@ -486,7 +484,7 @@ public partial class menuScript : MonoBehaviour
 		{
 			moneyText = (Text)guiObjects[14].GetComponent(typeof(Text));
 		}
-		moneyText.text = RuntimeServices.op_Addition("$", mS_.GetMoney(mS_.money));
+		moneyText.text = "$" + mS_.GetMoney(mS_.money);
 		if (mS_.money < 0L)
 		{
 			moneyText.color = Color.red;
@@ -499,7 +497,7 @@ public partial class menuScript : MonoBehaviour
 		{
 			moneyTooltip = (tooltipScript)guiObjects[14].GetComponent(typeof(tooltipScript));
 		}
-		moneyTooltip.c = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[1], "\n\n [ $"), mS_.money.ToString()), " ]");
+		moneyTooltip.c = tS_.text[1] + "\n\n [ $" + mS_.money.ToString() + " ]";
 		((Text)guiObjects[346].GetComponent(typeof(Text))).text = (mS_.strom - mS_.verbrauchStrom).ToString();
 		((Text)guiObjects[347].GetComponent(typeof(Text))).text = (mS_.wasser - mS_.verbrauchWasser).ToString();
 		((Text)guiObjects[348].GetComponent(typeof(Text))).text = (mS_.multimedia - mS_.verbrauchMultimedia).ToString();
@@ -527,12 +525,11 @@ public partial class menuScript : MonoBehaviour
 		{
 			((Text)guiObjects[348].GetComponent(typeof(Text))).color = Color.black;
 		}
-		float val = mS_.GetTransportHappynessPercent();
-		((Text)guiObjects[84].GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(Mathf.RoundToInt(val).ToString(), "%");
+		((Text)guiObjects[84].GetComponent(typeof(Text))).text = Mathf.RoundToInt(mS_.GetTransportHappynessPercent()).ToString() + "%";
 		((Text)guiObjects[198].GetComponent(typeof(Text))).text = prestigeGesamt.ToString();
 		if (mS_.level < mS_.maxLevel)
 		{
-			((Text)guiObjects[85].GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[180], " "), mS_.level.ToString());
+			((Text)guiObjects[85].GetComponent(typeof(Text))).text = tS_.text[180] + " " + mS_.level.ToString();
 			xpShow = Mathf.Lerp(mS_.GetXpPercent(), xpShow, 0.8f);
 			((Image)guiObjects[86].GetComponent(typeof(Image))).fillAmount = xpShow * 0.01f;
 		}
@@ -543,7 +540,7 @@ public partial class menuScript : MonoBehaviour
 		}
 		if (mS_.level < mS_.maxLevel)
 		{
-			((tooltipScript)guiObjects[85].GetComponent(typeof(tooltipScript))).c = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[173], "\n\n"), tS_.text[181]), " "), mS_.xp.ToString()), " / "), mS_.NeedXP().ToString());
+			((tooltipScript)guiObjects[85].GetComponent(typeof(tooltipScript))).c = tS_.text[173] + "\n\n" + tS_.text[181] + " " + mS_.xp.ToString() + " / " + mS_.NeedXP().ToString();
 		}
 		else
 		{
@@ -608,7 +605,7 @@ public partial class menuScript : MonoBehaviour
 		{
 			((Image)guiObjects[55].GetComponent(typeof(Image))).color = Color.black;
 		}
-		if (((Toggle)guiObjects[145].GetComponent(typeof(Toggle))).isOn == rw)
+		if (((Toggle)guiObjects[145].GetComponent(typeof(Toggle))).isOn)
 		{
 			guiObjects[144].SetActive(true);
 		}
@@ -616,7 +613,7 @@ public partial class menuScript : MonoBehaviour
 		{
 			guiObjects[144].SetActive(false);
 		}
-		if (settings_.showFPS == rw)
+		if (settings_.showFPS)
 		{
 			if (!guiObjects[221].activeSelf)
 			{
@@ -624,17 +621,17 @@ public partial class menuScript : MonoBehaviour
 			}
 			((Text)guiObjects[221].GetComponent(typeof(Text))).text = fpsS_.fpsString;
 		}
-		else if (guiObjects[221].activeSelf == rw)
+		else if (guiObjects[221].activeSelf)
 		{
 			guiObjects[221].SetActive(false);
 		}
-		if (buildMenus[10].activeSelf == rw)
+		if (buildMenus[10].activeSelf)
 		{
 			((Text)guiObjects[260].GetComponent(typeof(Text))).text = mapScript_.maxObjects[64].ToString();
 			((Text)guiObjects[261].GetComponent(typeof(Text))).text = mapScript_.maxObjects[65].ToString();
 			((Text)guiObjects[262].GetComponent(typeof(Text))).text = mapScript_.maxObjects[66].ToString();
 		}
-		if (buildMenus[6].activeSelf == rw)
+		if (buildMenus[6].activeSelf)
 		{
 			((Text)guiObjects[336].GetComponent(typeof(Text))).text = mapScript_.maxObjects[60].ToString();
 			((Text)guiObjects[337].GetComponent(typeof(Text))).text = mapScript_.maxObjects[57].ToString();
