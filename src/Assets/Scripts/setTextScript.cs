@@ -101,8 +101,4 @@ public class setTextScript : MonoBehaviour
 			textComp.text = string.Empty;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -85,8 +85,4 @@ public class tooltipScript : MonoBehaviour
 		}
 		return result;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

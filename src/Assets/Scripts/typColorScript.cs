@@ -206,8 +206,4 @@ public class typColorScript : MonoBehaviour
 			((Renderer)myMeshRenderer).enabled = false;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }
