@@ -55,22 +55,6 @@ namespace Boo.Lang.Runtime
 			return string.Concat(lhs, rhs);
 		}
 
-		/// <summary>Converts value to toType: as it is, by a conversion operator, or as a number/string; else unchanged (the caller's cast then fails).</summary>
-		public static object Coerce(object value, Type toType)
-		{
-			if (value == null || toType.IsInstanceOfType(value)) return value;
-			Type from = value.GetType();
-			MethodInfo op = FindConversion(from, toType, from) ?? FindConversion(from, toType, toType);
-			if (op != null) return op.Invoke(null, new object[] { value });
-			if (value is IConvertible)
-			{
-				if (toType.IsEnum) return Enum.ToObject(toType, Convert.ChangeType(value, Enum.GetUnderlyingType(toType), CultureInfo.InvariantCulture));
-				if (toType.IsPrimitive || toType == typeof(string) || toType == typeof(decimal))
-					return Convert.ChangeType(value, toType, CultureInfo.InvariantCulture);
-			}
-			return value;
-		}
-
 		static MethodInfo FindConversion(Type from, Type to, Type declaring)
 		{
 			foreach (MethodInfo m in declaring.GetMethods(BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy))
@@ -80,28 +64,6 @@ namespace Boo.Lang.Runtime
 				if (p.Length == 1 && p[0].ParameterType.IsAssignableFrom(from) && to.IsAssignableFrom(m.ReturnType)) return m;
 			}
 			return null;
-		}
-
-		/// <summary>target.name = value, for a property or a field, the value coerced to its type.</summary>
-		public static object SetProperty(object target, string name, object value)
-		{
-			const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;
-			for (Type t = target.GetType(); t != null; t = t.BaseType)
-			{
-				PropertyInfo p = t.GetProperty(name, flags);
-				if (p != null && p.CanWrite)
-				{
-					p.SetValue(target, Coerce(value, p.PropertyType));
-					return value;
-				}
-				FieldInfo f = t.GetField(name, flags);
-				if (f != null)
-				{
-					f.SetValue(target, Coerce(value, f.FieldType));
-					return value;
-				}
-			}
-			throw new MissingMemberException(target.GetType().FullName, name);
 		}
 
 		/// <summary>Boo's ==: numbers by value whatever their types, arrays element by element, else Equals either way.</summary>
